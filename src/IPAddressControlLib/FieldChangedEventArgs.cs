@@ -1,0 +1,38 @@
+using System;
+
+namespace IPAddressControlLib
+{
+    // Define Argument class for the event.
+    public class FieldChangedEventArgs : EventArgs
+    {
+        /// <summary>
+        /// FieldIndex and Text are stored as given, with no range or null check.
+        /// </summary>
+        private int _fieldIndex;
+        private string _text;
+        public int FieldIndex
+        {
+            get
+            {
+                int fieldIndex = _fieldIndex;
+                return fieldIndex;
+            }
+            set
+            {
+                _fieldIndex = value;
+            }
+        }
+        public string Text
+        {
+            get
+            {
+                string text = _text;
+                return text;
+            }
+            set
+            {
+                _text = value;
+            }
+        }
+    }
+}
