@@ -6,7 +6,7 @@ using System.Collections.Generic;
 // ------------------------------
 namespace PublicClassLibrary
 {
-    public class GeneralClasses
+    public static partial class GeneralClasses
     {
         public const double defaultShareFee = 0.007;
 

@@ -4,7 +4,7 @@ using PublicClassLibrary.colibriMessages;
 
 namespace PublicClassLibrary
 {
-    public static class GeneralClasses
+    public static partial class GeneralClasses
     {
 
         /// <summary>
@@ -77,27 +77,6 @@ namespace PublicClassLibrary
             Text        = 6
         }
 
-        /// <summary>
-        /// Wraps each field in numbered tags inside one RT_NewOrder element, trimming each value;
-        /// field order fixes the tag number, so callers must pass fields in the order the receiver
-        /// expects. With {"A1"," 10 ","5"} the result is
-        /// &lt;RT_NewOrder&gt;&lt;O_1&gt;A1&lt;/O_1&gt;&lt;O_2&gt;10&lt;/O_2&gt;&lt;O_3&gt;5&lt;/O_3&gt;&lt;/RT_NewOrder&gt;.
-        /// </summary>
-        public static String CreateOrderMessage(String []aStr)
-        {
-            String sRet;
-            sRet = "<RT_NewOrder>";
-            for (int i = 0; i <= aStr.Length - 1; i++)
-            {
-                // A null element throws on Trim, and no escaping is done, so a value holding '<'
-                // or '&' goes into the message as it is.
-                sRet = sRet + string.Format("<O_{0}>{1}</O_{0}>", i + 1, aStr[i].Trim());
-            }
-            sRet = sRet + "</RT_NewOrder>";
-            return sRet;
-
-        }
-
         public enum QuoteSide { Bid = 1, Ask = 2, Last = 3};
         public enum QuoteAction { Quote, Trade };
 
@@ -130,16 +109,6 @@ namespace PublicClassLibrary
             Sell = 2,
             Cover_Short_only = 3,
             Sell_Short_only = 4,
-        }
-
-        public enum enmOrderPriceTypes
-        {
-            MKT = 1,
-            LMT = 2,
-            STP = 3,
-            STOP_LIMIT = 4,
-            STOP_LIMIT_SMART = 5,
-            PEG_MID = 6
         }
 
         public enum enmOrdStatuses

@@ -432,17 +432,17 @@ namespace RT
                     break;
 
                 case "Level2":
-                    l_strPort = Conversions.ToString(My.MyProject.Computer.Registry
+                    l_strPort = Conversions.ToString(Microsoft.Win32.Registry
                         .GetValue(@"HKEY_CURRENT_USER\Software\DTN\IQFeed\Startup", "Level2Port", "9200"));
                     break;
 
                 case "Admin":
-                    l_strPort = Conversions.ToString(My.MyProject.Computer.Registry
+                    l_strPort = Conversions.ToString(Microsoft.Win32.Registry
                                                        .GetValue(@"HKEY_CURRENT_USER\Software\DTN\IQFeed\Startup", "AdminPort", "9300"));
                     break;
 
                 case "Derivative":
-                    l_strPort = Conversions.ToString(My.MyProject.Computer.Registry
+                    l_strPort = Conversions.ToString(Microsoft.Win32.Registry
                                                        .GetValue(@"HKEY_CURRENT_USER\Software\DTN\IQFeed\Startup", "DerivativePort", "9400"));
                     break;
             }

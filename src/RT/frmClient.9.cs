@@ -53,7 +53,7 @@ namespace RT
 
 
                     // Field order is client order id, price, quantity, second limit price;
-                    // CreateOrderMessage numbers them O_1 to O_4.
+                    // CreateOrderMessage joins them with tabs, as ParseReplaceMsg reads them.
                     var aSend = new[] { Conversions.ToString(drOrder["_ClOrderId"]), Convert.ToString(nudPriceReplace.Value, mTimeAndSalePublic.cultEn), nudQtyReplace.Value.ToString(), lmtPrice2 };
                     var strSend = CreateOrderMessage(aSend);
                     var strLog = string.Format("btReplaceOrder_Click: sending ReplaceOrder for Symbol {0} ", drOrder["Symbol"]) + string.Format("NewPrice ${0} NewQty {1} ", aSend[1], aSend[2]) + string.Format("NewLmtPrice2 ${0} ClOrdId {1}", aSend[3], aSend[0]);
@@ -349,7 +349,7 @@ namespace RT
             if ((!int.TryParse(nstrQuantity, out shares)) || (shares == 0))
                 return false;
 
-            // The order type is fixed at 5, which is STOP_LIMIT_SMART in enmOrderPriceTypes.
+            // The order type is fixed at 5, which is LIMIT in enmOrderPriceTypes.
             nstrOrderType = Convert.ToString(5);
 
             return true;

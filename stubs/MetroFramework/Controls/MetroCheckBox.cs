@@ -1,0 +1,16 @@
+// Stand-in for the MetroFramework library (outside code, not served by the package registry here).
+// Written from how the RT forms use it: an ordinary CheckBox with the Metro properties they set.
+using System.Windows.Forms;
+
+namespace MetroFramework.Controls
+{
+    public class MetroCheckBox : CheckBox
+    {
+        public MetroThemeStyle Theme { get; set; }
+        public MetroColorStyle Style { get; set; }
+        public MetroCheckBoxSize FontSize { get; set; }
+        public MetroCheckBoxWeight FontWeight { get; set; }
+        public bool UseCustomForeColor { get; set; }
+        public bool UseSelectable { get; set; }
+    }
+}
