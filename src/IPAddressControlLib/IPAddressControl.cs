@@ -75,6 +75,12 @@ namespace IPAddressControlLib
             foreach (var box in _fields) box.BackColor = BackColor;
         }
 
+        protected override void OnForeColorChanged(EventArgs e)
+        {
+            base.OnForeColorChanged(e);
+            foreach (var box in _fields) box.ForeColor = ForeColor;
+        }
+
         protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using MyQuoteLib;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -443,12 +442,12 @@ namespace RT
 					if (intPosition < 0)
 					{
 						double dAsk = Conversions.ToDouble(QuoteRow["Ask"]);
-						dPos = Conversions.ToDouble(Operators.IIf(dAsk > 0d, intPosition * dAsk, Operators.MultiplyObject(intPosition, dtRow["PosAvgPrc"])));
+						dPos = Conversions.ToDouble(Interaction.IIf(dAsk > 0d, intPosition * dAsk, Operators.MultiplyObject(intPosition, dtRow["PosAvgPrc"])));
 					}
 					else if (intPosition != 0)
 					{
 						double dBid = Conversions.ToDouble(QuoteRow["Bid"]);
-						dPos = Conversions.ToDouble(Operators.IIf(dBid > 0d, intPosition * dBid, Operators.MultiplyObject(intPosition, dtRow["PosAvgPrc"])));
+						dPos = Conversions.ToDouble(Interaction.IIf(dBid > 0d, intPosition * dBid, Operators.MultiplyObject(intPosition, dtRow["PosAvgPrc"])));
 					}
 
 					dtRow["Last"] = QuoteRow["Last"];
@@ -471,9 +470,9 @@ namespace RT
 			nPL = Conversions.ToDouble(NewLateBinding.LateGet(null, typeof(Math), "Round", new object[] { Operators.SubtractObject(gPL, Operators.MultiplyObject(PublicVar._fee, dtRow["Exe Qty"])), 2 }, null, null, null));
 			// The per-share figures divide by the absolute total quantity, rounded to 3 places.
 			// They are 0 when the total quantity is 0.
-			dtRow["$ShGPL"] = RuntimeHelpers.GetObjectValue(Operators.IIf(Operators.ConditionalCompareObjectNotEqual(dtRow["_TotalQty"], 0, false), NewLateBinding.LateGet(null, typeof(Math), "Round", new object[] { Operators.DivideObject(gPL, NewLateBinding.LateGet(null, typeof(Math), "Abs", new object[] { dtRow["_TotalQty"] }, null, null, null)), 3 }, null, null, null), 0));
+			dtRow["$ShGPL"] = RuntimeHelpers.GetObjectValue(Interaction.IIf(Operators.ConditionalCompareObjectNotEqual(dtRow["_TotalQty"], 0, false), NewLateBinding.LateGet(null, typeof(Math), "Round", new object[] { Operators.DivideObject(gPL, NewLateBinding.LateGet(null, typeof(Math), "Abs", new object[] { dtRow["_TotalQty"] }, null, null, null)), 3 }, null, null, null), 0));
 			dtRow["$NPL"] = nPL;
-			dtRow["$ShNPL"] = RuntimeHelpers.GetObjectValue(Operators.IIf(Operators.ConditionalCompareObjectNotEqual(dtRow["_TotalQty"], 0, false), NewLateBinding.LateGet(null, typeof(Math), "Round", new object[] { Operators.DivideObject(nPL, NewLateBinding.LateGet(null, typeof(Math), "Abs", new object[] { dtRow["_TotalQty"] }, null, null, null)), 3 }, null, null, null), 0));
+			dtRow["$ShNPL"] = RuntimeHelpers.GetObjectValue(Interaction.IIf(Operators.ConditionalCompareObjectNotEqual(dtRow["_TotalQty"], 0, false), NewLateBinding.LateGet(null, typeof(Math), "Round", new object[] { Operators.DivideObject(nPL, NewLateBinding.LateGet(null, typeof(Math), "Abs", new object[] { dtRow["_TotalQty"] }, null, null, null)), 3 }, null, null, null), 0));
 			return gPL;
 
 		}

@@ -249,12 +249,12 @@ namespace RT
                                     {
                                         // A blank price becomes 0, which later means a market
                                         // order. Otherwise the decimal mark is converted to
-                                        // PublicVar.decSep: "." becomes decSep when decSep is not
+                                        // PublicClassLibrary.GeneralClasses.localDecSep: "." becomes decSep when decSep is not
                                         // ".", and "," becomes "." when it is.
                                         if (String.IsNullOrWhiteSpace(j))
                                             rw[idx] = 0;
                                         else                                            
-                                            rw[idx] = (Operators.CompareString(PublicVar.decSep, ".", false) != 0) ? j.Replace(".", PublicVar.decSep) : j.Replace(",", PublicVar.decSep);
+                                            rw[idx] = (Operators.CompareString(PublicClassLibrary.GeneralClasses.localDecSep, ".", false) != 0) ? j.Replace(".", PublicClassLibrary.GeneralClasses.localDecSep) : j.Replace(",", PublicClassLibrary.GeneralClasses.localDecSep);
                                     }
                                     else
                                     {

@@ -498,7 +498,7 @@ namespace RT
 			PublicVar._serverIP = client.GetLocalIpAddress().ToString();
 			PublicVar._machineID = "Demo";
 			PublicVar._machinePass = "";
-			PublicVar._serverPort = MyProject.Forms.frmEntrance.tbServerPort.Text.Trim();
+			PublicVar._serverPort = "22490";
 			PublicVar._fee = new decimal(7, 0, 0, false, 3);
 			Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\ValdaTec\\DC\\", true);
 			if (registryKey == null)

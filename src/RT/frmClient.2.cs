@@ -2,9 +2,7 @@ using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
 using PublicClassLibrary;
-using PublicClassLibrary.GeneralClasses;
-using PublicClassLibrary.Net;
-using PublicClassLibrary.UIClasses;
+using static PublicClassLibrary.GeneralClasses;
 using RT.My.Resources;
 using System;
 using System.Collections;
@@ -153,7 +151,7 @@ namespace RT
                                     var rpos_row = dtPositions.Rows.Find(IqFeed2StiTikerFormat(symKey));
                                     if (rpos_row is object)
                                     {
-                                        rpos_row["$GPL"] = Recalc_PL_inRow_dtPositions(ref rpos_row);
+                                        rpos_row["$GPL"] = Recalc_PL_inRow_dtPositions(ref rpos_row, false);
                                         // пересчитываем интегральный P&L
                                         CountTotalPL();
                                     }
@@ -276,7 +274,7 @@ namespace RT
                                 var rpos_row = dtPositions.Rows.Find(IqFeed2StiTikerFormat(symkey));
                                 if (rpos_row is object)
                                 {
-                                    rpos_row["$GPL"] = Recalc_PL_inRow_dtPositions(ref rpos_row);
+                                    rpos_row["$GPL"] = Recalc_PL_inRow_dtPositions(ref rpos_row, false);
                                 }
                             }
                             // загнали все пришедшие
@@ -651,22 +649,22 @@ namespace RT
             {
                 if (_bSoundOn)
                 {
-                    switch ((PublicVar.eOrderType)int.Parse(oUpdate[5]))
+                    switch ((enmOrderPriceTypes)int.Parse(oUpdate[5]))
                     {
-                        case PublicVar.eOrderType.Limit:
+                        case enmOrderPriceTypes.LIMIT:
                             {
                                 _audio.Play(Resources.limitfilled, AudioPlayMode.Background);
                                 break;
                             }
 
-                        case PublicVar.eOrderType.Stop:
+                        case enmOrderPriceTypes.STOP:
                             {
                                 _audio.Play(Resources.stopfilled, AudioPlayMode.Background);
                                 break;
                             }
 
-                        case PublicVar.eOrderType.StopLimit:
-                        case PublicVar.eOrderType.TrailingStop:
+                        case enmOrderPriceTypes.STOP_LIMIT:
+                        case enmOrderPriceTypes.STOP_LIMIT_SMART:
                             {
                                 _audio.Play(Resources.stopfilled, AudioPlayMode.Background);
                                 break;

@@ -34,14 +34,14 @@ namespace RT
             PublicVar.bdgvPosInit = false;
         }
 
-        private void chkHideFilled_CheckedChanged()
+        private void chkHideFilled_CheckedChanged(object sender, EventArgs e)
         {
             _bHideFilled = chkHideFilled.Checked;
             SetDgvOrderRowFilter();
             Repaint_dgvOrdersRow(false);
         }
 
-        private void chkSoundOn_CheckedChanged()
+        private void chkSoundOn_CheckedChanged(object sender, EventArgs e)
         {
             _bSoundOn = chkSoundOn.Checked;
         }
@@ -85,7 +85,7 @@ namespace RT
             }
         }
 
-        private void btSubscribe_Click()
+        private void btSubscribe_Click(object sender, EventArgs e)
         {
             SubscribeQuote(tbSymbol.Text.Trim());
         }

@@ -10,7 +10,7 @@ using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
 using PublicClassLibrary;
-using PublicClassLibrary.GeneralClasses;
+using static PublicClassLibrary.GeneralClasses;
 using System.Data.OleDb;
 
 namespace RT
@@ -22,7 +22,7 @@ namespace RT
             double dGrossPL = 0, dNetPL = 0, dURL = 0, dRNL = 0;
             int nOpenQty = 0, nRowQty = 0;
             bool bHasAllQuotes = true;
-            decimal posUnrealMaxLoss = PublicVar.dicRisk[(int)enumRisk.PositionMaxLoss];
+            decimal posUnrealMaxLoss = PublicVar.dicRisk[(int)ClsDataTableHelper.eMaxLoss.Position_Unrealized];
             HashSet<string> hsSymPosRiskThreshold = new HashSet<string>();
             bool bMktTimeNow = PublicVar.oTimeWorker.IsMktTime;
 
@@ -130,19 +130,19 @@ namespace RT
                     PublicVar.oLoggerWorker.Print("CountTotalPL: RiskManager Enabled and under checking Now");
                 }
 
-                decimal URMaxLoss = PublicVar.dicRisk[(int)enumRisk.UnrealMaxLoss];
-                decimal PLMaxLoss = PublicVar.dicRisk[(int)enumRisk.PLMaxLoss];
+                decimal URMaxLoss = PublicVar.dicRisk[(int)ClsDataTableHelper.eMaxLoss.Total_Unrealized];
+                decimal PLMaxLoss = PublicVar.dicRisk[(int)ClsDataTableHelper.eMaxLoss.Total_PnL];
 
                 // The unrealized limit is tested first. At most one cover-all request is sent per
                 // pass, even when both limits are breached. Zero for either limit turns that limit
                 // off.
                 if (decimal.Compare(URMaxLoss, 0M) != 0 && decimal.Compare(new decimal(dURL), URMaxLoss) < 0)
                 {
-                    CoverAllOpenPosition($"Unreal [{new decimal(dURL)}] < [{URMaxLoss}] Unreal MaxLoss", (int)enumService.RunCmd);
+                    CoverAllOpenPosition($"Unreal [{new decimal(dURL)}] < [{URMaxLoss}] Unreal MaxLoss", (int)Id_Channel.CoverAllPositions);
                 }
                 else if (decimal.Compare(PLMaxLoss, 0M) != 0 && decimal.Compare(new decimal(dGrossPL), PLMaxLoss) < 0)
                 {
-                    CoverAllOpenPosition($"PL [{new decimal(dGrossPL)}] < [{PLMaxLoss}] PL MaxLoss", (int)enumService.RunCmd);
+                    CoverAllOpenPosition($"PL [{new decimal(dGrossPL)}] < [{PLMaxLoss}] PL MaxLoss", (int)Id_Channel.CoverAllPositions);
                 }
             }
             else if (EnableRiskManager && !_bRiskNotCheck)
@@ -188,7 +188,7 @@ namespace RT
             }
         }
 
-        private void CoverAllOpenPosition(string reason = "", int idChannel = (int)enumService.RunCmd)
+        private void CoverAllOpenPosition(string reason = "", int idChannel = (int)Id_Channel.CoverAllPositions)
         {
             if (this.client.isClientRunning())
             {
@@ -219,7 +219,7 @@ namespace RT
                     string sSendBackValue = String.Empty;
                     // The symbol and percentage are sent separated by a tab, for example
                     // "ABC\t50".
-                    if (client.SendText($"{symbol}{'\t'}{pct}", (byte)enumService.RunCmdPct, ref sSendBackValue))
+                    if (client.SendText($"{symbol}{'\t'}{pct}", (byte)Id_Channel.CoverPositionPartlyPct, ref sSendBackValue))
                     {
                         // A successful partial cover also stamps the symbol. This blocks both
                         // another cover of it and any cover-all for _coverNotOftenSec.
@@ -246,7 +246,7 @@ namespace RT
             if (this.client.isClientRunning())
             {
                 string sSendBackValue = String.Empty;
-                if (client.SendText(symbol, (byte)enumService.RunCommand, ref sSendBackValue))
+                if (client.SendText(symbol, (byte)Id_Channel.CoverPosition, ref sSendBackValue))
                 {
                     // This stamp is what the per-position loop and IsCoverAllowed read to throttle
                     // this symbol.

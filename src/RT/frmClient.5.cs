@@ -326,9 +326,10 @@ namespace RT
 
         private void BindingListBoxSymblList()
         {
+            lbxSavedSymbols.DataSource = ReadStockSorter();
         }
 
-        private void frmClient_Load()
+        private void frmClient_Load(object sender, EventArgs e)
         {
             // The logger must exist before any call that logs. ReadConnData, Load_dicConnections
             // and GetConnectionData all come after this.
@@ -529,7 +530,7 @@ namespace RT
         /// The log text says 5 s for 25 empty ticks, so it assumes the timer fires every 200 ms.
         /// Change both together if the interval changes.
         /// </summary>
-        private void TimerPollMbps_Tick()
+        private void TimerPollMbps_Tick(object sender, EventArgs e)
         {
             decimal dblMbps = client.GetMbpsDec();
             lblMbps.Text = "I/O : " + dblMbps.ToString("N2");
@@ -587,7 +588,7 @@ namespace RT
             }
         }
 
-        private void frmClient_FormClosed()
+        private void frmClient_FormClosed(object sender, FormClosedEventArgs e)
         {
             IsClosing = true;
             if (client != null)
@@ -611,7 +612,7 @@ namespace RT
             PublicVar.oLoggerWorker.Stop();
         }
 
-        private void frmClient_FormClosing()
+        private void frmClient_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (PublicVar.frmOurWebChart != null)
             {
@@ -761,7 +762,7 @@ namespace RT
                     fooObject.Text = string.Format("Delete quotes for Symbol '{0}'", RuntimeHelpers.GetObjectValue(dr["Sym"]));
                     fooObject.ForeColor = Color.Red;
                     fooObject.Font = new Font(this.Font, FontStyle.Bold);
-                    fooObject.Image = (Image)Resources.Resources.Trade1;
+                    fooObject.Image = (Image)My.Resources.Resources.Trade1;
                     fooObject.Tag = RuntimeHelpers.GetObjectValue(dr["Sym"]);
                     // The menu opens 22 pixels to the left of the pointer.
                     cms.Show(dgvQuotes, new Point(e.Location.X - 22, e.Location.Y));

@@ -3,7 +3,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
-using PublicClassLibrary.GeneralClasses;
+using static PublicClassLibrary.GeneralClasses;
 using RT.My;
 using RT.My.Resources;
 using System;
@@ -18,7 +18,7 @@ namespace RT
 {
   public partial class frmClient : MetroForm
   {
-    private void dgvQuotes_SelectionChanged()
+    private void dgvQuotes_SelectionChanged(object sender, EventArgs e)
     {
       // The flag is raised while this handler drives the ticket, locate, chart and time-and-sales
       // views. It is lowered only at the end of the symbol branch, so after the empty-selection
@@ -235,7 +235,7 @@ namespace RT
       }
     }
 
-    private void dgvPositions_SelectionChanged()
+    private void dgvPositions_SelectionChanged(object sender, EventArgs e)
     {
       this.bPositionFireChangePositionSelection = true;
       bool flag = this.dgvPositions.SelectedRows.Count != 0;

@@ -16,8 +16,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
-using PublicClassLibrary.DataStructs;
-using PublicClassLibrary.GeneralClasses;
+using static PublicClassLibrary.GeneralClasses;
 using RT.My.Resources;
 
 namespace RT
@@ -162,7 +161,7 @@ namespace RT
         /// During grid initialisation, or with no selection, the amend box is hidden instead of
         /// filled.
         /// </summary>
-        private void dgvOrders_SelectionChanged()
+        private void dgvOrders_SelectionChanged(object sender, EventArgs e)
         {
             if (!PublicVar.bdgvOrderInit && dgvOrders.SelectedRows.Count != 0)
             {
@@ -411,7 +410,7 @@ namespace RT
         /// retry. A cancelled prompt ends the loop. Fatal refusals save the connection data and
         /// stop.
         /// </summary>
-        private void btConnect_Click()
+        private void btConnect_Click(object sender, EventArgs e)
         {
             if (Operators.CompareString(btConnect.Text, "Connect", false) == 0)
             {
@@ -512,12 +511,12 @@ namespace RT
         #endregion
 
         #region cntrlOrder
-        private void tbSymbol_TextChanged()
+        private void tbSymbol_TextChanged(object sender, EventArgs e)
         {
             EnableSendOrderKeys();
         }
 
-        private void cboSide_SelectedIndexChanged()
+        private void cboSide_SelectedIndexChanged(object sender, EventArgs e)
         {
             object orderPriceType = cboPriceType.SelectedValue;
             // Changing side changes which quote, Bid or Ask, prefills the price, so LIMIT and STOP
@@ -529,7 +528,7 @@ namespace RT
             EnableSendOrderKeys();
         }
 
-        private void cboPriceType_SelectedIndexChanged()
+        private void cboPriceType_SelectedIndexChanged(object sender, EventArgs e)
         {
             object orderPriceType = cboPriceType.SelectedValue;
             // Market types carry no price: the field is disabled and reset to 0. A null selection

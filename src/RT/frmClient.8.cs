@@ -12,7 +12,6 @@ using PublicClassLibrary;
 using System.Data;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using System.Windows.Automation;
 
 namespace RT
 {
@@ -86,7 +85,7 @@ namespace RT
                 if (btSendOrder.Enabled) btSendOrder.PerformClick();
                 e.SuppressKeyPress = true;
             }
-            else if (Strings.Compare(btConnect.Text, @"Disconnect", false) == 0 && EnableTradeHotKeys) // if broker is connected
+            else if (string.Compare(btConnect.Text, @"Disconnect", false) == 0 && EnableTradeHotKeys) // if broker is connected
             {
                 //collect KeyText
                 string sKeyText;
@@ -162,7 +161,7 @@ namespace RT
                             decimal qtPriceLimit;
                             {
                                 var withBlock = cboPriceType;
-                                PublicVar.eBidAskLast errrrrrr = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt ? PublicVar.eBidAskLast.Bid : PublicVar.eBidAskLast.Ask);
+                                GeneralClasses.QuoteSide errrrrrr = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt ? GeneralClasses.QuoteSide.Bid : GeneralClasses.QuoteSide.Ask);
                                 // A limit load takes the bid for a buy and the ask for a sell. The
                                 // hotkey parameter is added as cents.
                                 qtPriceLimit = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, errrrrrr);
@@ -186,7 +185,7 @@ namespace RT
                                 var withBlock1 = cboPriceType;
                                 // A stop load takes the ask for a buy stop and the bid for a sell
                                 // stop. This is the reverse of the limit loads.
-                                PublicVar.eBidAskLast errrrrrr = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp ? PublicVar.eBidAskLast.Ask : PublicVar.eBidAskLast.Bid);
+                                GeneralClasses.QuoteSide errrrrrr = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp ? GeneralClasses.QuoteSide.Ask : GeneralClasses.QuoteSide.Bid);
                                 qtPriceStop = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, errrrrrr);
                                 withBlock1.SelectedItem = GeneralClasses.enmOrderPriceTypes.STOP;
                             }
@@ -246,7 +245,7 @@ namespace RT
                             // A buy limit takes the bid, while sell and short limits take the ask.
                             // The parameter is used here as a quantity, not a cent offset, so no
                             // offset is added to the quote.
-                            PublicVar.eBidAskLast eQtType = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt_QTY ? PublicVar.eBidAskLast.Bid : PublicVar.eBidAskLast.Ask);
+                            GeneralClasses.QuoteSide eQtType = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt_QTY ? GeneralClasses.QuoteSide.Bid : GeneralClasses.QuoteSide.Ask);
                             decimal qtPriceLimitQty = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), 0, eQtType);
                             cboPriceType.SelectedItem = GeneralClasses.enmOrderPriceTypes.LIMIT;
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt_QTY ? "B" : iActValue == ClsDataTableHelper.eActHK.Load_Sell_Lmt_QTY ? "S" : "T");
@@ -267,7 +266,7 @@ namespace RT
                     case ClsDataTableHelper.eActHK.Load_Short_Stp_QTY:
                         {
                             // A buy stop takes the ask, while sell and short stops take the bid.
-                            PublicVar.eBidAskLast eQtType = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp_QTY ? PublicVar.eBidAskLast.Ask : PublicVar.eBidAskLast.Bid);
+                            GeneralClasses.QuoteSide eQtType = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp_QTY ? GeneralClasses.QuoteSide.Ask : GeneralClasses.QuoteSide.Bid);
                             decimal qtPriceStopQty = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), 0, eQtType);
                             cboPriceType.SelectedItem = GeneralClasses.enmOrderPriceTypes.STOP;
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp_QTY ? "B" : iActValue == ClsDataTableHelper.eActHK.Load_Sell_Stp_QTY ? "S" : "T");
@@ -287,7 +286,7 @@ namespace RT
                         {
                             // The quote passes through double before coming back to decimal, so a
                             // decimal price can pick up a tiny rounding error on the way.
-                            double dPrice = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, PublicVar.eBidAskLast.Ask));
+                            double dPrice = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, GeneralClasses.QuoteSide.Ask));
                             cboPriceType.SelectedItem = GeneralClasses.enmOrderPriceTypes.LIMIT;
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt_Ask_plus_CENTS ? "B" : "S");
                             cboExchange.Text = sExchange;
@@ -300,7 +299,7 @@ namespace RT
                     case ClsDataTableHelper.eActHK.Load_Buy_Lmt_Bid_plus_CENTS:
                     case ClsDataTableHelper.eActHK.Load_Sell_Lmt_Bid_plus_CENTS:
                         {
-                            double dPrice = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, PublicVar.eBidAskLast.Bid));
+                            double dPrice = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, GeneralClasses.QuoteSide.Bid));
                             cboPriceType.SelectedItem = GeneralClasses.enmOrderPriceTypes.LIMIT;
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt_Bid_plus_CENTS ? "B" : "S");
                             cboExchange.Text = sExchange;
@@ -313,7 +312,7 @@ namespace RT
                     case ClsDataTableHelper.eActHK.Load_Buy_Stp_Ask_plus_CENTS:
                     case ClsDataTableHelper.eActHK.Load_Sell_Stp_Ask_plus_CENTS:
                         {
-                            double dPrice = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, PublicVar.eBidAskLast.Ask));
+                            double dPrice = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, GeneralClasses.QuoteSide.Ask));
                             cboPriceType.SelectedItem = GeneralClasses.enmOrderPriceTypes.STOP;
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp_Ask_plus_CENTS ? "B" : "S");
                             cboExchange.Text = sExchange;
@@ -327,7 +326,7 @@ namespace RT
                     case ClsDataTableHelper.eActHK.Load_Sell_Stp_Bid_plus_CENTS:
                     case ClsDataTableHelper.eActHK.Load_Short_Stp_Bid_plus_CENTS:
                         {
-                            double dPrice = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, PublicVar.eBidAskLast.Bid));
+                            double dPrice = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, GeneralClasses.QuoteSide.Bid));
                             cboPriceType.SelectedItem = GeneralClasses.enmOrderPriceTypes.STOP;
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp_Bid_plus_CENTS ? "B" : iActValue == ClsDataTableHelper.eActHK.Load_Sell_Stp_Bid_plus_CENTS ? "S" : "T");
                             cboExchange.Text = sExchange;
@@ -350,8 +349,8 @@ namespace RT
                             // This needs a positive amount and a chosen side. A buy is priced at
                             // the ask and anything else at the bid.
                             if (iParameter <= 0 || cboSide.SelectedValue == null) return;
-                            PublicVar.eBidAskLast eAskBidLast;
-                            eAskBidLast = Operators.ConditionalCompareObjectEqual(cboSide.SelectedValue, "B", false) ? PublicVar.eBidAskLast.Ask : PublicVar.eBidAskLast.Bid;
+                            GeneralClasses.QuoteSide eAskBidLast;
+                            eAskBidLast = Operators.ConditionalCompareObjectEqual(cboSide.SelectedValue, "B", false) ? GeneralClasses.QuoteSide.Ask : GeneralClasses.QuoteSide.Bid;
 
                             double sPriceSAMT = Convert.ToDouble(GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), parameter: 0, qtType: eAskBidLast));
                             if (sPriceSAMT > 0)
@@ -406,7 +405,7 @@ namespace RT
             else
             {
                 Debug.Print(@"You should be connected to DTS for use Trade HotKeys and HotKeys must be enabled. DTS connection {0} EnableHotKeys {1}"
-                    , Strings.Compare(btConnect.Text, @"Disconnect", false) == 0, EnableTradeHotKeys);
+                    , string.Compare(btConnect.Text, @"Disconnect", false) == 0, EnableTradeHotKeys);
             }
         }
 
@@ -415,7 +414,7 @@ namespace RT
         /// selects that symbol's row in the quotes grid. An unknown symbol returns 0 and selects
         /// nothing.
         /// </summary>
-        private decimal GetQuoteOfTiketAndSelectOnQtGrid(string symbol, int parameter, PublicVar.eBidAskLast qtType)
+        private decimal GetQuoteOfTiketAndSelectOnQtGrid(string symbol, int parameter, GeneralClasses.QuoteSide qtType)
         {
             DataRow oQuotesRow = null;
             decimal qtPrice = default;
@@ -425,13 +424,13 @@ namespace RT
             {
                 switch (qtType)
                 {
-                    case PublicVar.eBidAskLast.Bid:
+                    case GeneralClasses.QuoteSide.Bid:
                         qtPrice = Conversions.ToDecimal(oQuotesRow["Bid"]);
                         break;
-                    case PublicVar.eBidAskLast.Ask:
+                    case GeneralClasses.QuoteSide.Ask:
                         qtPrice = Conversions.ToDecimal(oQuotesRow["Ask"]);
                         break;
-                    case PublicVar.eBidAskLast.Last:
+                    case GeneralClasses.QuoteSide.Last:
                         qtPrice = Conversions.ToDecimal(oQuotesRow["Last"]);
                         break;
                 }

@@ -5,16 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using static mTimeAndSale.ModTimeAndSale;
 using static PublicClassLibrary.GeneralClasses;
-using static PublicClassLibrary.mCommon;
-using static PublicClassLibrary.mRegistry;
-using static PublicClassLibrary.mRegistry256;
-using static PublicWin.FormAlert;
-using static PublicWin.MainModule;
-using static mSetDecimalLenght.modSetDecimalLenght;
-using static PublicWin.mDecorate;
-using PublicWin;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using Keys = System.Windows.Forms.Keys;
@@ -30,7 +21,7 @@ namespace RT
         /// Sends a replace for the order selected in the orders grid, with the new price and
         /// quantity from the replace inputs.
         /// </summary>
-        private void btReplaceOrder_Click()
+        private void btReplaceOrder_Click(object sender, EventArgs e)
         {
             // replace order
             var dgv = dgvOrders;
@@ -122,16 +113,16 @@ namespace RT
 
             switch (action)
             {
-                case  ClsDataTableHelper.eActHK.Go_Buy:
-                case ClsDataTableHelper.eActHK.Go_Sell:
-                case ClsDataTableHelper.eActHK.Go_Cover_Short_only:
-                case ClsDataTableHelper.eActHK.Go_Position_Close:
-                case ClsDataTableHelper.eActHK.Go_Position_Reverse:
-                case ClsDataTableHelper.eActHK.Go_Sell_short:
+                case  ClsDataTableHelper.eActHK.Go_Buy_Mkt:
+                case ClsDataTableHelper.eActHK.Go_Sell_Mkt:
+                case ClsDataTableHelper.eActHK.Go_Buy_Mkt_QTY:
+                case ClsDataTableHelper.eActHK.Go_Sell_Mkt_QTY:
+                case ClsDataTableHelper.eActHK.Go_Short_Mkt_QTY:
+                case ClsDataTableHelper.eActHK.Go_Short_Mkt:
                     {
                         return true;
                     }
-                case ClsDataTableHelper.eActHK.Go_Buy_Lmt_Ask:
+                case ClsDataTableHelper.eActHK.Go_Buy_Lmt_Bid_plus_CENTS:
                 case ClsDataTableHelper.eActHK.Go_Buy_Lmt_Ask_plus_CENTS:
                     {
                         // Quotes are keyed by the converted ticker form, so the lookup must use
@@ -160,7 +151,7 @@ namespace RT
                             return false;
                         }
                     }
-                case ClsDataTableHelper.eActHK.Go_Sell_Lmt_Ask:
+                case ClsDataTableHelper.eActHK.Go_Sell_Lmt_Bid_plus_CENTS:
                 case ClsDataTableHelper.eActHK.Go_Sell_Lmt_Ask_plus_CENTS:
                     {
                         if (dicQuotesRows.TryGetValue(Sti2IqFeedTikerFormat(Symbol), out var drQuote))
@@ -185,7 +176,7 @@ namespace RT
                             return false;
                         }
                     }
-                case ClsDataTableHelper.eActHK.Go_Short_Lmt_Ask:
+                case ClsDataTableHelper.eActHK.Go_Short_Lmt_Bid_plus_CENTS:
                 case ClsDataTableHelper.eActHK.Go_Short_Lmt_Ask_plus_CENTS:
                     {
                         if (dicQuotesRows.TryGetValue(Sti2IqFeedTikerFormat(Symbol), out var drQuote))
@@ -650,7 +641,8 @@ namespace RT
             // The dialog is kept in a shared field while open and cleared after it is disposed.
             PublicVar.setFrm = new frmNetPlOnDate() { Location = new System.Drawing.Point(Location.X + 8, Location.Y + 20) };
             PublicVar.setFrm.CientObj = client;
-            PublicVar.setFrm.ConnectDataSource();
+            // ConnectDataSource needs the window handle, which exists from Load on.
+            PublicVar.setFrm.Load += (sender, e) => PublicVar.setFrm.ConnectDataSource();
 
             PublicVar.setFrm.ShowDialog();
             PublicVar.setFrm.Dispose();

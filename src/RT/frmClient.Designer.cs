@@ -150,7 +150,7 @@ namespace RT
 			// SplitContMain
 			// 
 			this.SplitContMain.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right));
-			this.SplitContMain.BorderStyle = BorderStyle.Fixed3D;
+			this.SplitContMain.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.SplitContMain.Location = new System.Drawing.Point(0, 34);
 			this.SplitContMain.Name = "SplitContMain";
 			// 
@@ -168,7 +168,7 @@ namespace RT
 			// 
 			// SplitContainerLeft
 			// 
-			this.SplitContainerLeft.BorderStyle = BorderStyle.Fixed3D;
+			this.SplitContainerLeft.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.SplitContainerLeft.Dock = DockStyle.Fill;
 			this.SplitContainerLeft.Location = new System.Drawing.Point(0, 0);
 			this.SplitContainerLeft.Name = "SplitContainerLeft";
@@ -258,7 +258,7 @@ namespace RT
 			// nud_LimitPrice4StopLimit
 			// 
 			this.nud_LimitPrice4StopLimit.BackColor = System.Drawing.Color.DarkGreen;
-			this.nud_LimitPrice4StopLimit.BorderStyle = BorderStyle.FixedSingle;
+			this.nud_LimitPrice4StopLimit.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.nud_LimitPrice4StopLimit.DecimalPlaces = 2;
 			this.nud_LimitPrice4StopLimit.Font = new System.Drawing.Font("Arial", 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.nud_LimitPrice4StopLimit.ForeColor = System.Drawing.Color.LightGray;
@@ -393,7 +393,7 @@ namespace RT
 			// nud_Quantity
 			// 
 			this.nud_Quantity.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.nud_Quantity.BorderStyle = BorderStyle.FixedSingle;
+			this.nud_Quantity.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.nud_Quantity.Font = new System.Drawing.Font("Arial", 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.nud_Quantity.ForeColor = System.Drawing.Color.LightGray;
 			this.nud_Quantity.Increment = new decimal(new int[] {
@@ -425,7 +425,7 @@ namespace RT
 			// nud_Price
 			// 
 			this.nud_Price.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.nud_Price.BorderStyle = BorderStyle.FixedSingle;
+			this.nud_Price.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.nud_Price.DecimalPlaces = 2;
 			this.nud_Price.Font = new System.Drawing.Font("Arial", 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.nud_Price.ForeColor = System.Drawing.Color.LightGray;
@@ -636,7 +636,7 @@ namespace RT
 			this.dgvPositions.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
 			this.dgvPositions.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.DisplayedCells;
 			this.dgvPositions.BackgroundColor = System.Drawing.Color.Black;
-			this.dgvPositions.BorderStyle = BorderStyle.Fixed3D;
+			this.dgvPositions.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.dgvPositions.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
 			CellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			CellStyle.BackColor = System.Drawing.SystemColors.ControlDark;
@@ -789,7 +789,7 @@ namespace RT
 			// 
 			this.nudLmtPrice2Replace.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
 			this.nudLmtPrice2Replace.BackColor = System.Drawing.Color.DarkGreen;
-			this.nudLmtPrice2Replace.BorderStyle = BorderStyle.FixedSingle;
+			this.nudLmtPrice2Replace.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.nudLmtPrice2Replace.DecimalPlaces = 2;
 			this.nudLmtPrice2Replace.Font = new System.Drawing.Font("Arial", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.nudLmtPrice2Replace.ForeColor = System.Drawing.Color.LightGray;
@@ -847,7 +847,7 @@ namespace RT
 			this.dgvOrders.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
 			this.dgvOrders.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
 			this.dgvOrders.BackgroundColor = System.Drawing.Color.Black;
-			this.dgvOrders.BorderStyle = BorderStyle.Fixed3D;
+			this.dgvOrders.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.dgvOrders.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
 			CellStyle4.Alignment = DataGridViewContentAlignment.MiddleLeft;
 			CellStyle4.BackColor = System.Drawing.SystemColors.ControlDark;
@@ -887,7 +887,7 @@ namespace RT
 			// 
 			this.nudQtyReplace.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
 			this.nudQtyReplace.BackColor = System.Drawing.Color.Maroon;
-			this.nudQtyReplace.BorderStyle = BorderStyle.FixedSingle;
+			this.nudQtyReplace.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.nudQtyReplace.Font = new System.Drawing.Font("Arial", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.nudQtyReplace.ForeColor = System.Drawing.Color.LightGray;
 			this.nudQtyReplace.Increment = new decimal(new int[] {
@@ -989,7 +989,7 @@ namespace RT
 			// 
 			this.nudPriceReplace.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
 			this.nudPriceReplace.BackColor = System.Drawing.Color.Maroon;
-			this.nudPriceReplace.BorderStyle = BorderStyle.FixedSingle;
+			this.nudPriceReplace.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.nudPriceReplace.DecimalPlaces = 2;
 			this.nudPriceReplace.Font = new System.Drawing.Font("Arial", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			this.nudPriceReplace.ForeColor = System.Drawing.Color.LightGray;
@@ -1051,7 +1051,7 @@ namespace RT
 			// 
 			// SplitContainerRight
 			// 
-			this.SplitContainerRight.BorderStyle = BorderStyle.Fixed3D;
+			this.SplitContainerRight.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.SplitContainerRight.Dock = DockStyle.Fill;
 			this.SplitContainerRight.Location = new System.Drawing.Point(0, 0);
 			this.SplitContainerRight.Name = "SplitContainerRight";
@@ -1116,7 +1116,7 @@ namespace RT
 			// 
 			this.lbxSavedSymbols.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left)));
 			this.lbxSavedSymbols.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.lbxSavedSymbols.BorderStyle = BorderStyle.None;
+			this.lbxSavedSymbols.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.lbxSavedSymbols.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.lbxSavedSymbols.ForeColor = System.Drawing.SystemColors.MenuHighlight;
 			this.lbxSavedSymbols.FormattingEnabled = true;
@@ -1132,7 +1132,7 @@ namespace RT
 			this.dgvQuotes.AllowUserToResizeRows = false;
 			this.dgvQuotes.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
 			this.dgvQuotes.BackgroundColor = System.Drawing.Color.Black;
-			this.dgvQuotes.BorderStyle = BorderStyle.Fixed3D;
+			this.dgvQuotes.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.dgvQuotes.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
 			CellStyle7.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			CellStyle7.BackColor = System.Drawing.SystemColors.ControlDark;
@@ -1176,7 +1176,7 @@ namespace RT
 			// rtb_inMsg
 			// 
 			this.rtb_inMsg.BackColor = System.Drawing.Color.Black;
-			this.rtb_inMsg.BorderStyle = BorderStyle.None;
+			this.rtb_inMsg.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.rtb_inMsg.DetectUrls = false;
 			this.rtb_inMsg.Dock = DockStyle.Fill;
 			this.rtb_inMsg.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using System.Windows.Automation;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 

@@ -623,7 +623,8 @@ namespace RT
             if (key != null)
                 key.SetValue("PASS", chkSavePass.Checked ? tbPass.Text.Trim() : "");
 
-            this.Hide();
+            // Ends the dialog; hiding it instead leaves the main window disabled under Mono.
+            DialogResult = DialogResult.OK;
         }
 
         private void TbServerIP_GotFocus(object sender, EventArgs e)

@@ -497,7 +497,7 @@ public class frmHotKeys : MetroForm
         IEnumerator enumerator2 = default(IEnumerator);
         try
         {
-            enumerator2 = dataGridView2.Rows.GetEnumerator();
+            enumerator2 = ((IEnumerable)dataGridView2.Rows).GetEnumerator();
             while (enumerator2.MoveNext())
             {
                 DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator2.Current;
@@ -545,7 +545,7 @@ public class frmHotKeys : MetroForm
             IEnumerator enumerator = default(IEnumerator);
             try
             {
-                enumerator = dgv.Rows.GetEnumerator();
+                enumerator = ((IEnumerable)dgv.Rows).GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;

@@ -27,6 +27,11 @@ namespace RT
 			dgvLocates.Columns["_User"].Visible = false;
 		}
 
+		public void FocusMe()
+		{
+			Activate();
+		}
+
 		private void frmLocater_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Closing is cancelled and the form only hidden, so the same instance (and its
@@ -59,7 +64,7 @@ namespace RT
 		{
 			string localBytesToString = Utilities.BytesToString(bytes);
 			string msg = localBytesToString.Replace(Conversions.ToString(Constants.vbTab), "-");
-			if (IdEvent == (int)Id_Channel.iNotifyLocateTable)
+			if (IdEvent == (int)Id_Channel.Locate2RtDtZipped)
 			{
 				PublicVar.oLoggerWorker.Print("LocateUIevents: received Zipped dtLocate4Share (ByteArray.Lenght=" + bytes.Length + " bytes)");
 				DataTable tmpDt = default;
@@ -89,14 +94,14 @@ namespace RT
 
 			switch (IdEvent)
 			{
-				case (int)Id_Channel.Locate2StiReqLocateConfirm:
+				case (int)Id_Channel.Locate2RtReceived:
 					{
 						tbSymbol.Text = "";
 						AppendToRtb("Locate Order [" + msg + "] received by server. Please wait for the order of execution");
 						break;
 					}
 
-				case (int)Id_Channel.iLocateOffer:
+				case (int)Id_Channel.Locate2RtOffer:
 					{
 						var arg = localBytesToString.Split(Conversions.ToChar(Constants.vbTab));
 						// An offer is acted on only if it has five tab-separated fields and
@@ -138,7 +143,7 @@ namespace RT
 						break;
 					}
 
-				case (int)Id_Channel.iLocateConfirm:
+				case (int)Id_Channel.Locate2RtOrderedInfo:
 					{
 						// Expected fields: server time, symbol, quantity, price per share. A field
 						// that fails to convert throws here, and the row is not added.
@@ -165,19 +170,19 @@ namespace RT
 						break;
 					}
 
-				case (int)Id_Channel.DealerLocatesBanned:
+				case (int)Id_Channel.Locate2RtRejected:
 					{
 						AppendToRtb("Locate Order [" + msg + "] rejected. Unknown reason", true);
 						break;
 					}
 
-				case (int)Id_Channel.iEvDealerLocatesNotDDERealized:
+				case (int)Id_Channel.Locate2RtToLate:
 					{
 						AppendToRtb("Locate Order [" + msg + "] rejected. Too late answer", true);
 						break;
 					}
 
-				case (int)Id_Channel.iEvDealerLocatesTimedOut:
+				case (int)Id_Channel.Locate2RtTimeOut:
 					{
 						AppendToRtb("Locate Order [" + msg + "] rejected. Timeout. No answer", true);
 						break;

@@ -53,6 +53,11 @@ namespace RT
             this.InitializeComponent();
         }
 
+        public void FocusMe()
+        {
+            Activate();
+        }
+
         public delegate void iQFeedHandleUpdateDelegate(IqFeedParsedData_EventArgs e);
 
         public void OnIqFeedUpdateQuotes(IqFeedParsedData_EventArgs e) {

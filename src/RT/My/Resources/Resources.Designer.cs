@@ -166,5 +166,14 @@ namespace RT.My.Resources {
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.IO.UnmanagedMemoryStream similar to System.IO.MemoryStream.
+        /// </summary>
+        internal static global::System.IO.UnmanagedMemoryStream warn {
+            get {
+                return ResourceManager.GetStream("warn", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace RT.Tests
+{
+    /// <summary>
+    /// Runs the program's main window with its own message loop on an STA thread, and lets a test
+    /// find the windows it opens and act on them on that thread.
+    /// </summary>
+    public static class Ui
+    {
+        private static Form _main;
+
+        public static T Start<T>(Func<T> create) where T : Form
+        {
+            var ready = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                _main = create();
+                _main.HandleCreated += (s, e) => ready.Set();
+                Application.Run(_main);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.Wait(TimeSpan.FromSeconds(30));
+            return (T)_main;
+        }
+
+        public static TResult Do<TResult>(Func<TResult> action)
+        {
+            return (TResult)_main.Invoke(action);
+        }
+
+        public static void Do(Action action)
+        {
+            _main.Invoke(action);
+        }
+
+        /// <summary>
+        /// Runs an action that may open a modal window without waiting for it to return.
+        /// </summary>
+        public static void Post(Action action)
+        {
+            _main.BeginInvoke(action);
+        }
+
+        public static T WaitFor<T>(Func<T, bool> match = null, int seconds = 20) where T : Form
+        {
+            T found = null;
+            Until(() => (found = Do(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f))))) != null, seconds);
+            return found;
+        }
+
+        public static void Until(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException("condition not met in time");
+                Thread.Sleep(100);
+            }
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            var type = owner.GetType();
+            var member = type.GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+            if (member != null)
+                return (T)member.GetValue(owner);
+            return (T)type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(owner, args);
+        }
+    }
+}
