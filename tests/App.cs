@@ -46,7 +46,7 @@ namespace RT.Tests
             LoginShownOverMain = Ui.Do(() => login.Visible && login.Modal);
             Ui.Do(() => login.tbPass.Text = "");
             Ui.Post(() => login.btLogin.PerformClick());
-            var box = Ui.WaitFor<Form>(f => f.GetType().Name == "MessageBoxForm");
+            var box = WaitForMessage();
             EmptyPasswordMessage = Ui.Do(() => TextOf(box));
             Ui.Do(() => box.Close());
             Ui.Do(() =>
@@ -60,6 +60,37 @@ namespace RT.Tests
             Ui.Until(() => Ui.Do(() => Main.Visible && Main.Enabled));
         }
 
+        public bool Connected => Ui.Do(() => Main.btConnect.Text == "Disconnect");
+
+        public void Connect([System.Runtime.CompilerServices.CallerFilePath] string file = "", [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
+        {
+            if (!Connected)
+                Ui.Do(() => Main.btConnect.PerformClick());
+            Ui.Until(() => Connected, 20, file, line);
+        }
+
+        public void Disconnect()
+        {
+            if (Connected)
+                Ui.Do(() => Main.btConnect.PerformClick());
+        }
+
+        /// <summary>
+        /// Writes one symbol's line of the stand-in's quotes file, as a tester edits it.
+        /// </summary>
+        public void SetQuote(string symbol, string line)
+        {
+            string ffn = Path.Combine(Dir, "quotes.txt");
+            var lines = File.ReadAllLines(ffn).Where(l => !l.StartsWith(symbol + " ")).ToList();
+            lines.Add(line);
+            File.WriteAllLines(ffn, lines);
+        }
+
+        public Form WaitForMessage([System.Runtime.CompilerServices.CallerFilePath] string file = "", [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
+        {
+            return Ui.WaitFor<Form>(f => f.GetType().Name == "MessageBoxForm", 20, file, line);
+        }
+
         /// <summary>
         /// A message box's text, which Mono keeps in a field of the box rather than in a control.
         /// </summary>
@@ -71,6 +102,7 @@ namespace RT.Tests
         public void Dispose()
         {
             Server.Stop();
+            Directory.Delete(Dir, true);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -47,20 +48,20 @@ namespace RT.Tests
             _main.BeginInvoke(action);
         }
 
-        public static T WaitFor<T>(Func<T, bool> match = null, int seconds = 20) where T : Form
+        public static T WaitFor<T>(Func<T, bool> match = null, int seconds = 20, [CallerFilePath] string file = "", [CallerLineNumber] int line = 0) where T : Form
         {
             T found = null;
-            Until(() => (found = Do(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f))))) != null, seconds);
+            Until(() => (found = Do(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f))))) != null, seconds, file, line);
             return found;
         }
 
-        public static void Until(Func<bool> condition, int seconds = 20)
+        public static void Until(Func<bool> condition, int seconds = 20, [CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
         {
             var end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
                 if (DateTime.Now > end)
-                    throw new TimeoutException("condition not met in time");
+                    throw new TimeoutException(string.Format("condition of {0}:{1} not met in time", System.IO.Path.GetFileName(file), line));
                 Thread.Sleep(100);
             }
         }

@@ -137,7 +137,8 @@ namespace RT
                                             loDataRow["Ask"] = oIn_servQueue.Value[2];
                                         }
 
-                                        if (oIn_servQueue.Value[3] > 0d)
+                                        // A change can be negative; only 0 means none.
+                                        if (oIn_servQueue.Value[3] != 0d)
                                         {
                                             // Change
                                             loDataRow["Chg"] = oIn_servQueue.Value[3];

@@ -395,7 +395,8 @@ namespace RT
                 DataGridViewColumn item = (DataGridViewColumn)column;
                 item.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 if (item.CellTemplate is DataGridViewTextBoxCell)
-                    item.CellTemplate = cellTemplate;
+                    // Mono's cells share their template's style, so the column style centres them.
+                    item.DefaultCellStyle.Alignment = cellTemplate.Style.Alignment;
                 // Only the Sym column can be sorted by clicking. The rest keep their display
                 // order.
                 if (Operators.CompareString(item.HeaderText, "Sym", false) != 0)
@@ -443,7 +444,8 @@ namespace RT
             {
                 item.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 if (item.CellTemplate is DataGridViewTextBoxCell)
-                    item.CellTemplate = cellTemplatePos;
+                    // Mono's cells share their template's style, so the column style centres them.
+                    item.DefaultCellStyle.Alignment = cellTemplatePos.Style.Alignment;
                 string sColumnName = item.Name;
                 // Sym, Pos and _SortPos use programmatic sort mode, so clicking their headers does
                 // not sort. Sorting them is left to code.
@@ -511,7 +513,8 @@ namespace RT
                 DataGridViewColumn column = (DataGridViewColumn)clmn;
                 column.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 if (column.CellTemplate is DataGridViewTextBoxCell)
-                    column.CellTemplate = cellTemplateOrd;
+                    // Mono's cells share their template's style, so the column style centres them.
+                    column.DefaultCellStyle.Alignment = cellTemplateOrd.Style.Alignment;
                 // Unlike the other grids, every order column can be sorted by clicking its header.
                 column.SortMode = DataGridViewColumnSortMode.Automatic;
                 if (Operators.CompareString(column.HeaderText.Substring(0, 1), "_", false) == 0)

@@ -741,6 +741,8 @@ namespace RT
                 // The indexer throws KeyNotFoundException for an unknown symbol, and throws when
                 // the stored row is null, as it is for a pending quote. The row is deleted before
                 // the key is removed.
+                // Mono moves the current cell onto the row while it goes, so the current cell goes first.
+                dgvQuotes.CurrentCell = null;
                 dicQuotesRows[symbol].Delete();
                 dicQuotesRows.Remove(symbol);
             }

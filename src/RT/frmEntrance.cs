@@ -596,7 +596,8 @@ namespace RT
 
         private void FrmEntrance_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            // Mono closes an ended dialog as UserClosing too; only a close without Login counts.
+            if (e.CloseReason == CloseReason.UserClosing && DialogResult != DialogResult.OK)
             {
                 this.UserClose = true;
                 this.Hide();
@@ -623,7 +624,7 @@ namespace RT
             if (key != null)
                 key.SetValue("PASS", chkSavePass.Checked ? tbPass.Text.Trim() : "");
 
-            // Ends the dialog; hiding it instead leaves the main window disabled under Mono.
+            // Ends the dialog as OK (Mono leaves the main window disabled when it is only hidden).
             DialogResult = DialogResult.OK;
         }
 

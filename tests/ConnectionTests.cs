@@ -1,0 +1,108 @@
+extern alias server;
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RT.Tests
+{
+    [Collection("app")]
+    public class ConnectionTests
+    {
+        private readonly App _app;
+
+        public ConnectionTests(App app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public void Connect_ReceivesRestrictionsFeeBalanceAndOrders_DisconnectDisablesTrading()
+        {
+            _app.Disconnect();
+            File.AppendAllText(Path.Combine(_app.Dir, "users.txt"), "\nDemo\tdemo\t100000\t50000\t90000\t2000000\t1000000\t0\t\t1500000\t127.0.0.1:8080\n");
+            _app.Connect();
+            Ui.Until(() => PublicVar.UsrRestrict.MaxOrdShares == 50000);
+            Assert.Equal(90000, PublicVar.UsrRestrict.MaxPosShares);
+            Assert.Equal("127.0.0.1:8080", PublicVar.chartServer);
+            Assert.Equal(0.007m, PublicVar._fee);
+            Assert.Equal(25000m, PublicVar._balanceNet);
+            Assert.True(Ui.Do(() => _app.Main.picConn.Image == PublicVar.picConnected && _app.Main.btCancelAll.Enabled && _app.Main.dgvOrders.DataSource != null));
+
+            _app.Disconnect();
+            Assert.True(Ui.Do(() => _app.Main.btConnect.Text == "Connect" && !_app.Main.btCancelAll.Enabled && _app.Main.picConn.Image == PublicVar.picDisconnected));
+        }
+
+        [Fact]
+        public void WrongPassword_ShowsItsMessageAndTheLoginAgain()
+        {
+            _app.Disconnect();
+            PublicVar._machinePass = "wrong";
+            Ui.Post(() => _app.Main.btConnect.PerformClick());
+            var box = _app.WaitForMessage();
+            Assert.Contains("Incorrect User Name/Password: Demo", Ui.Do(() => App.TextOf(box)));
+            Ui.Do(() => box.Close());
+            var login = Ui.WaitFor<frmEntrance>();
+            Ui.Do(() => login.tbPass.Text = "demo");
+            Ui.Post(() => login.btLogin.PerformClick());
+            Ui.Until(() => _app.Connected);
+        }
+
+        [Fact]
+        public void DroppedLink_ReconnectsOnlyWithAutoReconnect()
+        {
+            _app.Connect();
+            Ui.Do(() => _app.Main.chkAutoReconnect.Checked = true);
+            _app.Server.DropClients();
+            Ui.Until(() => Ui.Do(() => _app.Main.ToolStripStatusLabel1.Text.StartsWith("Reconnected at")));
+            Assert.True(_app.Connected);
+
+            Ui.Do(() => _app.Main.chkAutoReconnect.Checked = false);
+            _app.Server.DropClients();
+            Ui.Until(() => !_app.Connected);
+            Thread.Sleep(1000);
+            Assert.False(_app.Connected);
+            _app.Connect();
+        }
+
+        [Fact]
+        public void Client_ReportsRefusedLoginAndAnAbsentServer()
+        {
+            _app.Connect();
+            var client = new Client((b, c) => { }, false, 5);
+            string err = string.Empty;
+            Assert.False(client.Connect("127.0.0.1", (ushort)_app.Server.Port, PublicVar.GetHid("Demo", "demo", "1"), ref err));
+            Assert.Equal("User is already connected: Demo", err);
+            Assert.False(client.Connect("127.0.0.1", (ushort)_app.Server.Port, PublicVar.GetHid("nobody", "x", "1"), ref err));
+            Assert.Equal("Incorrect User Name/Password: nobody", err);
+            Assert.False(client.Connect("127.0.0.1", 1, "x", ref err));
+            Assert.False(client.isClientRunning());
+        }
+
+        [Fact]
+        public void QuotesGrid_FollowsTheQuotesFile_ColoursShortable_DeletesAndSorts()
+        {
+            _app.Connect();
+            foreach (var sym in new[] { "TSLA", "AAPL" })
+                Ui.Do(() => { _app.Main.tbSymbol.Text = sym; _app.Main.btSubscribe.PerformClick(); });
+            var quotes = Ui.Field<DataTable>(_app.Main, "dtQuotes");
+            Ui.Until(() => Ui.Do(() => quotes.Rows.Find("AAPL") != null && quotes.Rows.Find("TSLA") != null));
+
+            _app.SetQuote("AAPL", "AAPL 191.00 190.90 191.10 -0.75 S");
+            Ui.Until(() => Ui.Do(() => (double)quotes.Rows.Find("AAPL")["Last"] == 191.00));
+            Assert.Equal(new[] { 190.90, 191.10, -0.75 }, Ui.Do(() => new[] { "Bid", "Ask", "Chg" }.Select(c => (double)quotes.Rows.Find("AAPL")[c]).ToArray()));
+
+            Ui.Do(() => _app.Main.dgvQuotes.Sort(_app.Main.dgvQuotes.Columns["Sym"], System.ComponentModel.ListSortDirection.Descending));
+            Assert.Equal(new[] { "TSLA", "AAPL" }, Ui.Do(() => _app.Main.dgvQuotes.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Sym"].Value).Where(s => s == "TSLA" || s == "AAPL").ToArray()));
+            Assert.True(Ui.Do(() => _app.Main.dgvQuotes.Rows.Cast<DataGridViewRow>().All(r => (r.Cells["Sym"].Style.ForeColor == System.Drawing.Color.LightGreen) == PublicVar.hsShortable.Contains((string)r.Cells["Sym"].Value))));
+            Assert.Contains("AAPL", PublicVar.hsShortable);
+            Assert.DoesNotContain("TSLA", PublicVar.hsShortable);
+
+            Ui.Do(() => Ui.Call(_app.Main, "DeleteQuote", "TSLA"));
+            Assert.Null(Ui.Do(() => quotes.Rows.Find("TSLA")));
+        }
+    }
+}
