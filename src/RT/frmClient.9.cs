@@ -678,7 +678,7 @@ namespace RT
         {
             var LocateFrm = frmLocater;
             if (!LocateFrm.Visible)
-                LocateFrm.Show();
+                LocateFrm.Show(this);
             else
             {
                 if (LocateFrm.WindowState == FormWindowState.Minimized)

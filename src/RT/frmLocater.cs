@@ -201,6 +201,10 @@ namespace RT
 			{
 				txtbox.SelectionColor = System.Drawing.Color.OrangeRed;
 			}
+			else
+			{
+				txtbox.SelectionColor = txtbox.ForeColor;
+			}
 
 			txtbox.AppendText("> " + msg + Environment.NewLine);
 			txtbox.SelectionStart = txtbox.Text.Length;

@@ -384,6 +384,7 @@ namespace RtServer
         /// <summary>Channel 42: the offer is declined (46); after a time-out nothing more is said.</summary>
         void LocateCancel(Session s, string text)
         {
+            CheckOffers(); // a decline after the offer's seconds (RT's dialog running out) is a time-out
             string key = OfferKey(s.User, text.Split('\t')[0].Trim());
             Offer o;
             if (!_offers.TryGetValue(key, out o))
