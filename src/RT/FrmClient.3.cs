@@ -210,11 +210,19 @@ namespace RT
 				// refresh them here.
 				if (bRecalcData)
 				{
+					// A row that enters the Hide Closed view, or moves in a sort, shifts the grid's
+					// current row, which Mono then selects: bdgvPosInit keeps that selection from
+					// loading the ticket, and a selection the user did not make is cleared.
+					bool bNoPosSelected = dgvPositions.SelectedRows.Count == 0;
+					PublicVar.bdgvPosInit = true;
 					DataRow oPos = oPosRow.PosRow;
 					oPos["Pos"] = SumObj.nPosOpn;
 					oPos["PosAvgPrc"] = CalcPosAvgPrice(sSymbol, ref SumObj);
 					oPos["_BalanceCostExecuted"] = SumObj.dBalanceCostExe;
 					oPos["$GPL"] = Recalc_PL_inRow_dtPositions(ref SumObj.PosRow, true);
+					if (bNoPosSelected)
+						dgvPositions.ClearSelection();
+					PublicVar.bdgvPosInit = false;
 				}
 
 				oPosRow = null;
