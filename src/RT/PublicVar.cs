@@ -233,12 +233,16 @@ namespace RT
         }
 
         /// <summary>
-        /// The update is the updater's work (rtupdater.exe beside the program, an outside
-        /// program): with it there, frmClient.UpdateMe hands over to it.
+        /// Runs after the first connect of a run and after the server's "outdated version"
+        /// answer. The server's answer is the one sign of a newer version here: a connected
+        /// client's version was accepted. Otherwise frmClient.UpdateMe hands over to the updater
+        /// (rtupdater.exe beside the program, an outside program).
         /// </summary>
         public static void CheckUpdate()
         {
-            if (File.Exists(AppPath + "rtupdater.exe"))
+            if (connectedUser.Length > 0)
+                oLoggerWorker.Print("CheckUpdate: the server accepted version " + _clientVer + ", no update");
+            else if (File.Exists(AppPath + "rtupdater.exe"))
                 oFrmClient.BeginInvoke(new MethodInvoker(oFrmClient.UpdateMe));
             else
                 oLoggerWorker.Print("CheckUpdate: rtupdater.exe not found, no update");

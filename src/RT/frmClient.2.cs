@@ -110,8 +110,12 @@ namespace RT
                                             var drg_cur = ClsDataTableHelper.GetDgvRowBoundDtRow(ref dgv, ref dr);
                                             dgvQuotes = dgv;
                                             // выделяем эту строку, если есть
+                                            // (Mono keeps other rows selected: the old selection goes first)
                                             if (drg_cur is object)
+                                            {
+                                                dgvQuotes.ClearSelection();
                                                 drg_cur.Selected = true;
+                                            }
                                         }
                                     }
                                     else

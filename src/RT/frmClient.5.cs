@@ -49,6 +49,9 @@ namespace RT
                     {
                         if (drQuotes is object)
                         {
+                            // Mono keeps the other rows selected when code selects one, though
+                            // MultiSelect is off, so the old selection goes first.
+                            dgvQuotes.ClearSelection();
                             drQuotes.Selected = true;
                         }
                     }

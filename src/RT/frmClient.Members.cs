@@ -192,7 +192,7 @@ namespace RT
 
         private string[] ReadStockSorter()
         {
-            return File.Exists(ffnStockSorter) ? File.ReadAllLines(ffnStockSorter).Where(s => s.Trim().Length > 0).ToArray() : new string[0];
+            return File.Exists(ffnStockSorter) ? File.ReadAllLines(ffnStockSorter).Select(s => s.Trim()).Where(s => s.Length > 0).ToArray() : new string[0];
         }
 
         /// <summary>
@@ -202,10 +202,7 @@ namespace RT
         private void LoadStockSorterCache()
         {
             foreach (string symbol in ReadStockSorter())
-            {
-                if (!dicQuotesRows.ContainsKey(symbol.Trim()))
-                    dicQuotesRows[symbol.Trim()] = null;
-            }
+                dicQuotesRows[symbol] = null;
         }
 
         private void SaveStock()
@@ -300,8 +297,6 @@ namespace RT
         private void chkLinkL2Ddc_CheckedChanged(object sender, EventArgs e)
         {
             PublicVar.bChartLink2Rt = chkLinkL2Ddc.Checked;
-            if (PublicVar.bChartLink2Rt && !string.IsNullOrEmpty(selectedSymbol))
-                PublicVar.frmOurWebChart?.ChangeSymbol(selectedSymbol);
         }
 
         private void nud_Quantity_ValueChanged(object sender, EventArgs e)

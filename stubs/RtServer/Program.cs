@@ -12,6 +12,7 @@ namespace RtServer
         const string Usage =
             "usage: mono RtServer.exe [-port N] [-users FILE] [-quotes FILE] [-log FILE]\n" +
             "                         [-fee X] [-balance X] [-locate-rate X] [-locate-seconds N]\n" +
+            "                         [-min-version V]\n" +
             "defaults: -port 22490 -users users.txt -quotes quotes.txt -fee 0.007 -balance 25000\n" +
             "          -locate-rate 0.01 -locate-seconds 10; the feed is on ports 30100 and 30000.\n" +
             "commands on standard input: drop (end every client link, keep listening), quit";
@@ -43,6 +44,7 @@ namespace RtServer
                         case "balance": o.Balance = decimal.Parse(v, NumberStyles.Float, en); break;
                         case "locate-rate": o.LocateRate = decimal.Parse(v, NumberStyles.Float, en); break;
                         case "locate-seconds": o.LocateSeconds = int.Parse(v, CultureInfo.InvariantCulture); break;
+                        case "min-version": o.MinVersion = Version.Parse(v); break;
                         default: throw new ArgumentException("unknown option " + args[i - 1]);
                     }
                 }

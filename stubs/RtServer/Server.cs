@@ -34,6 +34,8 @@ namespace RtServer
         public decimal LocateRate = 0.01m;
         /// <summary>Seconds an offer stays open.</summary>
         public int LocateSeconds = 10;
+        /// <summary>Oldest client version let in (the login's third field); null = any.</summary>
+        public Version MinVersion;
     }
 
     /// <summary>
@@ -379,6 +381,13 @@ namespace RtServer
             {
                 SendText(s, LoginChannel, ServerMessage.WrongLogin + user);
                 Close(s, "wrong user name or password");
+                return;
+            }
+            Version version;
+            if (_o.MinVersion != null && !(f.Length > 2 && Version.TryParse(f[2], out version) && version >= _o.MinVersion))
+            {
+                SendText(s, LoginChannel, ServerMessage.ClientHasOutDateVersion);
+                Close(s, "client version " + (f.Length > 2 ? f[2] : "none") + " is older than " + _o.MinVersion);
                 return;
             }
             if (_sessions.Any(o => o != s && !o.Closed && o.User == user))
