@@ -54,7 +54,8 @@ namespace RT.Tests
             Subscribe("AAPL");
             Ui.Do(() => _main.btSaveSym.PerformClick());
             var saved = File.ReadAllLines(_ffnStockSorter);
-            Assert.Equal(Ui.Do(() => _quotes.Rows.Cast<DataRow>().Select(r => (string)r["Sym"]).ToArray()), saved);
+            Assert.Equal(Ui.Do(() => Ui.Field<Dictionary<string, DataRow>>(_main, "dicQuotesRows").Keys.ToArray()), saved);
+            Assert.Contains("AAPL", saved);
             Assert.Equal(saved, Ui.Do(() => _main.lbxSavedSymbols.Items.Cast<string>().ToArray()));
 
             _app.SetQuote("SVDA", "SVDA 20.00 19.90 20.10 0.50");
@@ -70,7 +71,8 @@ namespace RT.Tests
             _app.Disconnect();
             _app.SetQuote("SVDB", "SVDB 30.00 29.90 30.10 -0.50");
             File.WriteAllLines(_ffnStockSorter, new[] { "SVDB" });
-            Ui.Do(() => Ui.Call(_main, "LoadStockSorterCache"));
+            Ui.Do(() => { Ui.Call(_main, "LoadStockSorterCache"); Ui.Call(_main, "SaveStock"); });
+            Assert.Contains("SVDB", File.ReadAllLines(_ffnStockSorter));
             _app.Connect();
             WaitForRow("SVDB");
         }

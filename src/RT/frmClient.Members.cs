@@ -148,7 +148,9 @@ namespace RT
         }
 
         /// <summary>
-        /// The quote grid's symbols: saved by S and at closing, loaded by L, subscribed at start.
+        /// The quote grid's symbols, with those still waiting for a quote (so a run that never
+        /// connected keeps the last run's list): saved by S and at closing, loaded by L,
+        /// subscribed at start.
         /// </summary>
         private static readonly string ffnStockSorter = PublicVar.AppPath + "StockSorter.txt";
 
@@ -209,7 +211,7 @@ namespace RT
         {
             try
             {
-                File.WriteAllLines(ffnStockSorter, dtQuotes.Rows.Cast<DataRow>().Select(r => Conversions.ToString(r["Sym"])));
+                File.WriteAllLines(ffnStockSorter, dicQuotesRows.Keys);
             }
             catch (Exception ex)
             {
