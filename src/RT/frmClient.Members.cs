@@ -148,7 +148,9 @@ namespace RT
         }
 
         /// <summary>
-        /// The quote grid's symbols: saved by S and at closing, loaded by L, subscribed at start.
+        /// The quote grid's symbols, with those still waiting for a quote (so a run that never
+        /// connected keeps the last run's list): saved by S and at closing, loaded by L,
+        /// subscribed at start.
         /// </summary>
         private static readonly string ffnStockSorter = PublicVar.AppPath + "StockSorter.txt";
 
@@ -192,7 +194,7 @@ namespace RT
 
         private string[] ReadStockSorter()
         {
-            return File.Exists(ffnStockSorter) ? File.ReadAllLines(ffnStockSorter).Where(s => s.Trim().Length > 0).ToArray() : new string[0];
+            return File.Exists(ffnStockSorter) ? File.ReadAllLines(ffnStockSorter).Select(s => s.Trim()).Where(s => s.Length > 0).ToArray() : new string[0];
         }
 
         /// <summary>
@@ -202,17 +204,14 @@ namespace RT
         private void LoadStockSorterCache()
         {
             foreach (string symbol in ReadStockSorter())
-            {
-                if (!dicQuotesRows.ContainsKey(symbol.Trim()))
-                    dicQuotesRows[symbol.Trim()] = null;
-            }
+                dicQuotesRows[symbol] = null;
         }
 
         private void SaveStock()
         {
             try
             {
-                File.WriteAllLines(ffnStockSorter, dtQuotes.Rows.Cast<DataRow>().Select(r => Conversions.ToString(r["Sym"])));
+                File.WriteAllLines(ffnStockSorter, dicQuotesRows.Keys);
             }
             catch (Exception ex)
             {
@@ -300,8 +299,6 @@ namespace RT
         private void chkLinkL2Ddc_CheckedChanged(object sender, EventArgs e)
         {
             PublicVar.bChartLink2Rt = chkLinkL2Ddc.Checked;
-            if (PublicVar.bChartLink2Rt && !string.IsNullOrEmpty(selectedSymbol))
-                PublicVar.frmOurWebChart?.ChangeSymbol(selectedSymbol);
         }
 
         private void nud_Quantity_ValueChanged(object sender, EventArgs e)
