@@ -444,7 +444,7 @@ namespace RT
                 {
                     var regKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\ValdaTec\\DC\\");
                     regKey.SetValue("FRMLVL2W", 800);
-                    regKey.SetValue("FRMLVL2H", 450);
+                    regKey.SetValue("FRMLVL2H", 644);
                     regKey.SetValue("FRMLVL2X", 10);
                     regKey.SetValue("FRMLVL2Y", 10);
                 }

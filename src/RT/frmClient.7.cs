@@ -289,7 +289,8 @@ namespace RT
                 if (frmTimeAndSale != null)
                 {
                     frmTimeAndSale.Close();
-                    frmTimeAndSale.Dispose();
+                    // Close raises FormClosed, whose handler has already set the field to null.
+                    frmTimeAndSale?.Dispose();
                     frmTimeAndSale = null;
                 }
                 // A reconnect happens only if the user did not press Disconnect, auto-reconnect is

@@ -123,7 +123,7 @@ namespace RT
                 }
 
                 System.Data.DataRow row = this.dtQbid.NewRow();
-                row["Exch"] = (object) qtsData.AskMarketCenter;
+                row["Exch"] = (object) qtsData.BidMarketCenter;
                 row["Bid"] = (object) qtsData.Bid;
                 row["Size"] = (object) qtsData.BidSize;
                 row["Time"] = (object) qtsData.BidTime;
@@ -142,7 +142,7 @@ namespace RT
                 }
 
                 System.Data.DataRow row = this.dtQask.NewRow();
-                row["Exch"] = (object) qtsData.BidMarketCenter;
+                row["Exch"] = (object) qtsData.AskMarketCenter;
                 row["Ask"] = (object) qtsData.Ask;
                 row["Size"] = (object) qtsData.AskSize;
                 row["Time"] = (object) qtsData.AskTime;
@@ -227,7 +227,7 @@ namespace RT
                 }
 
                 System.Data.DataRow row = this.dt2Qbid.NewRow();
-                row["Exch"] = (object) qtsData.AskMarketCenter;
+                row["Exch"] = (object) qtsData.BidMarketCenter;
                 row["Bid"] = (object) qtsData.Bid;
                 row["Size"] = (object) qtsData.BidSize;
                 row["Time"] = (object) qtsData.BidTime;
@@ -246,7 +246,7 @@ namespace RT
                 }
 
                 System.Data.DataRow row = this.dt2Qask.NewRow();
-                row["Exch"] = (object) qtsData.BidMarketCenter;
+                row["Exch"] = (object) qtsData.AskMarketCenter;
                 row["Ask"] = (object) qtsData.Ask;
                 row["Size"] = (object) qtsData.AskSize;
                 row["Time"] = (object) qtsData.AskTime;

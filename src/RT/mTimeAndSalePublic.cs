@@ -174,11 +174,11 @@ namespace RT
 		#endregion группы цветов
 
 		/// <summary>
-		/// Default window geometry: the window opens at 0,0 with width 800 and height 450.
+		/// Default window geometry: the window opens at 0,0 with width 800 and height 644 (the designer's size).
 		/// </summary>
 		public static int _frmlvl2x = 0;
 		public static int _frmvl2y = 0;
-		public static int _frmvl2h = 450;
+		public static int _frmvl2h = 644;
 		public static int _frmvl2w = 800;
 
 
