@@ -17,7 +17,8 @@ namespace RT
         private List<PublicVar.BasketOrder> _ListBasketOrders;
         private DataTable _dtBasket = null;
         private Client _client = null;
-        private bool _bUseExchList = true;
+        // Follows chkUseExchList, which starts unchecked; Load checks it when there is a list.
+        private bool _bUseExchList = false;
         /// <summary>
         /// The orders argument must really be a List of BasketOrder. The cast throws otherwise, and
         /// the same list object is filled when Trade is pressed.
@@ -33,8 +34,8 @@ namespace RT
         private void frmBasket_Load(object sender, EventArgs e)
         {
             // The list checkbox can only be used when symbol-to-exchange entries were loaded.
-            // Setting Checked here fires its handler, which sets up the routing boxes and the
-            // exchange combo.
+            // Checking it here fires its handler, which sets up the routing boxes and the exchange
+            // combo; left unchecked, the exchange combo serves every row.
             if (PublicVar.dicBascketStock.Count == 0)
             {
                 chkUseExchList.Checked = false;

@@ -134,8 +134,8 @@ namespace RT
                                 // parameter is in cents: 5 gives 0.05, so an ask of 10.20 becomes
                                 // a limit of 10.25.
                                 var lmtPrice = new decimal(parameter / 100.0);
-                                // The plain variant takes the bid and the plus-cents variant the
-                                // ask, and both add the cents offset.
+                                // The Bid variant takes the bid and the Ask variant the ask, and
+                                // both add the cents offset.
                                 dstrLmtPrice = action == ClsDataTableHelper.eActHK.Go_Buy_Lmt_Ask_plus_CENTS ? Convert.ToString(Operators.AddObject(drQuote["Ask"], lmtPrice), mTimeAndSalePublic.cultEn) : Convert.ToString(Operators.AddObject(drQuote["Bid"], lmtPrice), mTimeAndSalePublic.cultEn);
                                 return true;
                             }
@@ -159,8 +159,8 @@ namespace RT
                             if (drQuote != null)
                             {
                                 var lmtPrice = new decimal(parameter / 100.0);
-                                // Same price rule as the buy case: plus-cents takes the ask, the
-                                // plain variant the bid.
+                                // Same price rule as the buy case: the Ask variant takes the ask,
+                                // the Bid variant the bid.
                                 dstrLmtPrice = action == ClsDataTableHelper.eActHK.Go_Sell_Lmt_Ask_plus_CENTS ? Convert.ToString(Operators.AddObject(drQuote["Ask"], lmtPrice), mTimeAndSalePublic.cultEn) : Convert.ToString(Operators.AddObject(drQuote["Bid"], lmtPrice), mTimeAndSalePublic.cultEn);
                                 return true;
                             }
@@ -426,12 +426,13 @@ namespace RT
 
         /// <summary>
         /// Hides the id 0 row while the list is open and clears the selection, so picking the same
-        /// entry again still raises SelectionChangeCommitted.
+        /// entry again still raises SelectionChangeCommitted. The selection is cleared first: Mono
+        /// opens the shortened list scrolled to the old selection, out of reach of its first entries.
         /// </summary>
         private void cboSettings_DropDown(object sender, EventArgs e)
         {
-            ((DataTable)cboSettings.DataSource).DefaultView.RowFilter = "id <> 0";
             cboSettings.SelectedIndex = -1;
+            ((DataTable)cboSettings.DataSource).DefaultView.RowFilter = "id <> 0";
         }
 
         private void cboSettings_DropDownClosed(object sender, EventArgs e)
