@@ -23,8 +23,10 @@ namespace RT.Tests
         public void Connect_ReceivesRestrictionsFeeBalanceAndOrders_DisconnectDisablesTrading()
         {
             _app.Disconnect();
-            File.AppendAllText(Path.Combine(_app.Dir, "users.txt"), "\nDemo\tdemo\t100000\t50000\t90000\t2000000\t1000000\t0\t\t1500000\t127.0.0.1:8080\n");
+            string users = Path.Combine(_app.Dir, "users.txt"), saved = File.ReadAllText(users);
+            File.AppendAllText(users, "\nDemo\tdemo\t100000\t50000\t90000\t2000000\t1000000\t0\t\t1500000\t127.0.0.1:8080\n");
             _app.Connect();
+            File.WriteAllText(users, saved);
             Ui.Until(() => PublicVar.UsrRestrict.MaxOrdShares == 50000);
             Assert.Equal(90000, PublicVar.UsrRestrict.MaxPosShares);
             Assert.Equal("127.0.0.1:8080", PublicVar.chartServer);

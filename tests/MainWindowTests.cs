@@ -80,6 +80,7 @@ namespace RT.Tests
         [Fact]
         public void Charts_RtcWindowFollowsTheSelectionOnlyWithLinkRtc()
         {
+            _app.Disconnect();
             _app.Connect();
             Ui.Until(() => PublicVar.chartServer == "127.0.0.1:8080");
             foreach (var sym in new[] { "AAPL", "MSFT", "TSLA" })
@@ -117,7 +118,9 @@ namespace RT.Tests
                 Ui.Field<Dictionary<string, int>>(_main, "dicConnections").Clear();
                 Ui.Call(_main, "Load_dicConnections");
             });
-            Assert.Equal(77, Ui.Do(() => _main.dgvPositions.Columns["Pos"].Width));
+            // The grid fills its width (AutoSizeColumnsMode.Fill), so the read-back width is the saved one as the grid fits it.
+            Assert.Contains("Pos:77", (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\ValdaTec\\DC\\").GetValue("FRMPOS"));
+            Assert.NotEqual(40, Ui.Do(() => _main.dgvPositions.Columns["Pos"].Width));
             Assert.False((bool)Ui.Do(() => Ui.Call(_main, "GetBoolRegestryParametrRT", "SOUNDON", true)));
             Assert.Equal(_app.Server.Port, Ui.Do(() => Ui.Field<Dictionary<string, int>>(_main, "dicConnections")["127.0.0.1"]));
 

@@ -365,8 +365,10 @@ namespace RT.Tests
         public void Balance_ShowsTheServersBalanceRestrictionsAndBuyingPower()
         {
             _app.Disconnect();
-            File.AppendAllText(Path.Combine(_app.Dir, "users.txt"), "\nDemo\tdemo\t100000\t50000\t90000\t2000000\t1000000\t-700\tCoverAll\t1500000\n");
+            string users = Path.Combine(_app.Dir, "users.txt"), saved = File.ReadAllText(users);
+            File.AppendAllText(users, "\nDemo\tdemo\t100000\t50000\t90000\t2000000\t1000000\t-700\tCoverAll\t1500000\n");
             _app.Connect();
+            File.WriteAllText(users, saved);
             Ui.Until(() => PublicVar.UsrRestrict.MaxLoss == -700);
             var frm = Open<frmBalance>(Menu.Balance);
             Assert.Equal(new[] { "Demo", "25000.00", "50000", "90000", "100000", "-700", "CoverAll" },
