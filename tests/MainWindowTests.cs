@@ -143,7 +143,7 @@ namespace RT.Tests
             _app.Disconnect();
             _app.Connect();
             Assert.Equal("Connected", Ui.Do(() => _main.ToolStripStatusLabel1.Text));
-            var log = new FileInfo(PublicVar.dirLog + "rt_" + DateTime.Now.ToString("dd.MM.yyyy") + ".log");
+            var log = new DirectoryInfo(PublicVar.dirLog).GetFiles("rt_*.log").OrderBy(f => f.LastWriteTime).Last();
             long before = log.Length;
             Ui.Do(() => _main.btCancelAll.PerformClick());
             Ui.Do(() => _main.btCancelAll.PerformClick());

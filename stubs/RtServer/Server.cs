@@ -390,7 +390,8 @@ namespace RtServer
                 Close(s, "client version " + (f.Length > 2 ? f[2] : "none") + " is older than " + _o.MinVersion);
                 return;
             }
-            if (_sessions.Any(o => o != s && !o.Closed && o.User == user))
+            // A link whose client already closed it (readable with nothing to read) doesn't count.
+            if (_sessions.Any(o => o != s && !o.Closed && o.User == user && !(o.Tcp.Client.Poll(0, SelectMode.SelectRead) && o.Tcp.Available == 0)))
             {
                 SendText(s, LoginChannel, ServerMessage.AlreadyConn + user);
                 Close(s, user + " is connected on another link");
