@@ -173,6 +173,22 @@ namespace RT.Tests
         [Fact]
         public void Update_OutdatedVersionStartsTheCheck_AnAcceptedVersionIsNotUpdated()
         {
+            string updater = PublicVar.AppPath + "rtupdater.exe";
+            File.WriteAllText(updater, "");
+            try
+            {
+                _app.Disconnect();
+                PublicVar.bCheckUpdate = true;
+                _app.Connect();
+                Ui.Until(() => !PublicVar.bCheckUpdate);
+                Thread.Sleep(1000);
+                Assert.True(Ui.Do(() => _main.Visible && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")));
+            }
+            finally
+            {
+                File.Delete(updater);
+            }
+
             var options = Ui.Field<server::RtServer.ServerOptions>(_app.Server, "_o");
             _app.Disconnect();
             PublicVar.bCheckUpdate = true;
@@ -189,21 +205,8 @@ namespace RT.Tests
             {
                 options.MinVersion = null;
             }
-
-            string updater = PublicVar.AppPath + "rtupdater.exe";
-            File.WriteAllText(updater, "");
-            try
-            {
-                PublicVar.bCheckUpdate = true;
-                _app.Connect();
-                Ui.Until(() => !PublicVar.bCheckUpdate);
-                Thread.Sleep(1000);
-                Assert.True(Ui.Do(() => _main.Visible && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")));
-            }
-            finally
-            {
-                File.Delete(updater);
-            }
+            Thread.Sleep(1000);
+            Assert.True(Ui.Do(() => _main.Visible));
         }
     }
 }
