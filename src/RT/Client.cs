@@ -40,9 +40,6 @@ namespace RT
         private const byte _statusChannel = 255;
 
         private readonly CallbackThreadUI _callback;
-        // Reconnecting by the client itself; RT passes false and reconnects on its own
-        // (frmClient.7.cs QuickReconnect), so nothing here acts on true.
-        private readonly bool _autoReconnect;
         private readonly int _timeoutSeconds;
 
         // _connectLock lets one Connect run at a time; _stateLock guards _tcp, _stream, _running
@@ -61,10 +58,13 @@ namespace RT
         private long _bytesReceived;
         private readonly Stopwatch _mbpsWatch = Stopwatch.StartNew();
 
+        /// <summary>
+        /// autoReconnect is reconnecting by the client itself: RT passes false and reconnects on
+        /// its own (frmClient.7.cs QuickReconnect), so nothing here acts on it.
+        /// </summary>
         public Client(CallbackThreadUI callback, bool autoReconnect, int timeoutSeconds)
         {
             _callback = callback;
-            _autoReconnect = autoReconnect;
             _timeoutSeconds = timeoutSeconds;
         }
 
