@@ -26,6 +26,8 @@ namespace RT.Tests
         public readonly List<Exception> Errors = new List<Exception>();
         public readonly bool LoginShownOverMain;
         public readonly string EmptyPasswordMessage;
+        /// <summary>The Locater, shown and hidden at the start for its Shown event, is hidden and ready for locate messages.</summary>
+        public readonly bool LocaterHiddenAtStart;
 
         public App()
         {
@@ -58,6 +60,7 @@ namespace RT.Tests
             });
             Ui.Post(() => login.btLogin.PerformClick());
             Ui.Until(() => Ui.Do(() => Main.Visible && Main.Enabled));
+            LocaterHiddenAtStart = Ui.Do(() => !Main.frmLocater.Visible && Main.frmLocater.TopLevel && Main.frmLocater.IsHandleCreated);
         }
 
         public bool Connected => Ui.Do(() => Main.btConnect.Text == "Disconnect");

@@ -25,6 +25,10 @@ namespace RT.Tests
             _app.Disconnect();
             string users = Path.Combine(_app.Dir, "users.txt"), saved = File.ReadAllText(users);
             File.AppendAllText(users, "\nDemo\tdemo\t100000\t50000\t90000\t2000000\t1000000\t0\t\t1500000\t127.0.0.1:8080\n");
+            // The locate message of this connect adds the Locater entry to the settings menu (again).
+            PublicVar.bHasLocate = false;
+            var menu = Ui.Do(() => (DataTable)_app.Main.cboSettings.DataSource);
+            int entries = Ui.Do(() => menu.Rows.Count);
             _app.Connect();
             File.WriteAllText(users, saved);
             Ui.Until(() => PublicVar.UsrRestrict.MaxOrdShares == 50000);
@@ -33,9 +37,15 @@ namespace RT.Tests
             Assert.Equal(0.007m, PublicVar._fee);
             Assert.Equal(25000m, PublicVar._balanceNet);
             Assert.True(Ui.Do(() => _app.Main.picConn.Image == PublicVar.picConnected && _app.Main.btCancelAll.Enabled && _app.Main.dgvOrders.DataSource != null));
+            Ui.Until(() => Ui.Do(() => menu.Rows.Count > entries));
+            Assert.Equal("Settings", Ui.Do(() => _app.Main.cboSettings.Text));
 
+            Ui.Do(() => _app.Main.chkAutoReconnect.Checked = true);
             _app.Disconnect();
+            Ui.Until(() => Ui.Do(() => _app.Main.ToolStripStatusLabel1.Text == "Disconnected."));
+            Thread.Sleep(1000);
             Assert.True(Ui.Do(() => _app.Main.btConnect.Text == "Connect" && !_app.Main.btCancelAll.Enabled && _app.Main.picConn.Image == PublicVar.picDisconnected));
+            Ui.Do(() => _app.Main.chkAutoReconnect.Checked = false);
         }
 
         [Fact]
@@ -88,10 +98,17 @@ namespace RT.Tests
         public void QuotesGrid_FollowsTheQuotesFile_ColoursShortable_DeletesAndSorts()
         {
             _app.Connect();
-            foreach (var sym in new[] { "TSLA", "AAPL" })
-                Ui.Do(() => { _app.Main.tbSymbol.Text = sym; _app.Main.btSubscribe.PerformClick(); });
             var quotes = Ui.Field<DataTable>(_app.Main, "dtQuotes");
-            Ui.Until(() => Ui.Do(() => quotes.Rows.Find("AAPL") != null && quotes.Rows.Find("TSLA") != null));
+            Action<string> add = sym =>
+            {
+                Ui.Do(() => { _app.Main.tbSymbol.Text = sym; _app.Main.btSubscribe.PerformClick(); });
+                Ui.Until(() => Ui.Do(() => quotes.Rows.Find(sym) != null));
+            };
+            Func<bool> coloured = () => Ui.Do(() => _app.Main.dgvQuotes.Rows.Cast<DataGridViewRow>().All(r => (r.Cells["Sym"].Style.ForeColor == System.Drawing.Color.LightGreen) == PublicVar.hsShortable.Contains((string)r.Cells["Sym"].Value)));
+            Func<string, int> rowOf = sym => Ui.Do(() => _app.Main.dgvQuotes.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Sym"].Value == sym).Index);
+            add("TSLA");
+            add("AAPL");
+            Assert.True(coloured());
 
             _app.SetQuote("AAPL", "AAPL 191.00 190.90 191.10 -0.75 S");
             Ui.Until(() => Ui.Do(() => (double)quotes.Rows.Find("AAPL")["Last"] == 191.00));
@@ -99,12 +116,22 @@ namespace RT.Tests
 
             Ui.Do(() => _app.Main.dgvQuotes.Sort(_app.Main.dgvQuotes.Columns["Sym"], System.ComponentModel.ListSortDirection.Descending));
             Assert.Equal(new[] { "TSLA", "AAPL" }, Ui.Do(() => _app.Main.dgvQuotes.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Sym"].Value).Where(s => s == "TSLA" || s == "AAPL").ToArray()));
-            Assert.True(Ui.Do(() => _app.Main.dgvQuotes.Rows.Cast<DataGridViewRow>().All(r => (r.Cells["Sym"].Style.ForeColor == System.Drawing.Color.LightGreen) == PublicVar.hsShortable.Contains((string)r.Cells["Sym"].Value))));
+            Assert.True(coloured());
             Assert.Contains("AAPL", PublicVar.hsShortable);
             Assert.DoesNotContain("TSLA", PublicVar.hsShortable);
+            add("MSFT");
+            Assert.True(coloured());
 
-            Ui.Do(() => Ui.Call(_app.Main, "DeleteQuote", "TSLA"));
-            Assert.Null(Ui.Do(() => quotes.Rows.Find("TSLA")));
+            // The row menu, twice: each right-click's menu shows its item (Mono drew a reused one blank).
+            foreach (var sym in new[] { "MSFT", "TSLA" })
+            {
+                Ui.Do(() => Ui.ClickCell(_app.Main, _app.Main.dgvQuotes, "dgvQuotes_MouseClick", rowOf(sym), "Sym", MouseButtons.Right));
+                var item = Ui.Do(() => Ui.Field<ToolStripMenuItem>(_app.Main, "mnu_dgvQuotes_Delete"));
+                Assert.True(Ui.Do(() => item.Visible && item.Text == "Delete quotes for Symbol '" + sym + "'"));
+                Ui.Do(() => item.PerformClick());
+                Assert.Null(Ui.Do(() => quotes.Rows.Find(sym)));
+                Assert.True(coloured());
+            }
         }
     }
 }

@@ -28,8 +28,10 @@ namespace RT.Tests
             Ui.Until(() => PublicVar.bHasLocate && Ui.Do(() => _app.Main.btConnect.Text) == "Disconnect");
             Ui.Do(() =>
             {
+                Ui.Call(_app.Main, "cboSettings_DropDown", _app.Main.cboSettings, System.EventArgs.Empty);
                 _app.Main.cboSettings.SelectedValue = (int)ClsDataTableHelper.eDtSettingsmnuRows.Locater;
                 Ui.Call(_app.Main, "cboSettings_SelectionChangeCommitted", _app.Main.cboSettings, System.EventArgs.Empty);
+                Ui.Call(_app.Main, "cboSettings_DropDownClosed", _app.Main.cboSettings, System.EventArgs.Empty);
             });
             return Ui.WaitFor<frmLocater>();
         }

@@ -126,7 +126,9 @@ namespace RT.Tests
 
             Ui.Post(() => Ui.Call(_main, "GetConnectionData"));
             var login = Ui.WaitFor<frmEntrance>();
-            Ui.Do(() => { login.chkSavePass.Checked = true; login.chkResetLocation.Checked = true; });
+            // A saved server picked from the list fills the address.
+            Ui.Do(() => { login.tbServerIP.Text = "10.1.2.3"; login.cboSavedIpAndPort.SelectedIndex = 0; login.chkSavePass.Checked = true; login.chkResetLocation.Checked = true; });
+            Assert.Equal("127.0.0.1", Ui.Do(() => login.tbServerIP.Text));
             Ui.Post(() => login.btLogin.PerformClick());
             Ui.Until(() => Ui.Field<bool>(_main, "bResetLocation"));
             Ui.Do(() => { PublicVar._machinePass = ""; Ui.Call(_main, "ReadConnData"); });

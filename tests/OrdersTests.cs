@@ -107,13 +107,7 @@ namespace RT.Tests
         /// <summary>A mouse click on a cell of the order's row in the orders grid.</summary>
         private void ClickOrder(string id, string column, MouseButtons button)
         {
-            Ui.Do(() =>
-            {
-                var row = M.dgvOrders.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["_ClOrderId"].Value == id);
-                M.dgvOrders.FirstDisplayedScrollingRowIndex = row.Index;
-                var cell = M.dgvOrders.GetCellDisplayRectangle(M.dgvOrders.Columns[column].Index, row.Index, false);
-                Ui.Call(M, "dgvOrders_MouseClick", M.dgvOrders, new MouseEventArgs(button, 1, cell.X + 3, cell.Y + 3, 0));
-            });
+            Ui.Do(() => Ui.ClickCell(M, M.dgvOrders, "dgvOrders_MouseClick", M.dgvOrders.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["_ClOrderId"].Value == id).Index, column, button));
         }
 
         [Fact]
@@ -151,6 +145,13 @@ namespace RT.Tests
                 SetMember(M, "EnableSendOrderByEnter", false);
             }
             Received(@"TKA\tB\t180\tARCA\t5\t19.70\t");
+
+            // A quantity typed below the box's minimum after the box rewrote its own text: the
+            // minimum shows and goes out (Mono kept showing 0 and sent the old value).
+            Ticket("TKA", "B", enmOrderPriceTypes.LIMIT, 100, 19.70m);
+            Ui.Do(() => { M.Activate(); M.nud_Quantity.Focus(); M.nud_Quantity.Text = "170"; M.nud_Quantity.Text = "0"; M.btBuyMKT.PerformClick(); });
+            Received(@"TKA\tB\t1\tARCA\t1\t\t");
+            Assert.Equal("1", Ui.Do(() => M.nud_Quantity.Text));
 
             // A second order within the second is refused and never sent.
             Ui.Do(() => { M.nud_Quantity.Value = 190; M.btBuyMKT.PerformClick(); });
@@ -254,7 +255,9 @@ namespace RT.Tests
             ClickOrder(ids[1], "Symbol", MouseButtons.Left);
             Ui.Until(() => StatusOf("CXA", 1) == "Canceled");
 
+            // A later right-click's menu shows its items too (Mono drew reused ones blank).
             ClickOrder(ids[2], "Side", MouseButtons.Right);
+            Assert.True(Ui.Do(() => Ui.Field<ToolStripMenuItem>(M, "mnu_dgvOrders_CancelAllOrderBySymbol").Visible));
             Ui.Do(() => Ui.Field<ToolStripMenuItem>(M, "mnu_dgvOrders_CancelAllOrderBySymbol").PerformClick());
             Ui.Until(() => StatusOf("CXB", 0) == "Canceled" && StatusOf("CXB", 1) == "Canceled");
             Assert.Equal("New", StatusOf("CXC", 0));
@@ -355,15 +358,19 @@ namespace RT.Tests
             Ui.Until(() => Pos("CVA") == 100 && Pos("CVB") == -100 && Pos("CVC") == 300);
             var covered = Ui.Field<Dictionary<string, DateTime>>(M, "dicCoveredPosition");
             Action allowCover = () => Ui.Do(() => { covered.Clear(); SetMember(M, "_lastCoverAllTime", DateTime.Now.AddSeconds(-15)); });
-            Action<string> coverFromMenu = sym => Ui.Post(() =>
+            Func<string, ToolStripMenuItem> rightClick = sym => Ui.Do(() =>
             {
-                var item = Ui.Field<ToolStripMenuItem>(M, "mnu_dgvPositions_CoverPos");
-                item.Tag = Position(sym);
-                Ui.Call(M, "mnu_dgvPositions_CoverPos_MouseUp", item, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                var row = M.dgvPositions.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Sym"].Value == sym);
+                Ui.ClickCell(M, M.dgvPositions, "dgvPositions_MouseClick", row.Index, "Sym", MouseButtons.Right);
+                return Ui.Field<ToolStripMenuItem>(M, "mnu_dgvPositions_CoverPos");
             });
             allowCover();
 
-            coverFromMenu("CVB");
+            // Each right-click's menu shows its item (Mono drew a reused one blank).
+            Ui.Do(() => ((ToolStripDropDown)rightClick("CVA").Owner).Close());
+            var cover = rightClick("CVB");
+            Assert.True(Ui.Do(() => cover.Visible && cover.Text == "Cover 100 'CVB' by MKT Order"));
+            Ui.Post(() => Ui.Call(M, "mnu_dgvPositions_CoverPos_MouseUp", cover, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             var box = _app.WaitForMessage();
             Assert.Contains("Are you sure to cover position 'CVB' ?", Ui.Do(() => App.TextOf(box)));
             ClickYes(box);

@@ -28,8 +28,10 @@ namespace RT.Tests
         {
             Ui.Post(() =>
             {
+                Ui.Call(_app.Main, "cboSettings_DropDown", _app.Main.cboSettings, EventArgs.Empty);
                 _app.Main.cboSettings.SelectedValue = (int)entry;
                 Ui.Call(_app.Main, "cboSettings_SelectionChangeCommitted", _app.Main.cboSettings, EventArgs.Empty);
+                Ui.Call(_app.Main, "cboSettings_DropDownClosed", _app.Main.cboSettings, EventArgs.Empty);
             });
             return Ui.WaitFor<T>();
         }
@@ -308,9 +310,10 @@ namespace RT.Tests
             _app.Connect();
             File.WriteAllText(PublicVar.AppPath + "bascketstock.txt", "SPY NYSE\nQQQ NSDQ\n");
             var frm = Open<frmBasket>(Menu.Basket);
-            Ui.Do(() => Clipboard.SetData(DataFormats.CommaSeparatedValue, new MemoryStream(Encoding.UTF8.GetBytes("SPY,10,Buy,\nQQQ,20,S,445.5\nbad,row\n"))));
+            // A spreadsheet's copy reaches Mono's clipboard as text: a line a row, cells separated by tabs.
+            Ui.Do(() => Clipboard.SetText("SPY\t10\tBuy\t\nQQQ\t20\tS\t445.5\nbad\trow\n"));
             Ui.Post(() => frm.btPaste.PerformClick());
-            CloseMessage("Unrecognized data [bad,row]");
+            CloseMessage("Unrecognized data [bad\trow]");
             Ui.Until(() => Ui.Do(() => frm.dgvBasket.Rows.Count == 2));
             var log = LogFromNow();
             Ui.Do(() => frm.btBasketTrade.PerformClick());
@@ -332,7 +335,7 @@ namespace RT.Tests
             _app.Connect();
             File.Delete(PublicVar.AppPath + "bascketstock.txt");
             var frm = Open<frmBasket>(Menu.Basket);
-            Ui.Do(() => Clipboard.SetText("TSLA,5,sell,250.5"));
+            Ui.Do(() => Clipboard.SetData("RT test", "TSLA,5,sell,250.5"));
             Ui.Post(() => frm.btPaste.PerformClick());
             CloseMessage("Clipboard data does not seems to be copied from Excel!");
             Paste(frm, "TSLA,5,sell,250.5\nTSLA,6,x,\n");
@@ -425,6 +428,8 @@ namespace RT.Tests
             Ui.Post(() => frm.btApply.PerformClick());
             CloseMessage("Default Order's qty is changed to 300");
             Ended(frm);
+            // The closed menu shows its caption again.
+            Ui.Until(() => Ui.Do(() => _app.Main.cboSettings.Text == "Settings"));
             try
             {
                 Assert.Equal(300, (int)Ui.Call(_app.Main, "GetIntRegestryParametrRT", "DefaultOrderQty", 100));

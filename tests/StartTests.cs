@@ -19,6 +19,7 @@ namespace RT.Tests
             Assert.Contains("Please, enter password", _app.EmptyPasswordMessage);
             Assert.True(Ui.Do(() => _app.Main.btConnect.Enabled && _app.Main.btConnect.Text == "Connect"));
             Assert.Equal("127.0.0.1", PublicVar._serverIP);
+            Assert.True(_app.LocaterHiddenAtStart);
             Assert.Empty(_app.Errors);
         }
     }

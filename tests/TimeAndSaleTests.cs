@@ -55,6 +55,7 @@ namespace RT.Tests
             string quotes = Path.Combine(_app.Dir, "quotes.txt"), original = File.ReadAllText(quotes);
             File.WriteAllText(quotes, original.Replace("AAPL  190.50 190.48", "AAPL  190.50 190.47"));
             Ui.Until(() => Top(ts.dgvQbid, "Bid") == "2:190.47@NASDAQ");
+            Assert.Equal(new[] { Color.Yellow, Ui.Do(() => ts.dgvQbid.DefaultCellStyle.BackColor) }, Ui.Do(() => ts.dgvQbid.Rows.Cast<DataGridViewRow>().Select(r => r.DefaultCellStyle.BackColor).ToArray()));
             File.WriteAllText(quotes, original.Replace("AAPL  190.50 190.48", "AAPL  190.47 190.47"));
             Ui.Until(() => Top(ts.dgvQlast, "Price") == "2:190.47@NASDAQ");
             Assert.Equal("1:190.52@NASDAQ", Top(ts.dgvQask, "Ask"));

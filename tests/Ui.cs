@@ -75,6 +75,14 @@ namespace RT.Tests
             return (T)type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
         }
 
+        /// <summary>A mouse click on a grid's cell, through the form's handler of that grid's clicks.</summary>
+        public static void ClickCell(Form owner, DataGridView grid, string handler, int row, string column, MouseButtons button)
+        {
+            grid.FirstDisplayedScrollingRowIndex = row;
+            var cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            Call(owner, handler, grid, new MouseEventArgs(button, 1, cell.X + 3, cell.Y + 3, 0));
+        }
+
         public static object Call(object owner, string method, params object[] args)
         {
             return owner.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(owner, args);

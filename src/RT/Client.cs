@@ -30,9 +30,9 @@ namespace RT
     /// The TCP link to the trading server. Every frame, in both directions, is
     /// [1 byte channel][4 bytes payload length, little-endian][payload]. Connect logs in on
     /// channel 254 and then starts a reading thread that hands every non-empty frame to the
-    /// callback, on that thread. When the link drops by itself, isClientRunning() turns false
-    /// and then the callback gets "Disconnected." on channel 255. Close ends the link without
-    /// that message. The object can connect again after Close or a drop.
+    /// callback, on that thread. When the link drops, or Close ends it, isClientRunning() turns
+    /// false and then the callback gets "Disconnected." on channel 255. The object can connect
+    /// again after Close or a drop.
     /// </summary>
     public class Client
     {
@@ -200,15 +200,18 @@ namespace RT
         }
 
         /// <summary>
-        /// Ends the link (or a login in progress); isClientRunning() is false when this returns
-        /// and no "Disconnected." message follows. With waitForReader the call also waits (up to
-        /// the timeout) for the reading thread to end, so no callback comes after it.
+        /// Ends the link (or a login in progress); isClientRunning() is false when this returns.
+        /// A link that was connected ends with "Disconnected." on channel 255, on the caller's
+        /// thread. With waitForReader the call also waits (up to the timeout) for the reading
+        /// thread to end, so no other callback comes after it.
         /// </summary>
         public void Close(bool waitForReader)
         {
             Thread reader;
+            bool wasRunning;
             lock (_stateLock)
             {
+                wasRunning = _running;
                 if (_tcp != null)
                 {
                     _tcp.Close();
@@ -222,6 +225,10 @@ namespace RT
             if (waitForReader && reader != null && reader != Thread.CurrentThread)
             {
                 reader.Join(TimeSpan.FromSeconds(_timeoutSeconds));
+            }
+            if (wasRunning)
+            {
+                Deliver(Encoding.UTF8.GetBytes("Disconnected."), _statusChannel);
             }
         }
 

@@ -210,10 +210,12 @@ namespace RT
                 IDataObject oData = Clipboard.GetDataObject();
                 if (!(oData is null))
                 {
-                    if (oData.GetDataPresent(DataFormats.CommaSeparatedValue))
+                    // Mono's X11 clipboard hands another program's copy over as text alone: a
+                    // spreadsheet's copy is a line a row, cells separated by tabs.
+                    bool bCsv = oData.GetDataPresent(DataFormats.CommaSeparatedValue);
+                    if (bCsv || oData.GetDataPresent(DataFormats.Text))
                     {
-                        var stream = (Stream)oData.GetData(DataFormats.CommaSeparatedValue);
-                        StreamReader reder = new StreamReader(stream);
+                        TextReader reder = bCsv ? new StreamReader((Stream)oData.GetData(DataFormats.CommaSeparatedValue)) : (TextReader)new StringReader((string)oData.GetData(DataFormats.Text));
                         string Line4Reading = "";
 
                         // The existing table is cleared before it is refilled, so each paste
@@ -225,9 +227,9 @@ namespace RT
                         {
                             Line4Reading = reder.ReadLine();
                             Array Results;
-                            string Separ = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
-                            // Cells are split on the current culture's list separator. This must
-                            // match the separator the spreadsheet used when it put CSV on the
+                            string Separ = bCsv ? System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator : "\t";
+                            // CSV cells are split on the current culture's list separator. This
+                            // must match the separator the spreadsheet used when it put CSV on the
                             // clipboard, or rows fail the column check below.
                             Results = Line4Reading.Split(Separ.ToCharArray());
 

@@ -95,6 +95,9 @@ namespace RT
 
                                         // добавляем
                                         dtQuotes.Rows.Add(dr);
+                                        // Mono raises no RowsAdded for a bound row, and a cell's
+                                        // style stays with the row's place, not its symbol.
+                                        MarkShortableSymbols();
                                         if (dtQuotes.Rows.Count == 1)
                                         {
                                             dgvQuotes.ClearSelection();
@@ -222,6 +225,9 @@ namespace RT
                                         dicQuotesRows[symkey] = dr;
                                         // Add ROW TO dtQuotes.....
                                         dtQuotes.Rows.Add(dr);
+                                        // Mono raises no RowsAdded for a bound row, and a cell's
+                                        // style stays with the row's place, not its symbol.
+                                        MarkShortableSymbols();
                                         if (dtQuotes.Rows.Count == 1) // предыдущий шаг добавил 1ую строчку?
                                         {
                                             dgvQuotes.ClearSelection();

@@ -512,9 +512,14 @@ namespace RT
             Pub._gMainForm = this;
             frmLocater = new frmLocater(client);
             // The Show/Hide pair makes frmLocater's Shown event fire without leaving the window on
-            // screen.
+            // screen. Under Mono the window manager could map the top-level window after Hide had
+            // run (an empty LOCATER left on screen), so the pair runs on a child window, out of its
+            // reach; the top-level handle is then made for LocateEvents' BeginInvoke.
+            frmLocater.TopLevel = false;
             frmLocater.Show(); // Must show and hide. Event Shown MUST BE ENABLED!    
             frmLocater.Hide(); // Must show and hide. Event Shown MUST BE ENABLED!
+            frmLocater.TopLevel = true;
+            _ = frmLocater.Handle;
             Show();
             btConnect.Focus();
         }
@@ -762,6 +767,9 @@ namespace RT
                     // symbol is read from that row.
                     var dr = ((DataRowView)dgvQuotes.Rows[hoveredRow].DataBoundItem).Row;
                     var cms = new ContextMenuStrip();
+                    // A new item for each strip: Mono draws an item that an earlier strip showed
+                    // blank and gives it no clicks. The property wires its click handler.
+                    mnu_dgvQuotes_Delete = new ToolStripMenuItem();
                     int idx = cms.Items.Add(mnu_dgvQuotes_Delete);
                     var fooObject = cms.Items[idx];
                     fooObject.Text = string.Format("Delete quotes for Symbol '{0}'", RuntimeHelpers.GetObjectValue(dr["Sym"]));

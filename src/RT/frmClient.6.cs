@@ -170,9 +170,10 @@ namespace RT
         // The cover menu is offered only for a non-zero position when an exchange is chosen.
         if (!Operators.ConditionalCompareObjectNotEqual(row["Pos"], (object) 0, false) || this.cboExchange.SelectedIndex == -1)
           return;
-        // A new strip is built on each right click, but the same menu item instance is added each
-        // time, so its text, tag and handler are rewritten for the clicked row.
+        // A new strip with a new item is built on each right click (Mono draws an item that an
+        // earlier strip showed blank and gives it no clicks); the property wires its handler.
         ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
+        this.mnu_dgvPositions_CoverPos = new ToolStripMenuItem();
         int itemIndex = contextMenuStrip.Items.Add((ToolStripItem) this.mnu_dgvPositions_CoverPos);
         ToolStripItem toolStripItem = contextMenuStrip.Items[itemIndex];
         toolStripItem.ForeColor = Color.BlueViolet;

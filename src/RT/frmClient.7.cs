@@ -49,9 +49,11 @@ namespace RT
                     {
                         var ContextMenuStripDgvOrders = new System.Windows.Forms.ContextMenuStrip();
 
-                        // The shared mnu_dgvOrders_CancelOrder item is added to a new strip each
-                        // time, and its text, colour and tag are rewritten on every right-click.
-                        // Its Tag carries the row, which the click handler reads back.
+                        // Each right-click builds a new strip with new items (Mono draws an item
+                        // that an earlier strip showed blank and gives it no clicks); setting the
+                        // property wires the click handler. The item's Tag carries the row, which
+                        // the click handler reads back.
+                        mnu_dgvOrders_CancelOrder = new ToolStripMenuItem();
                         int i = ContextMenuStripDgvOrders.Items.Add(mnu_dgvOrders_CancelOrder);
                         string symbol = Conversions.ToString(rowOrder.Cells["Symbol"].Value);
                         string ordertypedesc = Enum.GetName(typeof(enmOrderPriceTypes), RuntimeHelpers.GetObjectValue(rowOrder.Cells["PriceType"].Value));
@@ -65,6 +67,7 @@ namespace RT
 
                         // Tag carries only the symbol string, so this item's handler works on
                         // every order for that symbol, not on the clicked row.
+                        mnu_dgvOrders_CancelAllOrderBySymbol = new ToolStripMenuItem();
                         i = ContextMenuStripDgvOrders.Items.Add(mnu_dgvOrders_CancelAllOrderBySymbol);
                         var withBlock1 = ContextMenuStripDgvOrders.Items[i];
                         withBlock1.ForeColor = Color.Red;

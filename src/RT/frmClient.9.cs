@@ -426,8 +426,8 @@ namespace RT
 
         /// <summary>
         /// Hides the id 0 row while the list is open and clears the selection, so picking the same
-        /// entry again still raises SelectionChangeCommitted. The selection is cleared first: Mono
-        /// opens the shortened list scrolled to the old selection, out of reach of its first entries.
+        /// entry again still raises SelectionChangeCommitted. Mono scrolls the list to the selection
+        /// it had before this runs, so DropDownClosed leaves the caption row selected.
         /// </summary>
         private void cboSettings_DropDown(object sender, EventArgs e)
         {
@@ -438,6 +438,9 @@ namespace RT
         private void cboSettings_DropDownClosed(object sender, EventArgs e)
         {
             ((DataTable)cboSettings.DataSource).DefaultView.RowFilter = "";
+            // Back to the caption row: Mono would open the next list scrolled to the entry picked,
+            // out of reach of the first entries once DropDown shortens it.
+            cboSettings.SelectedIndex = 0;
         }
 
         /// <summary>

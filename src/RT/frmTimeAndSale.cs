@@ -128,6 +128,8 @@ namespace RT
                 row["Size"] = (object) qtsData.BidSize;
                 row["Time"] = (object) qtsData.BidTime;
                 this.dtQbid.Rows.InsertAt(row, 0);
+                // Mono raises no RowsAdded for a bound row, so the top row is marked here.
+                this.dgvQbid_RowsAdded(this.dgvQbid, null);
                 this.decBestBid = qtsData.Bid;
             }
 
@@ -147,6 +149,8 @@ namespace RT
                 row["Size"] = (object) qtsData.AskSize;
                 row["Time"] = (object) qtsData.AskTime;
                 this.dtQask.Rows.InsertAt(row, 0);
+                // Mono raises no RowsAdded for a bound row, so the top row is marked here.
+                this.dgvQask_RowsAdded(this.dgvQask, null);
                 this.decBestAsk = qtsData.Ask;
             }
 
@@ -232,6 +236,8 @@ namespace RT
                 row["Size"] = (object) qtsData.BidSize;
                 row["Time"] = (object) qtsData.BidTime;
                 this.dt2Qbid.Rows.InsertAt(row, 0);
+                // Mono raises no RowsAdded for a bound row, so the top row is marked here.
+                this.dgvQbid_RowsAdded(this.dgv2Qbid, null);
                 this.decBestBid2 = qtsData.Bid;
             }
 
@@ -251,6 +257,8 @@ namespace RT
                 row["Size"] = (object) qtsData.AskSize;
                 row["Time"] = (object) qtsData.AskTime;
                 this.dt2Qask.Rows.InsertAt(row, 0);
+                // Mono raises no RowsAdded for a bound row, so the top row is marked here.
+                this.dgvQask_RowsAdded(this.dgv2Qask, null);
                 this.decBestAsk2 = qtsData.Ask;
             }
 

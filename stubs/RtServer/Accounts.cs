@@ -1,5 +1,5 @@
 // Stand-in for RT's trading server and market-data feed (outside servers that cannot be had
-// here), written from RT's code and shared/PROTOCOL.md. This file: users and restrictions, the
+// here), written from RT's code (its client, src/RT/Client.cs). This file: users and restrictions, the
 // fills and locates files, net P&L on dates (channel 36), balance (14) and locates (40-49).
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,7 @@ namespace RtServer
     public sealed partial class Server
     {
         const string StandInNote = "# Stand-in for RT's trading server and market-data feed (outside servers that cannot be had here),\n"
-                                   + "# written from RT's code and shared/PROTOCOL.md.\n";
+                                   + "# written from RT's code (its client, src/RT/Client.cs).\n";
 
         // ---------------------------------------------------------------- users
 

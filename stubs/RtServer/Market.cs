@@ -1,5 +1,5 @@
 // Stand-in for RT's trading server and market-data feed (outside servers that cannot be had
-// here), written from RT's code and shared/PROTOCOL.md. This file: the quotes file, quote
+// here), written from RT's code (its client, src/RT/Client.cs). This file: the quotes file, quote
 // subscriptions (channels 3 and 4) and the feed (lookup port 30100, level 1 port 30000).
 using System;
 using System.Collections.Generic;

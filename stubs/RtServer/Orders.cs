@@ -1,5 +1,5 @@
 // Stand-in for RT's trading server and market-data feed (outside servers that cannot be had
-// here), written from RT's code and shared/PROTOCOL.md. This file: orders, fills, positions,
+// here), written from RT's code (its client, src/RT/Client.cs). This file: orders, fills, positions,
 // cancels, replaces and covers (channels 6, 8, 9, 10, 33, 22, 24, 34 in, 11 out).
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for RT's trading server and market-data feed (outside servers that cannot be had
-// here), written from RT's code and shared/PROTOCOL.md. This file: the command line and the
+// here), written from RT's code (its client, src/RT/Client.cs). This file: the command line and the
 // console commands.
 using System;
 using System.Globalization;

@@ -1,5 +1,5 @@
 // Stand-in for RT's trading server and market-data feed (outside servers that cannot be had
-// here), written from RT's code and shared/PROTOCOL.md. This file: options, listeners, the
+// here), written from RT's code (its client, src/RT/Client.cs). This file: options, listeners, the
 // trading link (framing, login, dispatch) and the log.
 using System;
 using System.Collections.Generic;
