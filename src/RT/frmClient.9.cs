@@ -426,13 +426,12 @@ namespace RT
 
         /// <summary>
         /// Hides the id 0 row while the list is open and clears the selection, so picking the same
-        /// entry again still raises SelectionChangeCommitted. Mono scrolls the list to the selection
-        /// it had before this runs, so DropDownClosed leaves the caption row selected.
+        /// entry again still raises SelectionChangeCommitted.
         /// </summary>
         private void cboSettings_DropDown(object sender, EventArgs e)
         {
-            cboSettings.SelectedIndex = -1;
             ((DataTable)cboSettings.DataSource).DefaultView.RowFilter = "id <> 0";
+            cboSettings.SelectedIndex = -1;
         }
 
         private void cboSettings_DropDownClosed(object sender, EventArgs e)
