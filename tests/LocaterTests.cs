@@ -38,10 +38,13 @@ namespace RT.Tests
 
         private static frmYesNoTimer Order(frmLocater locater, string symbol, int qty)
         {
+            // The quantity is typed, as a user does, over what the box shows.
             Ui.Do(() =>
             {
                 locater.tbSymbol.Text = symbol;
-                locater.nud_Quantity.Value = qty;
+                locater.Activate();
+                locater.nud_Quantity.Focus();
+                locater.nud_Quantity.Text = qty.ToString();
             });
             Ui.Post(() => locater.btOrderLocate.PerformClick());
             return Ui.WaitFor<frmYesNoTimer>();
@@ -74,9 +77,10 @@ namespace RT.Tests
             Ui.Until(() => Ui.Do(() => locater.dgvLocates.Rows.Count) == 1);
             Assert.Equal("AAPL 300", Ui.Do(() => locater.dgvLocates.Rows[0].Cells["Sym"].Value + " " + locater.dgvLocates.Rows[0].Cells["Qty"].Value));
 
-            offer = Order(locater, "MSFT", 100);
+            // One key over the quantity of the order before.
+            offer = Order(locater, "MSFT", 7);
             Ui.Do(() => offer.CancelButton.PerformClick());
-            WaitForText(locater, "Locate Order [MSFT-100] rejected. Unknown reason");
+            WaitForText(locater, "Locate Order [MSFT-7] rejected. Unknown reason");
 
             _options.LocateSeconds = 1;
             try
@@ -88,7 +92,7 @@ namespace RT.Tests
             {
                 _options.LocateSeconds = 10;
             }
-            Assert.Equal(Color.OrangeRed, ColorOf(locater, "Locate Order [MSFT-100] rejected"));
+            Assert.Equal(Color.OrangeRed, ColorOf(locater, "Locate Order [MSFT-7] rejected"));
             Assert.Equal(Ui.Do(() => locater.rtb_inMsg.ForeColor), ColorOf(locater, "Locate Order [TSLA-100] received"));
             Assert.Empty(_app.Errors);
         }

@@ -377,6 +377,8 @@ namespace RT.Tests
             Assert.Equal(new[] { "Demo", "25000.00", "50000", "90000", "100000", "-700", "CoverAll" },
                 Ui.Do(() => new[] { frm.lblUser, frm.lblPrevBalance, frm.lblMaxOrdShrs, frm.lblMaxPosShrs, frm.lblMaxAccShrs, frm.lblMaxLoss, frm.lblMaxLossAction }.Select(l => l.Text).ToArray()));
             Assert.Equal(PublicVar.UsrRestrict.MaxBuyPowerByTime().ToString(), Ui.Do(() => frm.lblBuyPowerMax.Text));
+            // Every text stands out from the window's background (the dark theme's white figures).
+            Assert.All(Ui.Do(() => frm.Controls.OfType<Label>().Select(l => Math.Abs(l.ForeColor.GetBrightness() - l.BackColor.GetBrightness())).ToArray()), d => Assert.True(d > 0.4));
             Ui.Do(() => frm.Close());
             Ended(frm);
         }
@@ -424,7 +426,8 @@ namespace RT.Tests
         public void DefaultQuantity_FillsTheTicketAndIsKept()
         {
             var frm = Open<frmDefaultSettings>(Menu.Default);
-            Ui.Do(() => frm.nud_Quantity.Value = 300);
+            // Typed twice, as a user does: the box rewrites the first value when it is left.
+            Ui.Do(() => { frm.Activate(); frm.nud_Quantity.Focus(); frm.nud_Quantity.Text = "7"; frm.btApply.Focus(); frm.nud_Quantity.Focus(); frm.nud_Quantity.Text = "300"; });
             Ui.Post(() => frm.btApply.PerformClick());
             CloseMessage("Default Order's qty is changed to 300");
             Ended(frm);

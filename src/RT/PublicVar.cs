@@ -213,6 +213,18 @@ namespace RT
             cbx.DataSource = exchanges.ToArray();
         }
 
+        /// <summary>
+        /// Mono's NumericUpDown takes typed text in only while its UserEdit is set, and once it
+        /// has rewritten a box with unchanged text the next typed change does not set it, so the
+        /// box showed one value and another went out. A typed change sets it, as on .NET.
+        /// </summary>
+        public static void TakeTypedText(params NumericUpDown[] boxes)
+        {
+            var userEdit = typeof(UpDownBase).GetProperty("UserEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            foreach (var nud in boxes)
+                nud.TextChanged += (s, e) => { if (nud.ContainsFocus) userEdit.SetValue(nud, true); };
+        }
+
         public static bool IsRunning(string ffn, ref Process process)
         {
             foreach (var p in Process.GetProcessesByName(Path.GetFileNameWithoutExtension(ffn)))

@@ -736,12 +736,7 @@ namespace RT
             // disconnected image is set afterwards.
             InitializeComponent();
             picConn.Image = PublicVar.picDisconnected;
-            // Mono's NumericUpDown takes typed text in only while its UserEdit is set, and once it
-            // has rewritten a box with unchanged text the next typed change does not set it, so the
-            // box showed one value and another went out. A typed change sets it, as on .NET.
-            var userEdit = typeof(UpDownBase).GetProperty("UserEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            foreach (var nud in new[] { nud_Quantity, nud_Price, nud_LimitPrice4StopLimit, nudQtyReplace, nudPriceReplace, nudLmtPrice2Replace })
-                nud.TextChanged += (s, e) => { if (nud.ContainsFocus) userEdit.SetValue(nud, true); };
+            PublicVar.TakeTypedText(nud_Quantity, nud_Price, nud_LimitPrice4StopLimit, nudQtyReplace, nudPriceReplace, nudLmtPrice2Replace);
 
         }
 

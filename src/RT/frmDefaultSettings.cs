@@ -17,6 +17,7 @@ namespace RT
         {
             Load += new System.EventHandler(frmDefaultSettings_Load);
             InitializeComponent();
+            PublicVar.TakeTypedText(nud_Quantity);
         }
 
         [DebuggerNonUserCode()]

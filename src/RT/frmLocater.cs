@@ -20,6 +20,7 @@ namespace RT
 			dtLocates = new DataTable();
 			bInitDgvLocateDataSourse = false;
 			InitializeComponent();
+			PublicVar.TakeTypedText(nud_Quantity);
 			_client = client;
 			MyFunctions.SetLocateDataTable4Transfer(ref dtLocates);
 			dgvLocates.DataSource = dtLocates;

@@ -16,6 +16,14 @@ namespace MetroFramework.Controls
         public bool UseSelectable { get; set; }
         public bool DisplayFocus { get; set; }
 
+        // Without UseCustomForeColor a Metro control draws its text in its theme's colour, light
+        // on the dark theme, whatever ForeColor the form gave it.
+        public override Color ForeColor
+        {
+            get { return UseCustomForeColor || Theme != MetroThemeStyle.Dark ? base.ForeColor : Color.Silver; }
+            set { base.ForeColor = value; }
+        }
+
         // A Metro button is flat and draws its caption over the whole button. Mono's Button draws
         // no caption that does not fit inside its 3D border, which left the forms' 18-19 px high
         // buttons blank.
