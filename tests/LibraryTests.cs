@@ -130,7 +130,8 @@ namespace RT.Tests
             row["Action"] = "Go Buy Mkt QTY";
             row["HotKeys"] = "F2";
             dyn.Rows.Add(row);
-            Assert.Throws<ArgumentException>(() => ClsDataTableHelper.FillDicHotKeys(true, ref dic, ref gen, ref dyn));
+            ClsDataTableHelper.FillDicHotKeys(true, ref dic, ref gen, ref dyn);
+            Assert.Equal("Go_Buy_Mkt", dic["F2"]["Action"]);
         }
     }
 }

@@ -408,6 +408,17 @@ namespace RT.Tests
                 Ui.Do(() => frm.Close());
                 Ended(frm);
 
+                // Bytes that hold anything but a table build nothing, and the table comes back empty.
+                var table = new DataTable();
+                table.Columns.Add("A");
+                table.Rows.Add("x");
+                var other = new MemoryStream();
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(other, new Marker());
+                byte[] bytes = other.ToArray();
+                ClsDataTableHelper.dt_DeserializationByteArray(ref table, ref bytes);
+                Assert.False(Marker.Built);
+                Assert.Equal(0, table.Rows.Count);
+
                 _app.Disconnect();
                 frm = Open<frmNetPlOnDate>(Menu.Net_PnL_on_Date);
                 Ui.Post(() => frm.btGetPlOnDate.PerformClick());
@@ -419,6 +430,25 @@ namespace RT.Tests
             {
                 File.WriteAllText(fills, kept);
                 File.WriteAllText(locates, keptLocates);
+            }
+        }
+
+        [Serializable]
+        private class Marker : ISerializable
+        {
+            public static bool Built;
+
+            public Marker()
+            {
+            }
+
+            protected Marker(SerializationInfo info, StreamingContext context)
+            {
+                Built = true;
+            }
+
+            public void GetObjectData(SerializationInfo info, StreamingContext context)
+            {
             }
         }
 

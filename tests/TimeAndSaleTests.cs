@@ -1,6 +1,11 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -79,6 +84,73 @@ namespace RT.Tests
             Ui.Do(() => main.btConnect.PerformClick());
             Assert.Null(Ui.Do(() => main.frmTimeAndSale));
             Assert.True(ts.IsDisposed);
+        }
+
+        /// <summary>A feed on 127.0.0.2 (the stand-in listens on 127.0.0.1): each link gets the text and, for level 1, the link's end.</summary>
+        private static TcpListener Feed(int port, string text, List<Socket> links)
+        {
+            var listener = new TcpListener(IPAddress.Parse("127.0.0.2"), port);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var link = listener.AcceptSocket();
+                        lock (links) links.Add(link);
+                        if (port == 30100)
+                            link.Receive(new byte[100]);
+                        link.Send(Encoding.ASCII.GetBytes(text));
+                        if (port == 30000)
+                            link.Shutdown(SocketShutdown.Send);
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void FeedLink_AnErrorMarketListIsNoList_AnEmptyFirstLineIsSkipped_TheFeedsEndDisconnects()
+        {
+            var markets = new Dictionary<int, string>(mTimeAndSalePublic.dicListMarkets);
+            var links = new List<Socket>();
+            var events = new List<string>();
+            var lookup = Feed(30100, "E,!SYNTAX_ERROR!,\r\n", links);
+            var level1 = Feed(30000, "\nS,SERVER CONNECTED\r\n", links);
+            try
+            {
+                var feed = new ClsTcpListener("127.0.0.2");
+                feed.eventIQFeedConnected += () => { lock (events) events.Add("connected"); };
+                feed.eventIQFeedDisconnected += () => { lock (events) events.Add("disconnected"); };
+                feed.Start();
+                Assert.Equal(new[] { "disconnected" }, events);
+                Assert.Single(links);
+
+                lookup.Stop();
+                lookup = Feed(30100, "1,NSDQ,\r\n2,\r\n!ENDMSG!,\r\n", links);
+                events.Clear();
+                feed = new ClsTcpListener("127.0.0.2");
+                feed.eventIQFeedConnected += () => { lock (events) events.Add("connected"); };
+                feed.eventIQFeedDisconnected += () => { lock (events) events.Add("disconnected"); };
+                feed.Start();
+                Ui.Until(() => { lock (events) return events.Count == 2; });
+                Assert.Equal(new[] { "connected", "disconnected" }, events);
+                Assert.Equal(new[] { "NSDQ" }, mTimeAndSalePublic.dicListMarkets.Values);
+                feed.Stop();
+            }
+            finally
+            {
+                lookup.Stop();
+                level1.Stop();
+                links.ForEach(l => l.Close());
+                mTimeAndSalePublic.dicListMarkets.Clear();
+                foreach (var m in markets)
+                    mTimeAndSalePublic.dicListMarkets.Add(m.Key, m.Value);
+            }
         }
     }
 }

@@ -90,8 +90,8 @@ namespace PublicWin
                     WriteLock.WrMess.WaitOne();
 
                         byte[] buff = enc.GetBytes(s2Snd);
-                        // An IOException is only logged and the method still returns true, so a
-                        // true result means the message was handed over, not that it arrived.
+                        // An IOException is logged and returned as the error; the handle is
+                        // released in finally, whatever the write throws.
                         try
                         {
                             wrtePipe.Write(buff, 0, buff.Length);
@@ -101,10 +101,13 @@ namespace PublicWin
                         catch (IOException ex)
                         {
                         PublicVar.oLoggerWorker.Print(string.Format("SendText error: {0}", ex));
+                        errDesc = ex.Message;
+                        return false;
                         }
-                    
-                    // Released outside the try so the handle is freed even when the write fails.
-                    WriteLock.WrMess.Set();
+                        finally
+                        {
+                        WriteLock.WrMess.Set();
+                        }
 
                     return true;
                 }
@@ -149,6 +152,7 @@ namespace PublicWin
             finally
             {
                 myMutex.ReleaseMutex(); // Unlock
+                myMutex.Dispose();
             }
         }
 
@@ -161,6 +165,7 @@ namespace PublicWin
             if (!File.Exists(ffn))
             {
                 PublicVar.oLoggerWorker.Print("LoadDictionaryFromBinaryFile: file not exists");
+                myMutex.Dispose();
                 return;
             }
 
@@ -182,6 +187,7 @@ namespace PublicWin
             {
                 // Runs even when WaitOne was never reached, in which case ReleaseMutex throws.
                 myMutex.ReleaseMutex(); // Unlock
+                myMutex.Dispose();
             }
         }
     }

@@ -155,11 +155,11 @@ namespace RT
             dic.Clear();
             if (bEnableTradeHotKeys)
             {
-                // general hotkeys
+                // general hotkeys; a key bound twice keeps its first row
                 foreach (DataRow dr in dtGen.Rows)
                 {
                     var k = Conversions.ToString(dr[(int)eDtHotKeyColumns.HotKeys]);
-                    if (!string.IsNullOrWhiteSpace(k))
+                    if (!string.IsNullOrWhiteSpace(k) && !dic.ContainsKey(k))
                     {
                         dic.Add(k, dr);
                     }
@@ -169,7 +169,7 @@ namespace RT
                 foreach (DataRow dr in dtDyn.Rows)
                 {
                     var k = Conversions.ToString(dr[(int)eDtHotKeyColumns.HotKeys]);
-                    if (!string.IsNullOrWhiteSpace(k))
+                    if (!string.IsNullOrWhiteSpace(k) && !dic.ContainsKey(k))
                     {
                         dic.Add(k, dr);
                     }
@@ -572,13 +572,30 @@ namespace RT
             dtPositions.PrimaryKey = pk;
         }
 
+        /// <summary>
+        /// Lets through only the types a DataTable is serialized as (the table and its remoting
+        /// version), so received bytes build no other objects.
+        /// </summary>
+        private sealed class DataTableBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var t = Type.GetType(typeName + ", " + assemblyName, false);
+                if (t == typeof(DataTable) || t == typeof(Version))
+                {
+                    return t;
+                }
+                throw new System.Runtime.Serialization.SerializationException(string.Format("Unexpected type in table data: {0}", typeName));
+            }
+        }
+
         public static void dt_DeserializationByteArray(ref DataTable dtSample, ref byte[] bytes)
         {
             try
             {
                 using (var ms = new MemoryStream(bytes))
                 {
-                    System.Runtime.Serialization.IFormatter br = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    System.Runtime.Serialization.IFormatter br = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new DataTableBinder() };
                     dtSample = (DataTable)br.Deserialize(ms);
                 }
             }

@@ -38,7 +38,6 @@ namespace RT
         {
             // interface with NY time , PublicVar.oTimeWorker may be null for a while
             NYtimeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time");
-            RtLogFile = string.Format(@"{0}rt_{1:d2}.{2:d2}.{3}.log", PublicVar.dirLog, DateTime.Now.Day, DateTime.Now.Month, DateTime.Now.Year);
             Start();
         }
 
@@ -59,11 +58,13 @@ namespace RT
                     Thread.Sleep(100);
                 }
             }
-            while (_StopRequested == false);
+            // After a stop request the loop ends once the queued messages are written.
+            while (_StopRequested == false || MsgQueue.Count > 0);
         }
 
         private readonly TimeZoneInfo NYtimeZoneInfo;
-        private readonly string RtLogFile;
+        // The day's file, named again at each write, so a run past midnight goes on in the new day's file.
+        private string RtLogFile => string.Format(@"{0}rt_{1:d2}.{2:d2}.{3}.log", PublicVar.dirLog, DateTime.Now.Day, DateTime.Now.Month, DateTime.Now.Year);
 
         private void Save2TextFile(PrintTask oMsg)
         {

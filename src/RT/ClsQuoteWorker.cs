@@ -73,13 +73,15 @@ namespace RT
         {
             do
             {
-                // Count is checked outside the lock; only this thread dequeues, so the queue
-                // cannot empty between the check and Dequeue unless Prepare2Stop clears it then.
+                // Count is checked outside the lock and again inside it, since Prepare2Stop may
+                // clear the queue between the two.
                 if (_QtaskQueue.Count > 0)
                 {
                     taskQ taskQw;
                     lock (_QtaskQueue)
                     {
+                        if (_QtaskQueue.Count == 0)
+                            continue;
                         taskQw = _QtaskQueue.Dequeue();
                     }
 

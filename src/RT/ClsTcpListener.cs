@@ -216,9 +216,15 @@ namespace RT
                     {
                         int iNumberOfCharacters = 0;
 
-                        // EndReceive returns 0 when the peer closes; the empty read then gets an
-                        // empty parse and another receive is posted.
+                        // EndReceive returns 0 when the peer closes: the feed is then disconnected
+                        // and no further receive is posted.
                         iNumberOfCharacters = this.m_sockLevel1.EndReceive(asyn);
+                        if (iNumberOfCharacters == 0)
+                        {
+                            IQFeedConnected = false;
+                            eventIQFeedDisconnected?.Invoke();
+                            return;
+                        }
                         // The flag is reset before parsing so WaitForData can post the next
                         // receive, including from the catch path.
                         this.m_bLevel1NeedBeginReceive = true;
@@ -234,9 +240,7 @@ namespace RT
                         while (true)
                         {
                             iIndexNext = strMessage.IndexOf('\n', iIndex);
-                            // A result of 0 also stops the loop, so a buffer whose first character
-                            // is '\n' is kept whole as the incomplete record.
-                            if (iIndexNext <= 0)
+                            if (iIndexNext < 0)
                                 break;
                             // The record keeps its trailing newline, so the StartsWith checks
                             // below match on the prefix only.
@@ -319,13 +323,13 @@ namespace RT
                     while (strMessage.Length > 0)
                     {
                         iIndexNext = strMessage.IndexOf("\n", StringComparison.Ordinal);
-                        // A line that starts with '\n' (index 0) is kept as incomplete, the same
-                        // as a line with no newline yet.
-                        if (iIndexNext > 0)
+                        // An empty line (a '\n' at index 0) is skipped; a line with no newline yet
+                        // is kept as incomplete.
+                        if (iIndexNext >= 0)
                         {
                             sRecord = strMessage.Substring(0, iIndexNext);
 
-                            switch (sRecord.First())
+                            switch (sRecord.FirstOrDefault())
                             {
                                 case 'E':
                                     Debug.Print(String.Format("ProcessErrorMessage: {0}", sRecord));
@@ -462,7 +466,7 @@ namespace RT
             {
                 IPAddress ip = IPAddress.Parse(_RemouteIpIqFeed);
                 // A timeout is only logged; GetStream then throws on the unconnected client and
-                // the outer catch returns false.
+                // the outer catch closes it and returns false.
                 if (!l_TcpClient.BeginConnect(ip, GetIQFeedPort("Lookup"), null, null).AsyncWaitHandle.WaitOne(1000))
                 {
                     PublicVar.oLoggerWorker.Print("GetListMarkets: Connection fail (timeout)");
@@ -505,6 +509,7 @@ namespace RT
             catch (Exception e)
             {
                 PublicVar.oLoggerWorker.Print("GetListMarkets: Connection Error");
+                l_TcpClient.Close();
                 return false;
             }
 
@@ -516,7 +521,7 @@ namespace RT
             DateTime rDate = DateTime.Now;
 
             // Reading stops at the terminator line or at any text containing "ERROR"; an error
-            // reply is parsed as far as it goes.
+            // reply gives no market list.
             while (!szTextBuf.EndsWith("!ENDMSG!,\r\n") & !szTextBuf.Contains("ERROR"))
             {
                 byte[] l_Bufffer = new byte[65535 + 1];
@@ -530,10 +535,11 @@ namespace RT
                 // Time-out
                 var dTn = DateTime.Now;
                 var dT = dTn.Subtract(rDate);
-                // The whole read is limited to about 3 seconds from the start; on timeout the
-                // stream and client are left open.
-                if (dT.TotalSeconds > 3)
+                // The whole read is limited to about 3 seconds from the start.
+                if (dT.TotalSeconds > 3 || szTextBuf.Contains("ERROR"))
                 {
+                    l_NetworkStream.Close();
+                    l_TcpClient.Close();
                     return false;
                 }
             }
@@ -549,10 +555,12 @@ namespace RT
                     break;
 
                 var szD = szL.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                // A line without a numeric code and a name is no market centre and is skipped.
+                if (szD.Length < 2 || !int.TryParse(szD[0], out int code))
+                    continue;
                 Debug.Print("Fill ListOfMarkets dic: Code {0} Name {1}", szD[0], szD[1]);
-                // Each line must hold at least a code and a name; a repeated code makes Add throw,
-                // which is not caught here.
-                mTimeAndSalePublic.dicListMarkets.Add(Conversions.ToInteger(szD[0]), szD[1]);
+                // A repeated code makes Add throw, which is not caught here.
+                mTimeAndSalePublic.dicListMarkets.Add(code, szD[1]);
 
             }
 

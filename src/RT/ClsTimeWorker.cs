@@ -95,9 +95,11 @@ namespace RT
             try {
                 // The HTTP Date header is UTC in RFC 1123 form, so it is parsed with the invariant
                 // culture and converted from UTC to NY time.
-                var orgDateTime = DateTime.ParseExact(((System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://www.google.com")).GetResponse().Headers["date"], 
-                    "ddd, dd MMM yyyy HH:mm:ss 'GMT'", System.Globalization.CultureInfo.InvariantCulture,
-                    System.Globalization.DateTimeStyles.None);
+                DateTime orgDateTime;
+                using (var response = ((System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://www.google.com")).GetResponse())
+                    orgDateTime = DateTime.ParseExact(response.Headers["date"], 
+                        "ddd, dd MMM yyyy HH:mm:ss 'GMT'", System.Globalization.CultureInfo.InvariantCulture,
+                        System.Globalization.DateTimeStyles.None);
                 var l_DateTime = TimeZoneInfo.ConvertTimeFromUtc(orgDateTime, NYtimeZoneInfo);
                 _timeCorrection = DateAndTime.Now - l_DateTime;
 

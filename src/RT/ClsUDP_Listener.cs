@@ -52,6 +52,7 @@ namespace RT
             IPEndPoint ep = new IPEndPoint(IPAddress.Parse("127.0.0.1"), _portUDP);
             byte[] bytes = Encoding.UTF8.GetBytes("UDPSTOPLISTENER");
             udpClient.Send(bytes, bytes.Length, ep);
+            udpClient.Close();
         }
         //------------------------------------
         private void udpDataReceiver()
