@@ -40,6 +40,8 @@ namespace RT.Tests
             File.Copy(Path.Combine(sample, "quotes.txt"), Path.Combine(Dir, "quotes.txt"));
             Server = new server::RtServer.Server(new server::RtServer.ServerOptions { Port = 0, UsersFile = Path.Combine(Dir, "users.txt"), QuotesFile = Path.Combine(Dir, "quotes.txt"), Output = TextWriter.Null, LogFile = Path.Combine(Dir, "server.log") });
             Server.Start();
+            // A right splitter distance kept from a taller window than the one restored at start.
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\ValdaTec\\DC\\").SetValue("FRMSCR", 5000);
 
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
             Application.ThreadException += (s, e) => Errors.Add(e.Exception);

@@ -28,7 +28,10 @@ namespace RT.Tests
             // The locate message of this connect adds the Locater entry to the settings menu (again).
             PublicVar.bHasLocate = false;
             var menu = Ui.Do(() => (DataTable)_app.Main.cboSettings.DataSource);
-            int entries = Ui.Do(() => menu.Rows.Count);
+            int entries = Ui.Do(() => menu.Rows.Count), uiThread = Ui.Do(() => Thread.CurrentThread.ManagedThreadId);
+            bool addedOnUi = false;
+            DataRowChangeEventHandler added = (s, e) => addedOnUi = Thread.CurrentThread.ManagedThreadId == uiThread;
+            menu.RowChanged += added;
             _app.Connect();
             File.WriteAllText(users, saved);
             Ui.Until(() => PublicVar.UsrRestrict.MaxOrdShares == 50000);
@@ -38,6 +41,8 @@ namespace RT.Tests
             Assert.Equal(25000m, PublicVar._balanceNet);
             Assert.True(Ui.Do(() => _app.Main.picConn.Image == PublicVar.picConnected && _app.Main.btCancelAll.Enabled && _app.Main.dgvOrders.DataSource != null));
             Ui.Until(() => Ui.Do(() => menu.Rows.Count > entries));
+            menu.RowChanged -= added;
+            Assert.True(addedOnUi);
             Assert.Equal("Settings", Ui.Do(() => _app.Main.cboSettings.Text));
 
             Ui.Do(() => _app.Main.chkAutoReconnect.Checked = true);
@@ -113,6 +118,9 @@ namespace RT.Tests
             _app.SetQuote("AAPL", "AAPL 191.00 190.90 191.10 -0.75 S");
             Ui.Until(() => Ui.Do(() => (double)quotes.Rows.Find("AAPL")["Last"] == 191.00));
             Assert.Equal(new[] { 190.90, 191.10, -0.75 }, Ui.Do(() => new[] { "Bid", "Ask", "Chg" }.Select(c => (double)quotes.Rows.Find("AAPL")[c]).ToArray()));
+            _app.SetQuote("AAPL", "AAPL 191.00 190.95 191.10 0 S");
+            Ui.Until(() => Ui.Do(() => (double)quotes.Rows.Find("AAPL")["Bid"] == 190.95));
+            Assert.Equal(new[] { 0.0, 0.0 }, Ui.Do(() => new[] { "Chg", "Chg%" }.Select(c => (double)quotes.Rows.Find("AAPL")[c]).ToArray()));
 
             Ui.Do(() => _app.Main.dgvQuotes.Sort(_app.Main.dgvQuotes.Columns["Sym"], System.ComponentModel.ListSortDirection.Descending));
             Assert.Equal(new[] { "TSLA", "AAPL" }, Ui.Do(() => _app.Main.dgvQuotes.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Sym"].Value).Where(s => s == "TSLA" || s == "AAPL").ToArray()));

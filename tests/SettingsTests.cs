@@ -145,6 +145,16 @@ namespace RT.Tests
             Assert.Equal("Go_Sell_Lmt_Bid_plus_CENTS NSDQ Shift+F3 True 5", string.Join(" ", saved[0], saved[2], saved[3], saved[4], saved[5]));
             Assert.Equal("F2", ClsDataTableHelper.XmlFileRead2DataTable(PublicVar.ffnHotKeysGen).Rows[(int)Act.Go_Buy_Mkt][3]);
 
+            // The same keys in a version 7 file, which has no short-market row: upgraded, they still act.
+            var v7 = ClsDataTableHelper.XmlFileRead2DataTable(PublicVar.ffnHotKeysGen);
+            v7.Rows.RemoveAt((int)Act.Go_Short_Mkt);
+            v7.TableName = "HotKeys7";
+            ClsDataTableHelper.XmlFileSaveDataTable(ref v7, PublicVar.ffnHotKeysGen);
+            Ui.Do(() => Ui.Call(_app.Main, "Load_DtHotKeys"));
+            var upgraded = Ui.Field<DataTable>(_app.Main, "dtHotKeysGen").Rows.Cast<DataRow>();
+            Assert.Equal(Enum.GetNames(typeof(Act)).Take(12), upgraded.Select(r => (string)r[0]));
+            Assert.Equal(Enumerable.Range(0, 12), upgraded.Select(r => (int)r[1]));
+
             Ticket("MSFT");
             var log = LogFromNow();
             Ui.Do(() => _app.Main.nud_Quantity.Value = 30);

@@ -20,6 +20,7 @@ namespace RT.Tests
             Assert.True(Ui.Do(() => _app.Main.btConnect.Enabled && _app.Main.btConnect.Text == "Connect"));
             Assert.Equal("127.0.0.1", PublicVar._serverIP);
             Assert.True(_app.LocaterHiddenAtStart);
+            Assert.True(Ui.Do(() => _app.Main.SplitContainerRight.Panel2.Height > _app.Main.SplitContainerRight.Panel2MinSize));
             Assert.Empty(_app.Errors);
         }
     }

@@ -428,8 +428,11 @@ namespace RT
 		{
 			var dColor = dgvQuotes.DefaultCellStyle.ForeColor;
 			// Applies the same shortable colouring to each row as it is added.
-			var sym = dgvQuotes.Rows[e.RowIndex].Cells["Sym"];
-			sym.Style.ForeColor = PublicVar.hsShortable.Contains(Conversions.ToString(sym.Value)) ? Color.LightGreen : dColor;
+			for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
+			{
+				var sym = dgvQuotes.Rows[i].Cells["Sym"];
+				sym.Style.ForeColor = PublicVar.hsShortable.Contains(Conversions.ToString(sym.Value)) ? Color.LightGreen : dColor;
+			}
 		}
 
 		private double Recalc_PL_inRow_dtPositions(ref DataRow dtRow, bool bPositionChange)

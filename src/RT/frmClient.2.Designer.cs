@@ -20,7 +20,6 @@ namespace RT
 			dtHotKeysGen = null;
 			bool isVersion6 = false;
 			DataTable tmpHotKeysGen = null;
-			bool changed = false;
 			int lastRow;
 			int rowIndex;
 			bool isOutdated;
@@ -50,7 +49,6 @@ namespace RT
 				}
 				else if (isOutdated && Operators.CompareString(dtHotKeysGen.TableName, "HotKeys7", false).Equals(0))
 				{
-					changed = false;
 					IEnumerator enumerator = default;
 					try
 					{
@@ -60,9 +58,9 @@ namespace RT
 							DataRow dataRow = (DataRow)enumerator.Current;
 							if (Operators.ConditionalCompareObjectNotEqual(dataRow[1], dtHotKeysGen.Rows.IndexOf(dataRow), false))
 							{
-								changed = true;
 								dataRow[1] = dtHotKeysGen.Rows.IndexOf(dataRow);
-								dataRow[0] = Enum.GetName(typeof(ClsDataTableHelper.eActHK), RuntimeHelpers.GetObjectValue(dataRow[1]));
+								// Version 7 has version 8's rows, with no short-market row (4): from row 4 on, the name is the next one.
+								dataRow[0] = Enum.GetName(typeof(ClsDataTableHelper.eActHK), Operators.AddObject(dataRow[1], Operators.ConditionalCompareObjectLess(dataRow[1], 4, false) ? 0 : 1));
 							}
 						}
 					}
@@ -73,13 +71,10 @@ namespace RT
 							(enumerator as IDisposable).Dispose();
 						}
 					}
-					if (changed)
-					{
-						dtHotKeysGen.TableName = "HotKeys9";
-						ClsDataTableHelper.XmlFileSaveDataTable(ref dtHotKeysGen, PublicVar.ffnHotKeysGen);
-					}
+					// Upgraded on as version 8 below, which inserts the short-market row.
+					dtHotKeysGen.TableName = "HotKeys8";
 				}
-				else if (isOutdated && Operators.CompareString(dtHotKeysGen.TableName, "HotKeys8", false).Equals(0))
+				if (isOutdated && Operators.CompareString(dtHotKeysGen.TableName, "HotKeys8", false).Equals(0))
 				{
 					DataTable hotKeysGen = this.dtHotKeysGen;
 					DataRow dataRow = hotKeysGen.NewRow();
@@ -98,7 +93,7 @@ namespace RT
 					hotKeysGen = null;
 					ClsDataTableHelper.XmlFileSaveDataTable(ref dtHotKeysGen, PublicVar.ffnHotKeysGen);
 				}
-				else if (isOutdated)
+				else if (isOutdated && !Operators.CompareString(dtHotKeysGen.TableName, "HotKeys9", false).Equals(0))
 				{
 					Interaction.MsgBox("HotKeys setting was reset due new version of Platfom", MsgBoxStyle.Exclamation, "Import old data is impossiable");
 					dtHotKeysGen = null;
@@ -146,6 +141,11 @@ namespace RT
 						{
 							(enumerator2 as IDisposable).Dispose();
 						}
+					}
+					// A row whose old action has no new one (-1, no name) is dropped, as the version 6 import drops it.
+					foreach (DataRow dataRow3 in dtHotKeysDyn.Rows.Cast<DataRow>().Where(r => Operators.ConditionalCompareObjectEqual(r[1], -1, false)).ToList())
+					{
+						dtHotKeysDyn.Rows.Remove(dataRow3);
 					}
 					if (changedDyn)
 					{
@@ -515,6 +515,7 @@ namespace RT
 				registryKey.SetValue("FRMSCM", SplitContMain.SplitterDistance);
 				registryKey.SetValue("FRMSCL", SplitContainerLeft.SplitterDistance);
 				registryKey.SetValue("FRMSCR", SplitContainerRight.SplitterDistance);
+				registryKey.Close();
 				return;
 			}
 			string text = Conversions.ToString(registryKey.GetValue("IP"));
@@ -616,13 +617,16 @@ namespace RT
 			{
 				PublicVar._frmscr = frmscr;
 			}
+			registryKey.Close();
 		}
 
 		private void SaveBoolRegestryParametrRT(string paramName, bool value)
 		{
 			try
 			{
-				Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\ValdaTec\\DC\\", true).SetValue(paramName, value);
+				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\ValdaTec\\DC\\", true);
+				registryKey.SetValue(paramName, value);
+				registryKey.Close();
 			}
 			catch (Exception ex)
 			{
@@ -650,6 +654,7 @@ namespace RT
 							result = Conversions.ToBoolean(text);
 						}
 					}
+					registryKey.Close();
 				}
 			}
 			catch (Exception ex)
@@ -663,7 +668,9 @@ namespace RT
 		{
 			try
 			{
-				Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\ValdaTec\\DC\\", true).SetValue(paramName, value);
+				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\ValdaTec\\DC\\", true);
+				registryKey.SetValue(paramName, value);
+				registryKey.Close();
 			}
 			catch (Exception ex)
 			{
@@ -683,6 +690,7 @@ namespace RT
 					{
 						result = num4;
 					}
+					registryKey.Close();
 				}
 			}
 			catch (Exception ex)

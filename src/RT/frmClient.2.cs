@@ -144,12 +144,8 @@ namespace RT
                                             loDataRow["Ask"] = oIn_servQueue.Value[2];
                                         }
 
-                                        // A change can be negative; only 0 means none.
-                                        if (oIn_servQueue.Value[3] != 0d)
-                                        {
-                                            // Change
-                                            loDataRow["Chg"] = oIn_servQueue.Value[3];
-                                        }
+                                        // Change: negative, or 0 back at the close, as the zipped path takes it
+                                        loDataRow["Chg"] = oIn_servQueue.Value[3];
 
                                         var pastClose1 = Conversion.Val(loDataRow["Last"]) - Conversion.Val(loDataRow["Chg"]);
                                         loDataRow["Chg%"] = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(null, typeof(System.Math), "Round", new object[] { 100d * Conversion.Val(loDataRow["Last"]) / pastClose1 - 100, 2, MidpointRounding.AwayFromZero }, null, null, null));

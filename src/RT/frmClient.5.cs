@@ -207,6 +207,7 @@ namespace RT
                             }
                         }
                     }
+                    regKey.Close();
                 }
             }
             catch (System.Exception ex)
@@ -253,6 +254,7 @@ namespace RT
                 regKey.SetValue("FRMPOS", FRMPOS);
                 regKey.SetValue("FRMQOU", FRMQOU);
                 regKey.SetValue("FRMORD", FRMORD);
+                regKey.Close();
             }
             catch (System.Exception ex)
             {
@@ -282,6 +284,7 @@ namespace RT
                 regKey.SetValue("IP", PublicVar._serverIP);
                 regKey.SetValue("USER", PublicVar._machineID);
                 regKey.SetValue("PORT", PublicVar._serverPort);
+                regKey.Close();
             }
             catch (System.Exception)
             {
@@ -450,6 +453,7 @@ namespace RT
                     regKey.SetValue("FRMLVL2H", 644);
                     regKey.SetValue("FRMLVL2X", 10);
                     regKey.SetValue("FRMLVL2Y", 10);
+                    regKey.Close();
                 }
                 catch (System.Exception ex)
                 {
@@ -474,8 +478,7 @@ namespace RT
                     SplitContainerLeft.SplitterDistance = PublicVar._frmscl;
                 }
 
-                // This bound test checks _frmscl, not _frmscr.
-                if (PublicVar._frmscr > 0 && PublicVar._frmscl < PublicVar._frmh)
+                if (PublicVar._frmscr > 0 && PublicVar._frmscr < PublicVar._frmh)
                 {
                     SplitContainerRight.SplitterDistance = PublicVar._frmscr;
                 }
@@ -529,8 +532,8 @@ namespace RT
             // TimeTick can come from a worker thread, so the label is updated through BeginInvoke.
             lblClock.BeginInvoke(new Action(() =>
             {
-                // Milliseconds use a four-digit pattern, e.g. 7 ms shows as "0007".
-                lblClock.Text = string.Format("{0}:{1}:{2}.{3}", tm.Hour.ToString("00"), tm.Minute.ToString("00"), tm.Second.ToString("00"), tm.Millisecond.ToString("0000"));
+                // Milliseconds use a three-digit pattern, e.g. 7 ms shows as "007".
+                lblClock.Text = string.Format("{0}:{1}:{2}.{3}", tm.Hour.ToString("00"), tm.Minute.ToString("00"), tm.Second.ToString("00"), tm.Millisecond.ToString("000"));
             }));
         }
 
@@ -651,6 +654,7 @@ namespace RT
                     regKey.SetValue("FRMSCM", SplitContMain.SplitterDistance);
                     regKey.SetValue("FRMSCL", SplitContainerLeft.SplitterDistance);                  
                     regKey.SetValue("FRMSCR", SplitContainerRight.SplitterDistance);
+                    regKey.Close();
                     PublicVar.oLoggerWorker.Print(string.Format("frmClient_FormClosing: Width={0} Heght={1} X={2} Y={3} saved to registry.", Size.Width, Size.Height, Location.X, Location.Y));
                 }
                 catch (System.Exception ex)
@@ -766,6 +770,13 @@ namespace RT
                     // The right-clicked row is used even if it is not the selected one, so the
                     // symbol is read from that row.
                     var dr = ((DataRowView)dgvQuotes.Rows[hoveredRow].DataBoundItem).Row;
+                    // The last right-click's strip (the one holding the item) goes, with its item's font.
+                    if (mnu_dgvQuotes_Delete.Owner != null)
+                    {
+                        var font = mnu_dgvQuotes_Delete.Font;
+                        mnu_dgvQuotes_Delete.Owner.Dispose();
+                        font.Dispose();
+                    }
                     var cms = new ContextMenuStrip();
                     // A new item for each strip: Mono draws an item that an earlier strip showed
                     // blank and gives it no clicks. The property wires its click handler.

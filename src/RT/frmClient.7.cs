@@ -47,6 +47,15 @@ namespace RT
                     // nothing is left to cancel.
                     if (Operators.ConditionalCompareObjectNotEqual(rowOrder.Cells["Status"].Value, Enum.GetName(typeof(STIOrderStatus), STIOrderStatus.Filled), false))
                     {
+                        // The last right-click's strip (the one holding the items) goes, with the items' fonts.
+                        if (mnu_dgvOrders_CancelOrder.Owner != null)
+                        {
+                            var cancelFont = mnu_dgvOrders_CancelOrder.Font;
+                            var cancelAllFont = mnu_dgvOrders_CancelAllOrderBySymbol.Font;
+                            mnu_dgvOrders_CancelOrder.Owner.Dispose();
+                            cancelFont.Dispose();
+                            cancelAllFont.Dispose();
+                        }
                         var ContextMenuStripDgvOrders = new System.Windows.Forms.ContextMenuStrip();
 
                         // Each right-click builds a new strip with new items (Mono draws an item
@@ -83,14 +92,14 @@ namespace RT
                 else if (e.Button == System.Windows.Forms.MouseButtons.Left && !PublicVar.bdgvOrderInit)
                 {
                     // A left-click on the Symbol cell cancels at once, with no menu. This only
-                    // happens when the Symbol cell's back colour differs from the Side cell's, the
-                    // same test that shows the "No" cursor on hover.
+                    // happens when the Symbol cell's back colour differs from the Side cell's (the
+                    // same test that shows the "No" cursor on hover) and is not grey.
                     if (Hit.ColumnIndex == dgvOrders.Columns["Symbol"].Index)
                     {
-                        if (rowOrder.Cells["Symbol"].Style.BackColor != rowOrder.Cells["Side"].Style.BackColor)
+                        if (rowOrder.Cells["Symbol"].Style.BackColor != rowOrder.Cells["Side"].Style.BackColor && rowOrder.Cells["Symbol"].Style.BackColor != Color.LightGray)
                         {
-                            // The cell is greyed before the cancel is sent. That makes its colour
-                            // differ from Side, so later clicks on this row also send a cancel.
+                            // The cell is greyed before the cancel is sent, and a grey cell sends
+                            // none, so later clicks on this row wait for the order's answer.
                             rowOrder.Cells["Symbol"].Style.BackColor = Color.LightGray;
                             string sClOrderID = Conversions.ToString(rowOrder.Cells["_ClOrderId"].Value);
                             PublicVar.oLoggerWorker.Print(string.Format("dgvOrders_LeftClick_ColoredBox: Sending CancelOrder for Symbol {0} ClOrdId {1}", RuntimeHelpers.GetObjectValue(rowOrder.Cells["Symbol"].Value), sClOrderID));
@@ -523,9 +532,9 @@ namespace RT
         private void cboSide_SelectedIndexChanged(object sender, EventArgs e)
         {
             object orderPriceType = cboPriceType.SelectedValue;
-            // Changing side changes which quote, Bid or Ask, prefills the price, so LIMIT and STOP
-            // are refilled here.
-            if (Conversions.ToBoolean(Operators.CompareObjectEqual(orderPriceType, enmOrderPriceTypes.LIMIT, false)) || Conversions.ToBoolean(Operators.CompareObjectEqual(orderPriceType, enmOrderPriceTypes.STOP, false)))
+            // Changing side changes which quote, Bid or Ask, prefills the price, so LIMIT, STOP
+            // and the stop-limit types' limit price are refilled here.
+            if (Conversions.ToBoolean(Operators.CompareObjectEqual(orderPriceType, enmOrderPriceTypes.LIMIT, false)) || Conversions.ToBoolean(Operators.CompareObjectEqual(orderPriceType, enmOrderPriceTypes.STOP, false)) || Conversions.ToBoolean(Operators.CompareObjectEqual(orderPriceType, enmOrderPriceTypes.STOP_LIMIT, false)) || Conversions.ToBoolean(Operators.CompareObjectEqual(orderPriceType, enmOrderPriceTypes.STOP_LIMIT_SMART, false)))
             {
                 SetPriceTextBox();
             }

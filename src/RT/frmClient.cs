@@ -768,18 +768,18 @@ namespace RT
                 if (dataChannel >= 43 && dataChannel <= 51)
                 {
                     // The first locate packet adds the Locater entry to the settings menu once.
-                    // The flag is set before the row is added, so later packets skip this block,
-                    // and if adding the row throws the entry is not retried. Enum.Parse of the
-                    // string "8" yields the member whose value is 8, so the row's second column
-                    // holds 8.
+                    // The flag is set at once, so later packets skip this block; the row is added
+                    // on the UI thread, since the combo box is bound to its table. Enum.Parse of
+                    // the string "8" yields the member whose value is 8, so the row's second
+                    // column holds 8.
                     if (!PublicVar.bHasLocate)
                     {
                         PublicVar.bHasLocate = true;
-                        ((DataTable)cboSettings.DataSource).Rows.Add(new object[]
+                        BeginInvoke(new Action(() => ((DataTable)cboSettings.DataSource).Rows.Add(new object[]
                         {
                             Enum.GetName(typeof(ClsDataTableHelper.eDtSettingsmnuRows), ClsDataTableHelper.eDtSettingsmnuRows.Locater),
                             (int)Enum.Parse(typeof(ClsDataTableHelper.eDtSettingsmnuRows), "8")
-                        });
+                        })));
                     }
                     // Runs on the client's thread, because this call is not marshalled to the UI
                     // thread. frmLocater must be assigned by now, since the constructor leaves it
