@@ -131,6 +131,8 @@ namespace RT.Tests
             Assert.Equal("127.0.0.1", Ui.Do(() => login.tbServerIP.Text));
             Ui.Post(() => login.btLogin.PerformClick());
             Ui.Until(() => Ui.Field<bool>(_main, "bResetLocation"));
+            // The saved password is not kept as typed in the machine's key.
+            Assert.NotEqual("demo", Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\ValdaTec\\DC\\").GetValue("PASS"));
             Ui.Do(() => { PublicVar._machinePass = ""; Ui.Call(_main, "ReadConnData"); });
             Assert.Equal("demo", PublicVar._machinePass);
 

@@ -132,6 +132,9 @@ namespace RT.Tests
             CloseMessage("HotKey 'F2' already exist or reserved.");
             Ui.Do(() =>
             {
+                // The user's tenth row picks its exchange as any other row does.
+                while (frm.dgvHotKeysDynamic.Rows.Count < 9)
+                    AddDynamic(frm, Act.Set_Shares_Qty_Only, 0);
                 var row = AddDynamic(frm, Act.Go_Sell_Lmt_Bid_plus_CENTS, 5);
                 Press(frm, frm.dgvHotKeysDynamic, row.Index, Keys.F3 | Keys.Shift);
                 Ui.Call(frm, "dgvHotKeys_CellBeginEdit", frm.dgvHotKeysDynamic, new DataGridViewCellCancelEventArgs(2, row.Index));
@@ -338,7 +341,7 @@ namespace RT.Tests
             Ui.Do(() => Clipboard.SetData("RT test", "TSLA,5,sell,250.5"));
             Ui.Post(() => frm.btPaste.PerformClick());
             CloseMessage("Clipboard data does not seems to be copied from Excel!");
-            Paste(frm, "TSLA,5,sell,250.5\nTSLA,6,x,\n");
+            Paste(frm, "TSLA,5,sell,250.5\nTSLA,6,x,\nTSLA,7,,\n");
             Ui.Until(() => Ui.Do(() => frm.btBasketTrade.Enabled));
             var log = LogFromNow();
             Ui.Do(() =>
@@ -405,6 +408,9 @@ namespace RT.Tests
                 Ui.Until(() => Ui.Do(() => frm.dgvOnDatePl.Rows.Count == 2));
                 Assert.Equal(new[] { "02.01.24 48.60 50.00 1.40 0 48.60", "03.01.24 (10.14) (10.00) 0.14 (2.00) (12.14)" }, Ui.Do(() => frm.dgvOnDatePl.Rows.Cast<DataGridViewRow>()
                     .Select(r => string.Join(" ", new[] { "ONDATE", "DAY_NET_PL", "DAY_GROSS_PL", "QFEE", "LCTCOST", "TOTAL P/L" }.Select(c => r.Cells[c].FormattedValue))).ToArray()));
+                // A day without its overnight fee (DBNull) is bound again with NA as its total.
+                Ui.Do(() => { PublicVar.dtStatistic.Rows[0]["OVERNIGHTFEE"] = DBNull.Value; frm.ConnectDataSource(); });
+                Ui.Until(() => Ui.Do(() => frm.dgvOnDatePl.Rows.Count == 2 && "NA".Equals(frm.dgvOnDatePl.Rows[0].Cells["TOTAL P/L"].FormattedValue)));
                 Ui.Do(() => frm.Close());
                 Ended(frm);
 

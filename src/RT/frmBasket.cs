@@ -110,9 +110,8 @@ namespace RT
             {
                 PublicVar.BasketOrder basketOrder = new PublicVar.BasketOrder();
                 // Only the first character of the side cell counts, so "Buy", "b" or "BOT" all
-                // read as B. An empty side cell throws here, because First() fails on an empty
-                // string.
-                string sdirect = Conversions.ToString(dr[2].ToString().ToUpper().First());
+                // read as B. An empty side cell gives '\0', an unrecognized side.
+                string sdirect = Conversions.ToString(dr[2].ToString().ToUpper().FirstOrDefault());
                 string ticker = Conversions.ToString(dr[0]);
                 // A manually chosen exchange applies to every row. From the stored list, a symbol
                 // that is missing yields an empty exchange, and the row is skipped silently with

@@ -542,7 +542,14 @@ namespace RT
 			}
 			else
 			{
-				PublicVar._machinePass = text3;
+				// frmEntrance saves it protected for this user; a value saved in plain text before reads as none.
+				try
+				{
+					PublicVar._machinePass = System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(text3), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+				}
+				catch (Exception ex) when (ex is FormatException || ex is System.Security.Cryptography.CryptographicException)
+				{
+				}
 			}
 			string text4 = Conversions.ToString(registryKey.GetValue("PORT"));
 			if (string.IsNullOrWhiteSpace(text4) || !int.TryParse(text4, out int num))

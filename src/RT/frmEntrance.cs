@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Net;
 using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -619,10 +621,20 @@ namespace RT
                 return;
             }
 
-            var key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ValdaTec\DC\", true);
-
-            if (key != null)
-                key.SetValue("PASS", chkSavePass.Checked ? tbPass.Text.Trim() : "");
+            // The saved password is protected for this user (DPAPI): others who can read the
+            // machine's key cannot read it. Without write access the login goes on unsaved.
+            try
+            {
+                using (var key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ValdaTec\DC\", true))
+                {
+                    if (key != null)
+                        key.SetValue("PASS", chkSavePass.Checked ? Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(tbPass.Text.Trim()), null, DataProtectionScope.CurrentUser)) : "");
+                }
+            }
+            catch (System.Security.SecurityException)
+            {
+                PublicVar.oLoggerWorker.Print("BtLogin_Click: Access to Windows registry denied");
+            }
 
             // Ends the dialog as OK (Mono leaves the main window disabled when it is only hidden).
             DialogResult = DialogResult.OK;

@@ -570,8 +570,8 @@ public class frmHotKeys : MetroForm
     private void btDelDynamic_Click(object sender, EventArgs e)
     {
         // Deletes only the row of the first selected cell. With MultiSelect off there is at most
-        // one. Delete marks the row Deleted, so the caller's table keeps it until AcceptChanges is
-        // called.
+        // one. The table's rows are never accepted (read from the file or added here, they stay
+        // Added), so Delete takes the row out of the table at once.
         if (dgvHotKeysDynamic.SelectedCells.Count != 0)
         {
             ((DataRowView)dgvHotKeysDynamic.Rows[dgvHotKeysDynamic.SelectedCells[0].RowIndex].DataBoundItem).Row.Delete();
@@ -700,9 +700,8 @@ public class frmHotKeys : MetroForm
 
                 break;
             case 2:
-                // The row-9 check applies to both grids, so row 9 of the user-extendable grid
-                // cannot pick an exchange either.
-                if (e.RowIndex != 9)
+                // Row 9 of the fixed grid has no exchange; every row of the other grid may pick one.
+                if (!dataGridView.Name.Equals("dgvHotKeysGen") || e.RowIndex != 9)
                 {
                     int height = dataGridView.Rows[e.RowIndex].Height;
                     Rectangle cellDisplayRectangle = dataGridView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, cutOverflow: false);
@@ -809,8 +808,8 @@ public class frmHotKeys : MetroForm
 
     /// <summary>
     /// Number-pad keys always count as taken because they are kept for the quantity keys. The
-    /// compare is case-sensitive and also scans rows hidden by the row filter. A row deleted
-    /// through Delete still in the table throws when its columns are read.
+    /// compare is case-sensitive and also scans rows hidden by the row filter. A deleted row
+    /// is no longer in the table (see btDelDynamic_Click).
     /// </summary>
     private bool HotKeyExist(string combination)
     {
@@ -890,8 +889,6 @@ public class frmHotKeys : MetroForm
         try
         {
             enumerator = _dtHotKeysDyn.Rows.GetEnumerator();
-            // Deleted rows in the user-extendable table are visited here too; writing to one
-            // throws.
             while (enumerator.MoveNext())
             {
                 ((DataRow)enumerator.Current)[4] = chkHotKeys.Checked;

@@ -77,9 +77,9 @@ namespace RT
                         // Operators.AddObject follows Visual Basic late-bound addition, so the
                         // value types are settled at run time. Columns 1, 4 and 6 are picked by
                         // position, not by name. Example: 120.50 + (-3.20) + (-1.30) = 116.00. A
-                        // DBNull in any of the three gives DBNull, which the grid then shows as
-                        // "NA".
-                        row["TOTAL P/L"] = Operators.AddObject(Operators.AddObject(row[1], row[4]), row[6]);
+                        // DBNull in any of the three (which AddObject refuses) gives DBNull, which
+                        // the grid then shows as "NA".
+                        row["TOTAL P/L"] = (row.IsNull(1) || row.IsNull(4) || row.IsNull(6)) ? DBNull.Value : Operators.AddObject(Operators.AddObject(row[1], row[4]), row[6]);
                     }
                 }
                 finally

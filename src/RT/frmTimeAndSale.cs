@@ -680,6 +680,7 @@ namespace RT
                 subKey.SetValue("FRMLVL2H", (object) this.Size.Height);
                 subKey.SetValue("FRMLVL2X", (object) this.Location.X);
                 subKey.SetValue("FRMLVL2Y", (object) this.Location.Y);
+                subKey.Close();
                 PublicVar.oLoggerWorker.Print(string.Format(
                     "frmTimeAndSale_FormClosing: Width={0} Heght={1} X={2} Y={3} saved to registry.",
                     (object) this.Size.Width, (object) this.Size.Height, (object) this.Location.X,
@@ -752,6 +753,8 @@ namespace RT
                 {
                     mTimeAndSalePublic._frmvl2y = top;
                 }
+
+                registryKey.Close();
 
                 // Without Manual, the location set on the next line would be ignored when the form
                 // is shown.
@@ -952,7 +955,7 @@ namespace RT
                         bidRow2["Bid"] = (object)(10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
                         bidRow2["Size"] = (object)checked (rowIndex*10);
                         bidRow2["Time"] = (object) DateTime.Now.ToShortTimeString();
-                        this.decBestBid = Conversions.ToDecimal(bidRow2["Bid"]);
+                        this.decBestBid2 = Conversions.ToDecimal(bidRow2["Bid"]);
                         askRow["Exch"] = mTimeAndSalePublic.dicExchDefTest[rowIndex.ToString()];
                         askRow["Ask"] = (object) (10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
                         askRow["Size"] = (object) (checked (rowIndex * 10));
@@ -962,7 +965,7 @@ namespace RT
                         askRow2["Ask"] = (object) (10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
                         askRow2["Size"] = (object) (checked (rowIndex * 10));
                         askRow2["Time"] = (object) DateTime.Now.ToShortTimeString();
-                        this.decBestAsk = Conversions.ToDecimal(askRow2["Ask"]);
+                        this.decBestAsk2 = Conversions.ToDecimal(askRow2["Ask"]);
                         this.dgvQbid.Sort(this.dgvQbid.Columns["Bid"], ListSortDirection.Descending);
                         this.dgvQask.Sort(this.dgvQask.Columns["Ask"], ListSortDirection.Ascending);
                         this.dgv2Qbid.Sort(this.dgv2Qbid.Columns["Bid"], ListSortDirection.Descending);
@@ -1010,7 +1013,7 @@ namespace RT
                     lastRow2["Exch"] = mTimeAndSalePublic.dicExchDefTest["2"];
                     DataRow priceRow2 = lastRow2;
                     price2 = new decimal(10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
-                    priceRow2["Price"] = (object) price;
+                    priceRow2["Price"] = (object) price2;
                     priceRow2["Size"] = (object) 200;
                     priceRow2["Time"] = (object) DateTime.Now.ToShortTimeString();
                     if (decimal.Compare(price, this.decCurrentLast) < 0 ||
@@ -1075,6 +1078,14 @@ namespace RT
 
         public void SubscribeForQuote(string symbol)
         {
+            // A call from another thread runs on the form's thread, since the bound tables are
+            // cleared and the form refreshed below.
+            if (this.InvokeRequired)
+            {
+                BeginInvoke(new System.Windows.Forms.MethodInvoker(() => SubscribeForQuote(symbol)));
+                return;
+            }
+
             // The same symbol is never allowed in both panels. The router in iQFeedHandleUpdate
             // checks the main symbol first, so the second panel would receive nothing for it.
             // While the link box is unchecked, symbol changes from the main screen are ignored.
@@ -1110,19 +1121,7 @@ namespace RT
                 }
             }
 
-            // This may be called from outside the UI thread, so the label update is posted to the
-            // form's thread when needed.
-            if (this.InvokeRequired)
-            {
-                BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
-                {
-                    lblCrntSym.Text = symbol;
-                }));
-            }
-            else
-            {
-                this.lblCrntSym.Text = symbol;
-            }
+            this.lblCrntSym.Text = symbol;
 
             Refresh();
             mTimeAndSalePublic.oTcpListener.SubscribeForQuote(symbol);
@@ -1234,6 +1233,7 @@ namespace RT
             else
             {
                 mTimeAndSalePublic.oTcpListener.UnSubscribeForQuote(this.CurrentSymbol);
+                this.CurrentSymbol = "QQQ";
             }
 
             mTimeAndSalePublic.oTcpListener.SubscribeForQuote("QQQ");
