@@ -121,22 +121,24 @@ namespace RT.Tests
             var events = new List<string>();
             var lookup = Feed(30100, "E,!SYNTAX_ERROR!,\r\n", links);
             var level1 = Feed(30000, "\nS,SERVER CONNECTED\r\n", links);
+            ClsTcpListener Start()
+            {
+                var started = new ClsTcpListener("127.0.0.2");
+                started.eventIQFeedConnected += () => { lock (events) events.Add("connected"); };
+                started.eventIQFeedDisconnected += () => { lock (events) events.Add("disconnected"); };
+                started.Start();
+                return started;
+            }
             try
             {
-                var feed = new ClsTcpListener("127.0.0.2");
-                feed.eventIQFeedConnected += () => { lock (events) events.Add("connected"); };
-                feed.eventIQFeedDisconnected += () => { lock (events) events.Add("disconnected"); };
-                feed.Start();
+                Start();
                 Assert.Equal(new[] { "disconnected" }, events);
                 Assert.Single(links);
 
                 lookup.Stop();
                 lookup = Feed(30100, "1,NSDQ,\r\n2,\r\n!ENDMSG!,\r\n", links);
                 events.Clear();
-                feed = new ClsTcpListener("127.0.0.2");
-                feed.eventIQFeedConnected += () => { lock (events) events.Add("connected"); };
-                feed.eventIQFeedDisconnected += () => { lock (events) events.Add("disconnected"); };
-                feed.Start();
+                var feed = Start();
                 Ui.Until(() => { lock (events) return events.Count == 2; });
                 Assert.Equal(new[] { "connected", "disconnected" }, events);
                 Assert.Equal(new[] { "NSDQ" }, mTimeAndSalePublic.dicListMarkets.Values);

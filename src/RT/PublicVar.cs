@@ -225,6 +225,20 @@ namespace RT
                 nud.TextChanged += (s, e) => { if (nud.ContainsFocus) userEdit.SetValue(nud, true); };
         }
 
+        /// <summary>
+        /// Disposes the strip that the last right-click built for these items, then the items'
+        /// fonts (Mono throws measuring a strip whose item's font is gone).
+        /// </summary>
+        public static void DisposeLastMenu(params ToolStripItem[] items)
+        {
+            if (items[0].Owner == null)
+                return;
+            var fonts = Array.ConvertAll(items, i => i.Font);
+            items[0].Owner.Dispose();
+            foreach (var font in fonts)
+                font.Dispose();
+        }
+
         public static bool IsRunning(string ffn, ref Process process)
         {
             foreach (var p in Process.GetProcessesByName(Path.GetFileNameWithoutExtension(ffn)))

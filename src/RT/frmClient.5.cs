@@ -770,13 +770,7 @@ namespace RT
                     // The right-clicked row is used even if it is not the selected one, so the
                     // symbol is read from that row.
                     var dr = ((DataRowView)dgvQuotes.Rows[hoveredRow].DataBoundItem).Row;
-                    // The last right-click's strip (the one holding the item) goes, with its item's font.
-                    if (mnu_dgvQuotes_Delete.Owner != null)
-                    {
-                        var font = mnu_dgvQuotes_Delete.Font;
-                        mnu_dgvQuotes_Delete.Owner.Dispose();
-                        font.Dispose();
-                    }
+                    PublicVar.DisposeLastMenu(mnu_dgvQuotes_Delete);
                     var cms = new ContextMenuStrip();
                     // A new item for each strip: Mono draws an item that an earlier strip showed
                     // blank and gives it no clicks. The property wires its click handler.

@@ -170,13 +170,7 @@ namespace RT
         // The cover menu is offered only for a non-zero position when an exchange is chosen.
         if (!Operators.ConditionalCompareObjectNotEqual(row["Pos"], (object) 0, false) || this.cboExchange.SelectedIndex == -1)
           return;
-        // The last right click's strip (the one holding the item) goes, with its item's font.
-        if (this.mnu_dgvPositions_CoverPos.Owner != null)
-        {
-          Font font = this.mnu_dgvPositions_CoverPos.Font;
-          this.mnu_dgvPositions_CoverPos.Owner.Dispose();
-          font.Dispose();
-        }
+        PublicVar.DisposeLastMenu(this.mnu_dgvPositions_CoverPos);
         // A new strip with a new item is built on each right click (Mono draws an item that an
         // earlier strip showed blank and gives it no clicks); the property wires its handler.
         ContextMenuStrip contextMenuStrip = new ContextMenuStrip();

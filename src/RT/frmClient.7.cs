@@ -47,15 +47,7 @@ namespace RT
                     // nothing is left to cancel.
                     if (Operators.ConditionalCompareObjectNotEqual(rowOrder.Cells["Status"].Value, Enum.GetName(typeof(STIOrderStatus), STIOrderStatus.Filled), false))
                     {
-                        // The last right-click's strip (the one holding the items) goes, with the items' fonts.
-                        if (mnu_dgvOrders_CancelOrder.Owner != null)
-                        {
-                            var cancelFont = mnu_dgvOrders_CancelOrder.Font;
-                            var cancelAllFont = mnu_dgvOrders_CancelAllOrderBySymbol.Font;
-                            mnu_dgvOrders_CancelOrder.Owner.Dispose();
-                            cancelFont.Dispose();
-                            cancelAllFont.Dispose();
-                        }
+                        PublicVar.DisposeLastMenu(mnu_dgvOrders_CancelOrder, mnu_dgvOrders_CancelAllOrderBySymbol);
                         var ContextMenuStripDgvOrders = new System.Windows.Forms.ContextMenuStrip();
 
                         // Each right-click builds a new strip with new items (Mono draws an item
