@@ -32,7 +32,7 @@ namespace RT
         public static ClsTimeWorker oTimeWorker = null;
         public static frmClient oFrmClient;
         public static frmOurWebChart frmOurWebChart;
-        public static frmNetPlOnDate setFrm;
+        public static frmNetPlOnDate frmNetPlOnDate;
         public static Image picConnected = My.Resources.Resources.online;
         public static Image picDisconnected = My.Resources.Resources.offline;
 

@@ -466,7 +466,7 @@ namespace RT
                             PublicVar.oLoggerWorker.Print(string.Format("UpdateUI: received Zipped DtOnDateNetPl (ByteArray.Lenght={0} bytes)", bytes.Length));
                             var unpacked = PublicClassLibrary.MyFunctions.UnZip2ByteArray(ref bytes);
                             ClsDataTableHelper.dt_DeserializationByteArray(ref PublicVar.dtStatistic, ref unpacked);
-                            (PublicVar.setFrm as frmNetPlOnDate)?.ConnectDataSource();
+                            (PublicVar.frmNetPlOnDate as frmNetPlOnDate)?.ConnectDataSource();
                             break;
                         }
 

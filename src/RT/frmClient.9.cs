@@ -642,14 +642,14 @@ namespace RT
             TopMost = false;
 
             // The dialog is kept in a shared field while open and cleared after it is disposed.
-            PublicVar.setFrm = new frmNetPlOnDate() { Location = new System.Drawing.Point(Location.X + 8, Location.Y + 20) };
-            PublicVar.setFrm.CientObj = client;
+            PublicVar.frmNetPlOnDate = new frmNetPlOnDate() { Location = new System.Drawing.Point(Location.X + 8, Location.Y + 20) };
+            PublicVar.frmNetPlOnDate.CientObj = client;
             // ConnectDataSource needs the window handle, which exists from Load on.
-            PublicVar.setFrm.Load += (sender, e) => PublicVar.setFrm.ConnectDataSource();
+            PublicVar.frmNetPlOnDate.Load += (sender, e) => PublicVar.frmNetPlOnDate.ConnectDataSource();
 
-            PublicVar.setFrm.ShowDialog();
-            PublicVar.setFrm.Dispose();
-            PublicVar.setFrm = null;
+            PublicVar.frmNetPlOnDate.ShowDialog();
+            PublicVar.frmNetPlOnDate.Dispose();
+            PublicVar.frmNetPlOnDate = null;
 
             TopMost = oldTopMost;
         }
