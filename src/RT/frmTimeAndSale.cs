@@ -714,22 +714,22 @@ namespace RT
                 // default. A valid value becomes the new default.
                 if (string.IsNullOrWhiteSpace(widthText) || !int.TryParse(widthText, out width))
                 {
-                    registryKey.SetValue("FRMLVL2W", (object) mTimeAndSalePublic._frmvl2w);
+                    registryKey.SetValue("FRMLVL2W", (object) mTimeAndSalePublic._frmlvl2w);
                 }
                 else
                 {
-                    mTimeAndSalePublic._frmvl2w = width;
+                    mTimeAndSalePublic._frmlvl2w = width;
                 }
 
                 string heightText = Conversions.ToString(registryKey.GetValue("FRMLVL2H"));
                 int height;
                 if (string.IsNullOrWhiteSpace(heightText) || !int.TryParse(heightText, out height))
                 {
-                    registryKey.SetValue("FRMLVL2H", (object) mTimeAndSalePublic._frmvl2h);
+                    registryKey.SetValue("FRMLVL2H", (object) mTimeAndSalePublic._frmlvl2h);
                 }
                 else
                 {
-                    mTimeAndSalePublic._frmvl2h = height;
+                    mTimeAndSalePublic._frmlvl2h = height;
                 }
 
                 string leftText = Conversions.ToString(registryKey.GetValue("FRMLVL2X"));
@@ -747,11 +747,11 @@ namespace RT
                 int top;
                 if (string.IsNullOrWhiteSpace(topText) || !int.TryParse(topText, out top))
                 {
-                    registryKey.SetValue("FRMLVL2Y", (object) mTimeAndSalePublic._frmvl2y);
+                    registryKey.SetValue("FRMLVL2Y", (object) mTimeAndSalePublic._frmlvl2y);
                 }
                 else
                 {
-                    mTimeAndSalePublic._frmvl2y = top;
+                    mTimeAndSalePublic._frmlvl2y = top;
                 }
 
                 registryKey.Close();
@@ -759,8 +759,8 @@ namespace RT
                 // Without Manual, the location set on the next line would be ignored when the form
                 // is shown.
                 this.StartPosition = FormStartPosition.Manual;
-                this.Location = new Point(mTimeAndSalePublic._frmlvl2x, mTimeAndSalePublic._frmvl2y);
-                this.Size = new Size(mTimeAndSalePublic._frmvl2w, mTimeAndSalePublic._frmvl2h);
+                this.Location = new Point(mTimeAndSalePublic._frmlvl2x, mTimeAndSalePublic._frmlvl2y);
+                this.Size = new Size(mTimeAndSalePublic._frmlvl2w, mTimeAndSalePublic._frmlvl2h);
             }
             catch (Exception ex)
             {

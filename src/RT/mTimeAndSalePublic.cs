@@ -177,9 +177,9 @@ namespace RT
 		/// Default window geometry: the window opens at 0,0 with width 800 and height 644 (the designer's size).
 		/// </summary>
 		public static int _frmlvl2x = 0;
-		public static int _frmvl2y = 0;
-		public static int _frmvl2h = 644;
-		public static int _frmvl2w = 800;
+		public static int _frmlvl2y = 0;
+		public static int _frmlvl2h = 644;
+		public static int _frmlvl2w = 800;
 
 
 		// for gerenation
