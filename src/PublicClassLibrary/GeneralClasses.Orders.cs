@@ -58,7 +58,7 @@ namespace PublicClassLibrary
             public const string ClientHasOutDateVersion = "You are using an outdated version of the client";
             public const string AlreadyConn = "User is already connected: ";
             public const string AcceptConn = "Accept connections for User: ";
-            public const string MinBlncExсeed = "Minimum balance exceeded: ";
+            public const string MinBlncExceed = "Minimum balance exceeded: ";
             public const string SrvBusy = "Server Busy";
             public const string AccDisabled = "Account is closed: ";
             public const string ReconnectAnotherDtsPort = "ReconnectAnotherDtsPort:";
