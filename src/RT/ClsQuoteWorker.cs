@@ -229,17 +229,17 @@ namespace RT
             System.Globalization.NumberFormatInfo ENnuminfo = mTimeAndSalePublic.EnNumberFormat;
             try
             {
-                string[] Historicalline = historicalLine.Split(",".ToCharArray());
+                string[] historicalFields = historicalLine.Split(",".ToCharArray());
 
                 oQuoteTimeAndSailData.Symbol = symbol;
-                oQuoteTimeAndSailData.Bid = Math.Round(Convert.ToDecimal(Historicalline[4].ToString(), ENnuminfo), 3);
+                oQuoteTimeAndSailData.Bid = Math.Round(Convert.ToDecimal(historicalFields[4].ToString(), ENnuminfo), 3);
                 oQuoteTimeAndSailData.BidSize = 0;
 
-                oQuoteTimeAndSailData.Ask = Math.Round(Convert.ToDecimal(Historicalline[5].ToString(), ENnuminfo), 3);
+                oQuoteTimeAndSailData.Ask = Math.Round(Convert.ToDecimal(historicalFields[5].ToString(), ENnuminfo), 3);
                 oQuoteTimeAndSailData.AskSize = 0;
 
-                oQuoteTimeAndSailData.Last = Math.Round(Convert.ToDecimal(Historicalline[1].ToString(), ENnuminfo), 3);
-                oQuoteTimeAndSailData.LastSize = Convert.ToInt32(Historicalline[2].ToString(), ENnuminfo);
+                oQuoteTimeAndSailData.Last = Math.Round(Convert.ToDecimal(historicalFields[1].ToString(), ENnuminfo), 3);
+                oQuoteTimeAndSailData.LastSize = Convert.ToInt32(historicalFields[2].ToString(), ENnuminfo);
 
                 // All three flags are set so subscribers treat the history line as a full bid, ask
                 // and trade update.
@@ -247,8 +247,8 @@ namespace RT
                 oQuoteTimeAndSailData.IsAskUpdate = true;
                 oQuoteTimeAndSailData.IsLastTrade = true;
 
-                oQuoteTimeAndSailData.TradeTime = Historicalline[0].ToString();
-                oQuoteTimeAndSailData.TradeMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(Historicalline[8].ToString(), ENnuminfo)];
+                oQuoteTimeAndSailData.TradeTime = historicalFields[0].ToString();
+                oQuoteTimeAndSailData.TradeMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(historicalFields[8].ToString(), ENnuminfo)];
 
                 oEventArgs = new IqFeedParsedData_EventArgs(oQuoteTimeAndSailData.Symbol, ref oQuoteTimeAndSailData);
 

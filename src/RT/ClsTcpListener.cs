@@ -546,21 +546,21 @@ namespace RT
 
             // Splitting on either '\r' or '\n' and dropping empty entries gives one entry per
             // line, whatever the line ending.
-            var szS = szTextBuf.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            var lines = szTextBuf.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-            for (int i = 0; i < szS.Length; i++)
+            for (int i = 0; i < lines.Length; i++)
             {
-                var szL = szS[i];
-                if (szL.Contains("!ENDMSG!"))
+                var line = lines[i];
+                if (line.Contains("!ENDMSG!"))
                     break;
 
-                var szD = szL.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                var fields = line.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 // A line without a numeric code and a name is no market centre and is skipped.
-                if (szD.Length < 2 || !int.TryParse(szD[0], out int code))
+                if (fields.Length < 2 || !int.TryParse(fields[0], out int code))
                     continue;
-                Debug.Print("Fill ListOfMarkets dic: Code {0} Name {1}", szD[0], szD[1]);
+                Debug.Print("Fill ListOfMarkets dic: Code {0} Name {1}", fields[0], fields[1]);
                 // A repeated code makes Add throw, which is not caught here.
-                mTimeAndSalePublic.dicListMarkets.Add(code, szD[1]);
+                mTimeAndSalePublic.dicListMarkets.Add(code, fields[1]);
 
             }
 
