@@ -14,8 +14,7 @@ namespace IPAddressControlLib
         {
             get
             {
-                int fieldIndex = _fieldIndex;
-                return fieldIndex;
+                return _fieldIndex;
             }
             set
             {
@@ -26,8 +25,7 @@ namespace IPAddressControlLib
         {
             get
             {
-                string text = _text;
-                return text;
+                return _text;
             }
             set
             {

@@ -123,8 +123,7 @@ namespace RT
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                PublicVar.oLoggerWorker.Print("SaveDataTable2XmlFile: Error - " + e.Message);
+                PublicVar.oLoggerWorker.Print("SaveDataTable2XmlFile: Error - " + ex.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -141,8 +140,7 @@ namespace RT
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception e = ex;
-                    PublicVar.oLoggerWorker.Print("XmlFileRead2DataTable: Error - " + e.Message);
+                    PublicVar.oLoggerWorker.Print("XmlFileRead2DataTable: Error - " + ex.Message);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -314,8 +312,7 @@ namespace RT
             if (checked(dt.Rows.Count - 1) == 1)
             {
                 DataRow dr = dt.NewRow();
-                string sd = Enum.GetName(typeof(eMaxLoss), eMaxLoss.Position_Unrealized);
-                dr["Description"] = sd;
+                dr["Description"] = Enum.GetName(typeof(eMaxLoss), eMaxLoss.Position_Unrealized);
                 dr["MaxLoss"] = 0;
                 PublicVar.dicRisk.Add((int)eMaxLoss.Position_Unrealized, Conversions.ToDecimal(dr["MaxLoss"]));
                 dt.Rows.Add(dr);
@@ -342,9 +339,8 @@ namespace RT
             string[] MaxLossEnumNames = Enum.GetNames(typeof(eMaxLoss));
             for (int elementPerRow = 0, loopTo = MaxLossEnumNames.Length; elementPerRow <= loopTo - 1; elementPerRow = checked(elementPerRow + 1))
             {
-                string sd = MaxLossEnumNames[elementPerRow];
                 var dr = dt.NewRow();
-                dr["Description"] = sd;
+                dr["Description"] = MaxLossEnumNames[elementPerRow];
                 dr["MaxLoss"] = 0;
                 dt.Rows.Add(dr);
             }
@@ -400,9 +396,7 @@ namespace RT
             dc.DefaultValue = -1;
             dcs.Add(dc);
             dc.Dispose();
-            DataTable dt;
-            var dtt = dt = dtSettingsMnu;
-            dtt.TableName = Enum.GetName(typeof(eDtSettingsmnuRows), eDtSettingsmnuRows.Settings);
+            dtSettingsMnu.TableName = Enum.GetName(typeof(eDtSettingsmnuRows), eDtSettingsmnuRows.Settings);
             string[] enumNames = Enum.GetNames(typeof(eDtSettingsmnuRows));
             for (int i = 0, loopTo = checked(enumNames.Length - 1); i <= loopTo; i = checked(i + 1))
             {
@@ -410,11 +404,10 @@ namespace RT
                 int enumValue = (int)Enum.Parse(typeof(eDtSettingsmnuRows), enumName);
                 if (PublicVar.bHasLocate || enumValue != (int)eDtSettingsmnuRows.Locater)
                 {
-                    dt.Rows.Add(new object[] { enumName, enumValue });
+                    dtSettingsMnu.Rows.Add(new object[] { enumName, enumValue });
                 }
             }
 
-            dt = null;
             return dtSettingsMnu;
         }
 
@@ -602,8 +595,7 @@ namespace RT
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                PublicVar.oLoggerWorker.Print(string.Format("dt_DeserializationByteArray: Error dt_DeserializationByteArray: {0}", e.Message));
+                PublicVar.oLoggerWorker.Print(string.Format("dt_DeserializationByteArray: Error dt_DeserializationByteArray: {0}", ex.Message));
                 dtSample?.Clear();
                 ProjectData.ClearProjectError();
             }
@@ -622,8 +614,7 @@ namespace RT
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                PublicVar.oLoggerWorker.Print(string.Format("dt_DeserializationXML: Error dt_Deserialization: {0}", e.Message));
+                PublicVar.oLoggerWorker.Print(string.Format("dt_DeserializationXML: Error dt_Deserialization: {0}", ex.Message));
                 dtSample.Clear();
                 ProjectData.ClearProjectError();
             }

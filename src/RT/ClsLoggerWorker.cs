@@ -84,8 +84,7 @@ namespace RT
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                Debug.Print("DebugToFile fail. {0}", e.Message);
+                Debug.Print("DebugToFile fail. {0}", ex.Message);
                 ProjectData.ClearProjectError();
             }
         }

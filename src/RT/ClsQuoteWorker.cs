@@ -89,7 +89,7 @@ namespace RT
 
                     if (taskQw.IsHistorical)
                     {
-                        if (Convert.ToBoolean(HandleQuoteMsgHistory(taskQw.stringLine, taskQw.Symbol, ref oEventArgs)))
+                        if (HandleQuoteMsgHistory(taskQw.stringLine, taskQw.Symbol, ref oEventArgs))
                         {
                             // Copy the handler so a subscriber removed on another thread cannot
                             // null it between the check and the call.
@@ -209,18 +209,16 @@ namespace RT
             catch (Exception ex)
             {
                 // Any parse or lookup failure is only logged, so callers see just a null result.
-                string strErr = ex.Message;
-                Debug.Print(string.Format("HandleQuoteMsgId_Q_or_P Error: {0}", strErr));
+                Debug.Print(string.Format("HandleQuoteMsgId_Q_or_P Error: {0}", ex.Message));
             }
 
             return oEventArgs;
         }
 
         /// <summary>
-        /// Parses one comma-separated historical line into oEventArgs and returns a boxed bool that
-        /// is true on success. Uses fields 0, 1, 2, 4, 5 and 8, and sets bid and ask sizes to 0.
+        /// Parses one comma-separated historical line into oEventArgs and returns true on success. Uses fields 0, 1, 2, 4, 5 and 8, and sets bid and ask sizes to 0.
         /// </summary>
-        private object HandleQuoteMsgHistory(string historicalLine, string symbol, ref IqFeedParsedData_EventArgs oEventArgs)
+        private bool HandleQuoteMsgHistory(string historicalLine, string symbol, ref IqFeedParsedData_EventArgs oEventArgs)
         {
             Debug.Print(string.Format("HandleQuoteMsgHistory: {0}", historicalLine));
 
@@ -256,8 +254,7 @@ namespace RT
             }
             catch (Exception ex)
             {
-                string strErr = ex.Message;
-                Debug.Print(string.Format("HandleQuoteMsgHistory Error: {0}", strErr));
+                Debug.Print(string.Format("HandleQuoteMsgHistory Error: {0}", ex.Message));
             }
 
             return handled;

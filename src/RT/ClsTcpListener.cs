@@ -395,9 +395,7 @@ namespace RT
         {
             if (m_sockLevel1 != null && m_sockLevel1.Connected)
             {
-                // GetBytes on the next line replaces this array, so its size has no effect.
-                byte[] l_sendRequest = new byte[sCommand.Length + 1];
-                l_sendRequest = System.Text.Encoding.ASCII.GetBytes(sCommand);
+                byte[] l_sendRequest = System.Text.Encoding.ASCII.GetBytes(sCommand);
 
                 int l_intRecievedBytes = l_sendRequest.Length;
                 try
@@ -478,8 +476,7 @@ namespace RT
                 {
                     if (l_NetworkStream.CanWrite)
                     {
-                        byte[] l_sendRequest = new byte[l_strRequest.Length + 1];
-                        l_sendRequest = System.Text.Encoding.ASCII.GetBytes(l_strRequest);
+                        byte[] l_sendRequest = System.Text.Encoding.ASCII.GetBytes(l_strRequest);
                         l_NetworkStream.Write(l_sendRequest, 0, l_sendRequest.Length);
 
                         Debug.Print("Request Sent Successfully: " + l_strRequest);
@@ -533,8 +530,7 @@ namespace RT
                     szTextBuf += Encoding.ASCII.GetString(l_Bufffer, 0, l_intRecievedBytes);
                 }
                 // Time-out
-                var dTn = DateTime.Now;
-                var dT = dTn.Subtract(rDate);
+                var dT = DateTime.Now.Subtract(rDate);
                 // The whole read is limited to about 3 seconds from the start.
                 if (dT.TotalSeconds > 3 || szTextBuf.Contains("ERROR"))
                 {
