@@ -18,7 +18,7 @@ namespace PublicClassLibrary
         /// <summary>
         /// Tab character (code 9) that separates the fields in OrderExecution2MsgFormat.
         /// </summary>
-        private const char t = (char)9;
+        private const char t = GeneralClasses.tab;
         public static bool bOvrnCompability = true;
         /// <summary>
         /// Typed as object, so Contains can only be reached through late binding in

@@ -184,7 +184,7 @@ namespace RT
 
             string[] en = Enum.GetNames(typeof(eActHK));
             int ub = checked(en.GetUpperBound(0));
-            for (int i = 12, loopTo = ub; i <= loopTo; i = checked(i + 1))
+            for (int i = (int)eActHK.Go_Cover_Pos_partly_Mkt_PCT, loopTo = ub; i <= loopTo; i = checked(i + 1))
             {
                 if (!PublicVar.gbLongUser || !en[i].Contains("Short"))
                 {
@@ -239,11 +239,11 @@ namespace RT
                 DataRow dr = dt.NewRow();
                 dr[(int)eDtHotKeyColumns.Action] = Enum.GetName(typeof(eActHK), i);
                 dr[(int)eDtHotKeyColumns._ActionEnum] = i;
-                if (i < 9)
+                if (i < (int)eActHK.LeftRightArrows_CENTS)
                 {
                     dr[(int)eDtHotKeyColumns.Exchange] = "ARCA";
                 }
-                else if (i == 9)
+                else if (i == (int)eActHK.LeftRightArrows_CENTS)
                 {
                     dr[(int)eDtHotKeyColumns.Param] = 2;
                 }
@@ -252,7 +252,7 @@ namespace RT
                 dt.Rows.Add(dr);
                 i = checked(i + 1);
             }
-            while (i <= 11);
+            while (i <= (int)eActHK.NumPad);
             return dt;
         }
 

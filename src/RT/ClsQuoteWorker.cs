@@ -35,7 +35,7 @@ namespace RT
         /// <summary>
         /// Holds 20 fields, because the quote handler reads indexes up to 18.
         /// </summary>
-        private readonly ClsSplitter _oQparser = new ClsSplitter(20);
+        private readonly ClsSplitter _oQparser = new ClsSplitter((int)mTimeAndSalePublic.updFields.Lenght);
 
         public int GetIncompleteTaskCount()
         {
@@ -159,46 +159,46 @@ namespace RT
             IqFeedParsedData_EventArgs oEventArgs = null;
             try
             {
-                oQuoteTimeAndSailData.Symbol = bstrMsgArr[1].ToString();
+                oQuoteTimeAndSailData.Symbol = bstrMsgArr[(int)mTimeAndSalePublic.updFields.Symbol].ToString();
 
-                oQuoteTimeAndSailData.IsBidUpdate = bstrMsgArr[18].Contains("a");
-                oQuoteTimeAndSailData.IsAskUpdate = bstrMsgArr[18].Contains("b");
+                oQuoteTimeAndSailData.IsBidUpdate = bstrMsgArr[(int)mTimeAndSalePublic.updFields.Message_Contents].Contains("a");
+                oQuoteTimeAndSailData.IsAskUpdate = bstrMsgArr[(int)mTimeAndSalePublic.updFields.Message_Contents].Contains("b");
 
                 if (oQuoteTimeAndSailData.IsBidUpdate)
                 {
-                    oQuoteTimeAndSailData.Bid = Math.Round(Convert.ToDecimal(bstrMsgArr[2].ToString(), ENnuminfo), 3);
-                    oQuoteTimeAndSailData.BidSize = Convert.ToInt32(bstrMsgArr[4].ToString(), ENnuminfo);
+                    oQuoteTimeAndSailData.Bid = Math.Round(Convert.ToDecimal(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Bid].ToString(), ENnuminfo), 3);
+                    oQuoteTimeAndSailData.BidSize = Convert.ToInt32(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Bid_Size].ToString(), ENnuminfo);
                     // The market code is looked up in a dictionary; an unknown code throws and the
                     // whole message is dropped.
-                    oQuoteTimeAndSailData.BidMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(bstrMsgArr[3].ToString(), ENnuminfo)];
+                    oQuoteTimeAndSailData.BidMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Bid_Market_Center].ToString(), ENnuminfo)];
                     // Keeps only the first 8 characters of the time; a shorter value throws.
-                    oQuoteTimeAndSailData.BidTime = bstrMsgArr[5].Substring(0, 8);
+                    oQuoteTimeAndSailData.BidTime = bstrMsgArr[(int)mTimeAndSalePublic.updFields.Bid_Time].Substring(0, 8);
                 }
 
                 if (oQuoteTimeAndSailData.IsAskUpdate)
                 {
-                    oQuoteTimeAndSailData.Ask = Math.Round(Convert.ToDecimal(bstrMsgArr[6].ToString(), ENnuminfo), 3);
-                    oQuoteTimeAndSailData.AskSize = Convert.ToInt32(bstrMsgArr[8].ToString(), ENnuminfo);
-                    oQuoteTimeAndSailData.AskMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(bstrMsgArr[7].ToString(), ENnuminfo)];
-                    oQuoteTimeAndSailData.AskTime = bstrMsgArr[9].Substring(0, 8);
+                    oQuoteTimeAndSailData.Ask = Math.Round(Convert.ToDecimal(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Ask].ToString(), ENnuminfo), 3);
+                    oQuoteTimeAndSailData.AskSize = Convert.ToInt32(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Ask_Size].ToString(), ENnuminfo);
+                    oQuoteTimeAndSailData.AskMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Ask_Market_Center].ToString(), ENnuminfo)];
+                    oQuoteTimeAndSailData.AskTime = bstrMsgArr[(int)mTimeAndSalePublic.updFields.Ask_Time].Substring(0, 8);
                 }
 
                 // C takes precedence when both C and E are set; the two read trade fields from
                 // different positions, 14–17 versus 10–13.
-                if (bstrMsgArr[18].Contains("C"))
+                if (bstrMsgArr[(int)mTimeAndSalePublic.updFields.Message_Contents].Contains("C"))
                 {
-                    oQuoteTimeAndSailData.Last = Math.Round(Convert.ToDecimal(bstrMsgArr[14].ToString(), ENnuminfo), 3);
-                    oQuoteTimeAndSailData.LastSize = Convert.ToInt32(bstrMsgArr[16].ToString(), ENnuminfo);
-                    oQuoteTimeAndSailData.TradeMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(bstrMsgArr[15].ToString(), ENnuminfo)];
-                    oQuoteTimeAndSailData.TradeTime = bstrMsgArr[17].Substring(0, 8);
+                    oQuoteTimeAndSailData.Last = Math.Round(Convert.ToDecimal(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Last].ToString(), ENnuminfo), 3);
+                    oQuoteTimeAndSailData.LastSize = Convert.ToInt32(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Last_Size].ToString(), ENnuminfo);
+                    oQuoteTimeAndSailData.TradeMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Last_Market_Center].ToString(), ENnuminfo)];
+                    oQuoteTimeAndSailData.TradeTime = bstrMsgArr[(int)mTimeAndSalePublic.updFields.Last_Time].Substring(0, 8);
                     oQuoteTimeAndSailData.IsLastTrade = true;
                 }
-                else if (bstrMsgArr[18].Contains("E"))
+                else if (bstrMsgArr[(int)mTimeAndSalePublic.updFields.Message_Contents].Contains("E"))
                 {
-                    oQuoteTimeAndSailData.Last = Math.Round(Convert.ToDecimal(bstrMsgArr[10].ToString(), ENnuminfo), 3);
-                    oQuoteTimeAndSailData.LastSize = Convert.ToInt32(bstrMsgArr[12].ToString(), ENnuminfo);
-                    oQuoteTimeAndSailData.TradeMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(bstrMsgArr[11].ToString(), ENnuminfo)];
-                    oQuoteTimeAndSailData.TradeTime = bstrMsgArr[13].Substring(0, 8);
+                    oQuoteTimeAndSailData.Last = Math.Round(Convert.ToDecimal(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Extended_Trade].ToString(), ENnuminfo), 3);
+                    oQuoteTimeAndSailData.LastSize = Convert.ToInt32(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Extended_Trade_Size].ToString(), ENnuminfo);
+                    oQuoteTimeAndSailData.TradeMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(bstrMsgArr[(int)mTimeAndSalePublic.updFields.Extended_Trade_Market_Center].ToString(), ENnuminfo)];
+                    oQuoteTimeAndSailData.TradeTime = bstrMsgArr[(int)mTimeAndSalePublic.updFields.Extended_Trade_Time].Substring(0, 8);
                     oQuoteTimeAndSailData.IsLastTrade = true;
                 }
                 if (oQuoteTimeAndSailData.IsLastTrade || oQuoteTimeAndSailData.IsAskUpdate || oQuoteTimeAndSailData.IsBidUpdate)
@@ -230,14 +230,14 @@ namespace RT
                 string[] historicalFields = historicalLine.Split(",".ToCharArray());
 
                 oQuoteTimeAndSailData.Symbol = symbol;
-                oQuoteTimeAndSailData.Bid = Math.Round(Convert.ToDecimal(historicalFields[4].ToString(), ENnuminfo), 3);
+                oQuoteTimeAndSailData.Bid = Math.Round(Convert.ToDecimal(historicalFields[(int)mTimeAndSalePublic.historyFields.Bid].ToString(), ENnuminfo), 3);
                 oQuoteTimeAndSailData.BidSize = 0;
 
-                oQuoteTimeAndSailData.Ask = Math.Round(Convert.ToDecimal(historicalFields[5].ToString(), ENnuminfo), 3);
+                oQuoteTimeAndSailData.Ask = Math.Round(Convert.ToDecimal(historicalFields[(int)mTimeAndSalePublic.historyFields.Ask].ToString(), ENnuminfo), 3);
                 oQuoteTimeAndSailData.AskSize = 0;
 
-                oQuoteTimeAndSailData.Last = Math.Round(Convert.ToDecimal(historicalFields[1].ToString(), ENnuminfo), 3);
-                oQuoteTimeAndSailData.LastSize = Convert.ToInt32(historicalFields[2].ToString(), ENnuminfo);
+                oQuoteTimeAndSailData.Last = Math.Round(Convert.ToDecimal(historicalFields[(int)mTimeAndSalePublic.historyFields.Last].ToString(), ENnuminfo), 3);
+                oQuoteTimeAndSailData.LastSize = Convert.ToInt32(historicalFields[(int)mTimeAndSalePublic.historyFields.LastSize].ToString(), ENnuminfo);
 
                 // All three flags are set so subscribers treat the history line as a full bid, ask
                 // and trade update.
@@ -245,8 +245,8 @@ namespace RT
                 oQuoteTimeAndSailData.IsAskUpdate = true;
                 oQuoteTimeAndSailData.IsLastTrade = true;
 
-                oQuoteTimeAndSailData.TradeTime = historicalFields[0].ToString();
-                oQuoteTimeAndSailData.TradeMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(historicalFields[8].ToString(), ENnuminfo)];
+                oQuoteTimeAndSailData.TradeTime = historicalFields[(int)mTimeAndSalePublic.historyFields.TimeStamp].ToString();
+                oQuoteTimeAndSailData.TradeMarketCenter = mTimeAndSalePublic.dicListMarkets[Convert.ToInt32(historicalFields[(int)mTimeAndSalePublic.historyFields.TradeMarketCenter].ToString(), ENnuminfo)];
 
                 oEventArgs = new IqFeedParsedData_EventArgs(oQuoteTimeAndSailData.Symbol, ref oQuoteTimeAndSailData);
 

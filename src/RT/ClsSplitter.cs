@@ -51,7 +51,7 @@ namespace RT
             // Valid only with at least _bufferSize fields and a non-empty field 14. Index 14
             // assumes a buffer size above 14. Slots beyond a short line keep values from the
             // previous line.
-            _HasData = (bufferCount >= _bufferSize) && (buffer[14].Length != 0);
+            _HasData = (bufferCount >= _bufferSize) && (buffer[(int)mTimeAndSalePublic.updFields.Last].Length != 0);
 
             if (!_HasData) Debug.Print("ParseQuote error: wrong data format - " + value);
             return _HasData;
