@@ -264,12 +264,12 @@ namespace RT
                                     // Connected and disconnected events fire only on a state
                                     // change, so repeated server messages raise no duplicate
                                     // events.
-                                    if (!IQFeedConnected && sRecord.StartsWith("S,SERVER CONNECTED"))
+                                    if (!IQFeedConnected && sRecord.StartsWith(mTimeAndSalePublic.SysMsg.Connected))
                                     {
                                         IQFeedConnected = true;
                                         if (eventIQFeedConnected != null) eventIQFeedConnected();
                                     }
-                                    else if (IQFeedConnected && sRecord.StartsWith("S,SERVER DISCONNECTED"))
+                                    else if (IQFeedConnected && sRecord.StartsWith(mTimeAndSalePublic.SysMsg.Disconnected))
                                         {
                                             IQFeedConnected = false;
                                             if (eventIQFeedDisconnected != null) eventIQFeedDisconnected();
@@ -349,12 +349,12 @@ namespace RT
                                     break;
                                 case 'S':
                                     Debug.Print(String.Format("ProcessSystemMsg: {0}", sRecord));
-                                    if (!IQFeedConnected && sRecord.StartsWith("S,SERVER CONNECTED"))
+                                    if (!IQFeedConnected && sRecord.StartsWith(mTimeAndSalePublic.SysMsg.Connected))
                                     {
                                         IQFeedConnected = true;
                                         if (eventIQFeedConnected != null) eventIQFeedConnected();
                                     }
-                                    else if (IQFeedConnected && sRecord.StartsWith("S,SERVER DISCONNECTED"))
+                                    else if (IQFeedConnected && sRecord.StartsWith(mTimeAndSalePublic.SysMsg.Disconnected))
                                         {
                                             IQFeedConnected = false;
                                             if (eventIQFeedDisconnected != null) eventIQFeedDisconnected();

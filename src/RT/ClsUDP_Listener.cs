@@ -50,7 +50,7 @@ namespace RT
         {
             UdpClient udpClient = new UdpClient();
             IPEndPoint ep = new IPEndPoint(IPAddress.Parse("127.0.0.1"), _portUDP);
-            byte[] bytes = Encoding.UTF8.GetBytes("UDPSTOPLISTENER");
+            byte[] bytes = Encoding.UTF8.GetBytes(mTimeAndSalePublic.protocolUDP.StopUDPLstnr);
             udpClient.Send(bytes, bytes.Length, ep);
             udpClient.Close();
         }
@@ -75,7 +75,7 @@ namespace RT
                         handler(new DataRecivedByUDP_EventArgs(txt));
                     }
                     // The stop text reaches handlers before the loop ends.
-                    isCmdStop = txt == "UDPSTOPLISTENER";
+                    isCmdStop = txt == mTimeAndSalePublic.protocolUDP.StopUDPLstnr;
                 } while (!isCmdStop);
                 Debug.Print("Got STOP command for UDP");
             }
