@@ -145,8 +145,7 @@ namespace PublicClassLibrary
         /// </summary>
         public static int GetIntEnum(string valueS, System.Type enumType)
         {
-            var myEnumResult = Enum.Parse(enumType, valueS, true);
-            return (int)myEnumResult;
+            return (int)Enum.Parse(enumType, valueS, true);
         }
 
     }
