@@ -60,7 +60,7 @@ namespace RT
 
         /// <summary>
         /// autoReconnect is reconnecting by the client itself: RT passes false and reconnects on
-        /// its own (frmClient.7.cs QuickReconnect), so nothing here acts on it.
+        /// its own (frmClient.Connection.cs QuickReconnect), so nothing here acts on it.
         /// </summary>
         public Client(CallbackThreadUI callback, bool autoReconnect, int timeoutSeconds)
         {
