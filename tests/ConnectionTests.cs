@@ -47,7 +47,7 @@ namespace RT.Tests
 
             Ui.Do(() => _app.Main.chkAutoReconnect.Checked = true);
             _app.Disconnect();
-            Ui.Until(() => Ui.Do(() => _app.Main.ToolStripStatusLabel1.Text == "Disconnected."));
+            Ui.Until(() => Ui.Do(() => _app.Main.lblStatus.Text == "Disconnected."));
             Thread.Sleep(1000);
             Assert.True(Ui.Do(() => _app.Main.btConnect.Text == "Connect" && !_app.Main.btCancelAll.Enabled && _app.Main.picConn.Image == PublicVar.picDisconnected));
             Ui.Do(() => _app.Main.chkAutoReconnect.Checked = false);
@@ -74,7 +74,7 @@ namespace RT.Tests
             _app.Connect();
             Ui.Do(() => _app.Main.chkAutoReconnect.Checked = true);
             _app.Server.DropClients();
-            Ui.Until(() => Ui.Do(() => _app.Main.ToolStripStatusLabel1.Text.StartsWith("Reconnected at")));
+            Ui.Until(() => Ui.Do(() => _app.Main.lblStatus.Text.StartsWith("Reconnected at")));
             Assert.True(_app.Connected);
 
             Ui.Do(() => _app.Main.chkAutoReconnect.Checked = false);

@@ -146,7 +146,7 @@ namespace RT.Tests
         {
             _app.Disconnect();
             _app.Connect();
-            Assert.Equal("Connected", Ui.Do(() => _main.ToolStripStatusLabel1.Text));
+            Assert.Equal("Connected", Ui.Do(() => _main.lblStatus.Text));
             var log = new DirectoryInfo(PublicVar.dirLog).GetFiles("rt_*.log").OrderBy(f => f.LastWriteTime).Last();
             long before = log.Length;
             Ui.Do(() => _main.btCancelAll.PerformClick());

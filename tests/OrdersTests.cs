@@ -155,7 +155,7 @@ namespace RT.Tests
 
             // A second order within the second is refused and never sent.
             Ui.Do(() => { M.nud_Quantity.Value = 190; M.btBuyMKT.PerformClick(); });
-            Assert.StartsWith("Warning!!! Order skipped: B 190 TKA", Ui.Do(() => M.ToolStripStatusLabel1.Text));
+            Assert.StartsWith("Warning!!! Order skipped: B 190 TKA", Ui.Do(() => M.lblStatus.Text));
             Assert.Contains("Do not send orders more than 1 order per second.", Ui.Do(() => M.rtb_inMsg.Text));
             Assert.DoesNotContain(@"TKA\tB\t190", ServerLog());
             Assert.Empty(_app.Errors);
@@ -175,7 +175,7 @@ namespace RT.Tests
                 Ui.Until(() => PublicVar.UsrRestrict.MaxOrdShares == 500 && PublicVar.UsrRestrict.MaxPosShares == 1000);
 
                 Market("RSA", 600, true);
-                Assert.StartsWith("Order is not sent: B 600 RSA", Ui.Do(() => M.ToolStripStatusLabel1.Text));
+                Assert.StartsWith("Order is not sent: B 600 RSA", Ui.Do(() => M.lblStatus.Text));
                 Assert.Contains("CUR:  Order's qty shares exeeded. Order Side B [order shares=600] > [max order Shares=500]", Ui.Do(() => M.rtb_inMsg.Text));
 
                 // A resting buy limit counts toward the position limit: 400 held + 400 pending + 400 > 1000.

@@ -437,7 +437,7 @@ namespace RT
                                 // заполняем динамические cbodatasource
                                 ClsDataTableHelper.Fill_dicDynamicCboSrc();
                                 s2Print += string.Format(" LongUser [{0}]", PublicVar.gbLongUser);
-                                Label7.Visible = (PublicVar.gbLongUser is false);
+                                lbTotalOBPTitle.Visible = (PublicVar.gbLongUser is false);
                                 lbTotalOBP.Visible = (PublicVar.gbLongUser is false);
                                 lbRestBP.Visible = (PublicVar.gbLongUser is false);
                                 PublicVar.oLoggerWorker.Print(s2Print);
@@ -526,7 +526,7 @@ namespace RT
                     if (!isReportRequired)
                     {
                         PublicVar.oLoggerWorker.Print("System message: " + response);
-                        ToolStripStatusLabel1.Text = response;
+                        lblStatus.Text = response;
                     }
                 }
             }

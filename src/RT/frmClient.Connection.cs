@@ -302,7 +302,7 @@ namespace RT
                 // disconnect event does not start another reconnect thread.
                 if (Conversions.ToBoolean(Operators.NotObject(bDisabledByMe)) & PublicVar.bAutoReconnect && PublicVar.connectedUser.Length > 0)
                 {
-                    ToolStripStatusLabel1.Text = "Trying to Reconnect";
+                    lblStatus.Text = "Trying to Reconnect";
                     // QuickReconnect blocks on Sleep and Connect, so it runs on its own thread.
                     // All of its UI work goes back through BeginInvoke.
                     new Thread(QuickReconnect).Start();
@@ -316,7 +316,7 @@ namespace RT
             if (PublicVar.bCheckUpdate)
             {
                 PublicVar.bCheckUpdate = false;
-                ToolStripStatusLabel1.Text = "Trying to check update";
+                lblStatus.Text = "Trying to check update";
                 var processClientUpdate = new Thread(PublicVar.CheckUpdate);
                 processClientUpdate.IsBackground = true;
                 processClientUpdate.Start();
@@ -375,7 +375,7 @@ namespace RT
                     base.BeginInvoke(new SetConnectionStatusDelegate(SetConnectionStatusEnviroment), new object[] { true });
                     this.BeginInvoke((MethodInvoker)delegate
                         {
-                            ToolStripStatusLabel1.Text = "Reconnected at " + DateTime.Now.ToString(PublicVar._clientTimeZone + "hh:mm:ss.fff tt");
+                            lblStatus.Text = "Reconnected at " + DateTime.Now.ToString(PublicVar._clientTimeZone + "hh:mm:ss.fff tt");
                         });
                     break;
                 }
@@ -392,7 +392,7 @@ namespace RT
                                 Stream = Resources.warn
                             };
                             snd.Play();
-                            ToolStripStatusLabel1.Text = "Connected at " + DateTime.Now.ToString(PublicVar._clientTimeZone + "hh:mm:ss.fff tt");
+                            lblStatus.Text = "Connected at " + DateTime.Now.ToString(PublicVar._clientTimeZone + "hh:mm:ss.fff tt");
                         });
                     break;
                 }
@@ -419,7 +419,7 @@ namespace RT
         {
             if (Operators.CompareString(btConnect.Text, "Connect", false) == 0)
             {
-                ToolStripStatusLabel1.Text = "Trying connect To Server...";
+                lblStatus.Text = "Trying connect To Server...";
                 Refresh();
                 string sError = string.Empty;
                 // The button is disabled during the loop to block re-entry. This loop runs on the
@@ -435,7 +435,7 @@ namespace RT
                         if (Operators.CompareString(sError, "The client is already connected.", false) == 0)
                         {
                             SetConnectionStatusEnviroment(true);
-                            ToolStripStatusLabel1.Text = "Connected";
+                            lblStatus.Text = "Connected";
                             break;
                         }
                         // Called with false while bDisabledByMe is false, so with auto-reconnect
@@ -492,7 +492,7 @@ namespace RT
                     {
                         PublicVar.oLoggerWorker.Print(string.Format("btConnect_Click> Attemp {0} Connected", attemp));
                         SetConnectionStatusEnviroment(true);
-                        ToolStripStatusLabel1.Text = "Connected";
+                        lblStatus.Text = "Connected";
                         break;
                     }
                     attemp++;

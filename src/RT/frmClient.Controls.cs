@@ -10,8 +10,8 @@ namespace RT {
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblMbps")]
         private MetroFramework.Controls.MetroLabel _lblMbps;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("ToolStripStatusLabel1")]
-        private MetroFramework.Controls.MetroLabel _ToolStripStatusLabel1;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblStatus")]
+        private MetroFramework.Controls.MetroLabel _lblStatus;
 
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("SplitContMain")]
         private global::System.Windows.Forms.SplitContainer _SplitContMain;
@@ -64,8 +64,8 @@ namespace RT {
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("nud_Price")]
         private global::System.Windows.Forms.NumericUpDown _nud_Price;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("Label1")]
-        private global::System.Windows.Forms.Label _Label1;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblSym")]
+        private global::System.Windows.Forms.Label _lblSym;
 
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbOrdType")]
         private global::System.Windows.Forms.Label _lbOrdType;
@@ -76,11 +76,11 @@ namespace RT {
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbExng")]
         private global::System.Windows.Forms.Label _lbExng;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("Label4")]
-        private global::System.Windows.Forms.Label _Label4;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblPrice")]
+        private global::System.Windows.Forms.Label _lblPrice;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("Label3")]
-        private global::System.Windows.Forms.Label _Label3;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblQuantity")]
+        private global::System.Windows.Forms.Label _lblQuantity;
 
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("gbPos")]
         private MetroFramework.Controls.MetroPanel _gbPos;
@@ -91,17 +91,17 @@ namespace RT {
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalNPL")]
         private global::System.Windows.Forms.Label _lbTotalNPL;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("Label9")]
-        private global::System.Windows.Forms.Label _Label9;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalNPLTitle")]
+        private global::System.Windows.Forms.Label _lbTotalNPLTitle;
 
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalNRL")]
         private global::System.Windows.Forms.Label _lbTotalNRL;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("Label5")]
-        private global::System.Windows.Forms.Label _Label5;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalNRLTitle")]
+        private global::System.Windows.Forms.Label _lbTotalNRLTitle;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("MetroLabel1")]
-        private MetroFramework.Controls.MetroLabel _MetroLabel1;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblPositions")]
+        private MetroFramework.Controls.MetroLabel _lblPositions;
 
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("dgvPositions")]
         private global::System.Windows.Forms.DataGridView _dgvPositions;
@@ -115,8 +115,8 @@ namespace RT {
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalURL")]
         private global::System.Windows.Forms.Label _lbTotalURL;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalNPLTitle")]
-        private global::System.Windows.Forms.Label _lbTotalNPLTitle;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalURLTitle")]
+        private global::System.Windows.Forms.Label _lbTotalURLTitle;
 
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalGPL")]
         private global::System.Windows.Forms.Label _lbTotalGPL;
@@ -173,17 +173,17 @@ namespace RT {
             }
         }
 
-        internal virtual MetroFramework.Controls.MetroLabel ToolStripStatusLabel1 {
+        internal virtual MetroFramework.Controls.MetroLabel lblStatus {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             get {
-                return this._ToolStripStatusLabel1;
+                return this._lblStatus;
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set {
-                this._ToolStripStatusLabel1 = value;
+                this._lblStatus = value;
             }
         }
 
@@ -677,11 +677,11 @@ namespace RT {
             }
         }
 
-        internal virtual global::System.Windows.Forms.Label Label1 {
+        internal virtual global::System.Windows.Forms.Label lblSym {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             get {
-                return this._Label1;
+                return this._lblSym;
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
@@ -689,7 +689,7 @@ namespace RT {
             set {
                 // Label setters only swap the field. Nothing is detached from the old label or
                 // attached to the new one.
-                this._Label1 = value;
+                this._lblSym = value;
             }
         }
 
@@ -735,31 +735,31 @@ namespace RT {
             }
         }
 
-        internal virtual global::System.Windows.Forms.Label Label4 {
+        internal virtual global::System.Windows.Forms.Label lblPrice {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             get {
-                return this._Label4;
+                return this._lblPrice;
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set {
-                this._Label4 = value;
+                this._lblPrice = value;
             }
         }
 
-        internal virtual global::System.Windows.Forms.Label Label3 {
+        internal virtual global::System.Windows.Forms.Label lblQuantity {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             get {
-                return this._Label3;
+                return this._lblQuantity;
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set {
-                this._Label3 = value;
+                this._lblQuantity = value;
             }
         }
 
@@ -824,17 +824,17 @@ namespace RT {
             }
         }
 
-        internal virtual global::System.Windows.Forms.Label Label9 {
+        internal virtual global::System.Windows.Forms.Label lbTotalNPLTitle {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             get {
-                return this._Label9;
+                return this._lbTotalNPLTitle;
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set {
-                this._Label9 = value;
+                this._lbTotalNPLTitle = value;
             }
         }
 
@@ -852,31 +852,31 @@ namespace RT {
             }
         }
 
-        internal virtual global::System.Windows.Forms.Label Label5 {
+        internal virtual global::System.Windows.Forms.Label lbTotalNRLTitle {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             get {
-                return this._Label5;
+                return this._lbTotalNRLTitle;
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set {
-                this._Label5 = value;
+                this._lbTotalNRLTitle = value;
             }
         }
 
-        internal virtual MetroFramework.Controls.MetroLabel MetroLabel1 {
+        internal virtual MetroFramework.Controls.MetroLabel lblPositions {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             get {
-                return this._MetroLabel1;
+                return this._lblPositions;
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set {
-                this._MetroLabel1 = value;
+                this._lblPositions = value;
             }
         }
 
@@ -967,17 +967,17 @@ namespace RT {
             }
         }
 
-        internal virtual global::System.Windows.Forms.Label lbTotalNPLTitle {
+        internal virtual global::System.Windows.Forms.Label lbTotalURLTitle {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             get {
-                return this._lbTotalNPLTitle;
+                return this._lbTotalURLTitle;
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [global::System.Diagnostics.DebuggerStepThrough()]
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set {
-                this._lbTotalNPLTitle = value;
+                this._lbTotalURLTitle = value;
             }
         }
 

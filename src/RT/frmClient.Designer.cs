@@ -24,7 +24,7 @@ namespace RT
 			DataGridViewCellStyle CellStyle9 = new DataGridViewCellStyle();
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(frmClient));
 			this.lblMbps = new MetroFramework.Controls.MetroLabel();
-			this.ToolStripStatusLabel1 = new MetroFramework.Controls.MetroLabel();
+			this.lblStatus = new MetroFramework.Controls.MetroLabel();
 			this.SplitContMain = new System.Windows.Forms.SplitContainer();
 			this.SplitContainerLeft = new System.Windows.Forms.SplitContainer();
 			this.cboExchange = new MetroFramework.Controls.MetroComboBox();
@@ -39,26 +39,26 @@ namespace RT
 			this.btSubscribe = new MetroFramework.Controls.MetroButton();
 			this.nud_Quantity = new System.Windows.Forms.NumericUpDown();
 			this.nud_Price = new System.Windows.Forms.NumericUpDown();
-			this.Label1 = new System.Windows.Forms.Label();
+			this.lblSym = new System.Windows.Forms.Label();
 			this.lbOrdType = new System.Windows.Forms.Label();
 			this.lbSide = new System.Windows.Forms.Label();
 			this.lbExng = new System.Windows.Forms.Label();
-			this.Label4 = new System.Windows.Forms.Label();
-			this.Label3 = new System.Windows.Forms.Label();
+			this.lblPrice = new System.Windows.Forms.Label();
+			this.lblQuantity = new System.Windows.Forms.Label();
 			this.gbPos = new MetroFramework.Controls.MetroPanel();
 			this.chkHideClosed = new MetroFramework.Controls.MetroCheckBox();
 			this.chkRiskManager = new MetroFramework.Controls.MetroCheckBox();
 			this.lbTotalNPL = new System.Windows.Forms.Label();
-			this.Label9 = new System.Windows.Forms.Label();
+			this.lbTotalNPLTitle = new System.Windows.Forms.Label();
 			this.lbTotalNRL = new System.Windows.Forms.Label();
-			this.Label5 = new System.Windows.Forms.Label();
-			this.MetroLabel1 = new MetroFramework.Controls.MetroLabel();
+			this.lbTotalNRLTitle = new System.Windows.Forms.Label();
+			this.lblPositions = new MetroFramework.Controls.MetroLabel();
 			this.dgvPositions = new System.Windows.Forms.DataGridView();
 			this.lbTotalQTY = new System.Windows.Forms.Label();
 			this.lbTotalQTYTitle = new System.Windows.Forms.Label();
 			this.lblVer = new MetroFramework.Controls.MetroLabel();
 			this.lbTotalURL = new System.Windows.Forms.Label();
-			this.lbTotalNPLTitle = new System.Windows.Forms.Label();
+			this.lbTotalURLTitle = new System.Windows.Forms.Label();
 			this.lbTotalGPL = new System.Windows.Forms.Label();
 			this.lbTotalPlTitle = new System.Windows.Forms.Label();
 			this.chkHidden = new MetroFramework.Controls.MetroCheckBox();
@@ -74,11 +74,11 @@ namespace RT
 			this.btReplaceOrder = new MetroFramework.Controls.MetroButton();
 			this.lblOpenOrdersQtty = new System.Windows.Forms.Label();
 			this.nudPriceReplace = new System.Windows.Forms.NumericUpDown();
-			this.Label7 = new System.Windows.Forms.Label();
+			this.lbTotalOBPTitle = new System.Windows.Forms.Label();
 			this.lbTotalOBP = new System.Windows.Forms.Label();
-			this.MetroLabel2 = new MetroFramework.Controls.MetroLabel();
+			this.lblOrders = new MetroFramework.Controls.MetroLabel();
 			this.SplitContainerRight = new System.Windows.Forms.SplitContainer();
-			this.Label8 = new System.Windows.Forms.Label();
+			this.lblStockSorter = new System.Windows.Forms.Label();
 			this.btSaveSym = new MetroFramework.Controls.MetroButton();
 			this.btLoadSym = new MetroFramework.Controls.MetroButton();
 			this.lbxSavedSymbols = new System.Windows.Forms.ListBox();
@@ -136,16 +136,16 @@ namespace RT
 			this.lblMbps.Text = "I/O :";
 			this.lblMbps.Theme = MetroFramework.MetroThemeStyle.Dark;
 			// 
-			// ToolStripStatusLabel1
+			// lblStatus
 			// 
-			this.ToolStripStatusLabel1.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right)));
-			this.ToolStripStatusLabel1.FontSize = MetroFramework.MetroLabelSize.Small;
-			this.ToolStripStatusLabel1.Location = new System.Drawing.Point(2, 658);
-			this.ToolStripStatusLabel1.Name = "ToolStripStatusLabel1";
-			this.ToolStripStatusLabel1.Size = new System.Drawing.Size(761, 23);
-			this.ToolStripStatusLabel1.TabIndex = 113;
-			this.ToolStripStatusLabel1.Text = "Waiting for connection";
-			this.ToolStripStatusLabel1.Theme = MetroFramework.MetroThemeStyle.Dark;
+			this.lblStatus.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right)));
+			this.lblStatus.FontSize = MetroFramework.MetroLabelSize.Small;
+			this.lblStatus.Location = new System.Drawing.Point(2, 658);
+			this.lblStatus.Name = "lblStatus";
+			this.lblStatus.Size = new System.Drawing.Size(761, 23);
+			this.lblStatus.TabIndex = 113;
+			this.lblStatus.Text = "Waiting for connection";
+			this.lblStatus.Theme = MetroFramework.MetroThemeStyle.Dark;
 			// 
 			// SplitContMain
 			// 
@@ -188,12 +188,12 @@ namespace RT
 			this.SplitContainerLeft.Panel1.Controls.Add(this.btSubscribe);
 			this.SplitContainerLeft.Panel1.Controls.Add(this.nud_Quantity);
 			this.SplitContainerLeft.Panel1.Controls.Add(this.nud_Price);
-			this.SplitContainerLeft.Panel1.Controls.Add(this.Label1);
+			this.SplitContainerLeft.Panel1.Controls.Add(this.lblSym);
 			this.SplitContainerLeft.Panel1.Controls.Add(this.lbOrdType);
 			this.SplitContainerLeft.Panel1.Controls.Add(this.lbSide);
 			this.SplitContainerLeft.Panel1.Controls.Add(this.lbExng);
-			this.SplitContainerLeft.Panel1.Controls.Add(this.Label4);
-			this.SplitContainerLeft.Panel1.Controls.Add(this.Label3);
+			this.SplitContainerLeft.Panel1.Controls.Add(this.lblPrice);
+			this.SplitContainerLeft.Panel1.Controls.Add(this.lblQuantity);
 			this.SplitContainerLeft.Panel1.Controls.Add(this.gbPos);
 			this.SplitContainerLeft.Panel1.Controls.Add(this.chkHidden);
 			// 
@@ -211,9 +211,9 @@ namespace RT
 			this.SplitContainerLeft.Panel2.Controls.Add(this.btReplaceOrder);
 			this.SplitContainerLeft.Panel2.Controls.Add(this.lblOpenOrdersQtty);
 			this.SplitContainerLeft.Panel2.Controls.Add(this.nudPriceReplace);
-			this.SplitContainerLeft.Panel2.Controls.Add(this.Label7);
+			this.SplitContainerLeft.Panel2.Controls.Add(this.lbTotalOBPTitle);
 			this.SplitContainerLeft.Panel2.Controls.Add(this.lbTotalOBP);
-			this.SplitContainerLeft.Panel2.Controls.Add(this.MetroLabel2);
+			this.SplitContainerLeft.Panel2.Controls.Add(this.lblOrders);
 			this.SplitContainerLeft.Size = new System.Drawing.Size(525, 622);
 			this.SplitContainerLeft.SplitterDistance = 350;
 			this.SplitContainerLeft.SplitterWidth = 2;
@@ -445,16 +445,16 @@ namespace RT
 			this.nud_Price.TabIndex = 118;
 			this.nud_Price.TextAlign = HorizontalAlignment.Center;
 			// 
-			// Label1
+			// lblSym
 			// 
-			this.Label1.AutoSize = true;
-			this.Label1.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.Label1.ForeColor = System.Drawing.Color.LightGray;
-			this.Label1.Location = new System.Drawing.Point(51, 45);
-			this.Label1.Name = "Label1";
-			this.Label1.Size = new System.Drawing.Size(27, 13);
-			this.Label1.TabIndex = 117;
-			this.Label1.Text = "Sym";
+			this.lblSym.AutoSize = true;
+			this.lblSym.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
+			this.lblSym.ForeColor = System.Drawing.Color.LightGray;
+			this.lblSym.Location = new System.Drawing.Point(51, 45);
+			this.lblSym.Name = "lblSym";
+			this.lblSym.Size = new System.Drawing.Size(27, 13);
+			this.lblSym.TabIndex = 117;
+			this.lblSym.Text = "Sym";
 			// 
 			// lbOrdType
 			// 
@@ -489,27 +489,27 @@ namespace RT
 			this.lbExng.TabIndex = 114;
 			this.lbExng.Text = "Exchange";
 			// 
-			// Label4
+			// lblPrice
 			// 
-			this.Label4.AutoSize = true;
-			this.Label4.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.Label4.ForeColor = System.Drawing.Color.LightGray;
-			this.Label4.Location = new System.Drawing.Point(169, 45);
-			this.Label4.Name = "Label4";
-			this.Label4.Size = new System.Drawing.Size(31, 13);
-			this.Label4.TabIndex = 112;
-			this.Label4.Text = "Price";
+			this.lblPrice.AutoSize = true;
+			this.lblPrice.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
+			this.lblPrice.ForeColor = System.Drawing.Color.LightGray;
+			this.lblPrice.Location = new System.Drawing.Point(169, 45);
+			this.lblPrice.Name = "lblPrice";
+			this.lblPrice.Size = new System.Drawing.Size(31, 13);
+			this.lblPrice.TabIndex = 112;
+			this.lblPrice.Text = "Price";
 			// 
-			// Label3
+			// lblQuantity
 			// 
-			this.Label3.AutoSize = true;
-			this.Label3.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.Label3.ForeColor = System.Drawing.Color.LightGray;
-			this.Label3.Location = new System.Drawing.Point(102, 45);
-			this.Label3.Name = "Label3";
-			this.Label3.Size = new System.Drawing.Size(46, 13);
-			this.Label3.TabIndex = 111;
-			this.Label3.Text = "Quantity";
+			this.lblQuantity.AutoSize = true;
+			this.lblQuantity.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
+			this.lblQuantity.ForeColor = System.Drawing.Color.LightGray;
+			this.lblQuantity.Location = new System.Drawing.Point(102, 45);
+			this.lblQuantity.Name = "lblQuantity";
+			this.lblQuantity.Size = new System.Drawing.Size(46, 13);
+			this.lblQuantity.TabIndex = 111;
+			this.lblQuantity.Text = "Quantity";
 			// 
 			// gbPos
 			// 
@@ -517,16 +517,16 @@ namespace RT
 			this.gbPos.Controls.Add(this.chkHideClosed);
 			this.gbPos.Controls.Add(this.chkRiskManager);
 			this.gbPos.Controls.Add(this.lbTotalNPL);
-			this.gbPos.Controls.Add(this.Label9);
+			this.gbPos.Controls.Add(this.lbTotalNPLTitle);
 			this.gbPos.Controls.Add(this.lbTotalNRL);
-			this.gbPos.Controls.Add(this.Label5);
-			this.gbPos.Controls.Add(this.MetroLabel1);
+			this.gbPos.Controls.Add(this.lbTotalNRLTitle);
+			this.gbPos.Controls.Add(this.lblPositions);
 			this.gbPos.Controls.Add(this.dgvPositions);
 			this.gbPos.Controls.Add(this.lbTotalQTY);
 			this.gbPos.Controls.Add(this.lbTotalQTYTitle);
 			this.gbPos.Controls.Add(this.lblVer);
 			this.gbPos.Controls.Add(this.lbTotalURL);
-			this.gbPos.Controls.Add(this.lbTotalNPLTitle);
+			this.gbPos.Controls.Add(this.lbTotalURLTitle);
 			this.gbPos.Controls.Add(this.lbTotalGPL);
 			this.gbPos.Controls.Add(this.lbTotalPlTitle);
 			this.gbPos.HorizontalScrollbarBarColor = true;
@@ -580,18 +580,18 @@ namespace RT
 			this.lbTotalNPL.TabIndex = 98;
 			this.lbTotalNPL.Text = "100000,55";
 			// 
-			// Label9
+			// lbTotalNPLTitle
 			// 
-			this.Label9.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
-			this.Label9.AutoSize = true;
-			this.Label9.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.Label9.Font = new System.Drawing.Font("Arial Narrow", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-			this.Label9.ForeColor = System.Drawing.Color.LightGray;
-			this.Label9.Location = new System.Drawing.Point(112, 235);
-			this.Label9.Name = "Label9";
-			this.Label9.Size = new System.Drawing.Size(28, 16);
-			this.Label9.TabIndex = 97;
-			this.Label9.Text = "NPL";
+			this.lbTotalNPLTitle.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+			this.lbTotalNPLTitle.AutoSize = true;
+			this.lbTotalNPLTitle.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
+			this.lbTotalNPLTitle.Font = new System.Drawing.Font("Arial Narrow", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+			this.lbTotalNPLTitle.ForeColor = System.Drawing.Color.LightGray;
+			this.lbTotalNPLTitle.Location = new System.Drawing.Point(112, 235);
+			this.lbTotalNPLTitle.Name = "lbTotalNPLTitle";
+			this.lbTotalNPLTitle.Size = new System.Drawing.Size(28, 16);
+			this.lbTotalNPLTitle.TabIndex = 97;
+			this.lbTotalNPLTitle.Text = "NPL";
 			// 
 			// lbTotalNRL
 			// 
@@ -606,28 +606,28 @@ namespace RT
 			this.lbTotalNRL.TabIndex = 96;
 			this.lbTotalNRL.Text = "100000,55";
 			// 
-			// Label5
+			// lbTotalNRLTitle
 			// 
-			this.Label5.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
-			this.Label5.AutoSize = true;
-			this.Label5.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.Label5.Font = new System.Drawing.Font("Arial Narrow", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-			this.Label5.ForeColor = System.Drawing.Color.LightGray;
-			this.Label5.Location = new System.Drawing.Point(270, 235);
-			this.Label5.Name = "Label5";
-			this.Label5.Size = new System.Drawing.Size(28, 16);
-			this.Label5.TabIndex = 95;
-			this.Label5.Text = "NRL";
+			this.lbTotalNRLTitle.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+			this.lbTotalNRLTitle.AutoSize = true;
+			this.lbTotalNRLTitle.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
+			this.lbTotalNRLTitle.Font = new System.Drawing.Font("Arial Narrow", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+			this.lbTotalNRLTitle.ForeColor = System.Drawing.Color.LightGray;
+			this.lbTotalNRLTitle.Location = new System.Drawing.Point(270, 235);
+			this.lbTotalNRLTitle.Name = "lbTotalNRLTitle";
+			this.lbTotalNRLTitle.Size = new System.Drawing.Size(28, 16);
+			this.lbTotalNRLTitle.TabIndex = 95;
+			this.lbTotalNRLTitle.Text = "NRL";
 			// 
-			// MetroLabel1
+			// lblPositions
 			// 
-			this.MetroLabel1.AutoSize = true;
-			this.MetroLabel1.Location = new System.Drawing.Point(-1, -1);
-			this.MetroLabel1.Name = "MetroLabel1";
-			this.MetroLabel1.Size = new System.Drawing.Size(59, 19);
-			this.MetroLabel1.TabIndex = 94;
-			this.MetroLabel1.Text = "Positions";
-			this.MetroLabel1.Theme = MetroFramework.MetroThemeStyle.Dark;
+			this.lblPositions.AutoSize = true;
+			this.lblPositions.Location = new System.Drawing.Point(-1, -1);
+			this.lblPositions.Name = "lblPositions";
+			this.lblPositions.Size = new System.Drawing.Size(59, 19);
+			this.lblPositions.TabIndex = 94;
+			this.lblPositions.Text = "Positions";
+			this.lblPositions.Theme = MetroFramework.MetroThemeStyle.Dark;
 			// 
 			// dgvPositions
 			// 
@@ -734,18 +734,18 @@ namespace RT
 			this.lbTotalURL.TabIndex = 90;
 			this.lbTotalURL.Text = "100000,55";
 			// 
-			// lbTotalNPLTitle
+			// lbTotalURLTitle
 			// 
-			this.lbTotalNPLTitle.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
-			this.lbTotalNPLTitle.AutoSize = true;
-			this.lbTotalNPLTitle.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.lbTotalNPLTitle.Font = new System.Drawing.Font("Arial Narrow", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-			this.lbTotalNPLTitle.ForeColor = System.Drawing.Color.LightGray;
-			this.lbTotalNPLTitle.Location = new System.Drawing.Point(188, 235);
-			this.lbTotalNPLTitle.Name = "lbTotalNPLTitle";
-			this.lbTotalNPLTitle.Size = new System.Drawing.Size(34, 16);
-			this.lbTotalNPLTitle.TabIndex = 89;
-			this.lbTotalNPLTitle.Text = "UnRL";
+			this.lbTotalURLTitle.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+			this.lbTotalURLTitle.AutoSize = true;
+			this.lbTotalURLTitle.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
+			this.lbTotalURLTitle.Font = new System.Drawing.Font("Arial Narrow", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+			this.lbTotalURLTitle.ForeColor = System.Drawing.Color.LightGray;
+			this.lbTotalURLTitle.Location = new System.Drawing.Point(188, 235);
+			this.lbTotalURLTitle.Name = "lbTotalURLTitle";
+			this.lbTotalURLTitle.Size = new System.Drawing.Size(34, 16);
+			this.lbTotalURLTitle.TabIndex = 89;
+			this.lbTotalURLTitle.Text = "UnRL";
 			// 
 			// lbTotalGPL
 			// 
@@ -1009,19 +1009,19 @@ namespace RT
 			this.nudPriceReplace.TabIndex = 106;
 			this.nudPriceReplace.TextAlign = HorizontalAlignment.Center;
 			// 
-			// Label7
+			// lbTotalOBPTitle
 			// 
-			this.Label7.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
-			this.Label7.AutoSize = true;
-			this.Label7.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
-			this.Label7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-			this.Label7.ForeColor = System.Drawing.Color.LightGray;
-			this.Label7.Location = new System.Drawing.Point(138, 249);
-			this.Label7.Name = "Label7";
-			this.Label7.Size = new System.Drawing.Size(27, 13);
-			this.Label7.TabIndex = 109;
-			this.Label7.Text = "BP:";
-			this.Label7.Visible = false;
+			this.lbTotalOBPTitle.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
+			this.lbTotalOBPTitle.AutoSize = true;
+			this.lbTotalOBPTitle.BackColor = System.Drawing.Color.FromArgb(17, 17, 17);
+			this.lbTotalOBPTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+			this.lbTotalOBPTitle.ForeColor = System.Drawing.Color.LightGray;
+			this.lbTotalOBPTitle.Location = new System.Drawing.Point(138, 249);
+			this.lbTotalOBPTitle.Name = "lbTotalOBPTitle";
+			this.lbTotalOBPTitle.Size = new System.Drawing.Size(27, 13);
+			this.lbTotalOBPTitle.TabIndex = 109;
+			this.lbTotalOBPTitle.Text = "BP:";
+			this.lbTotalOBPTitle.Visible = false;
 			// 
 			// lbTotalOBP
 			// 
@@ -1039,15 +1039,15 @@ namespace RT
 			this.ToolTip1.SetToolTip(this.lbTotalOBP, "Used BP");
 			this.lbTotalOBP.Visible = false;
 			// 
-			// MetroLabel2
+			// lblOrders
 			// 
-			this.MetroLabel2.AutoSize = true;
-			this.MetroLabel2.Location = new System.Drawing.Point(-1, 0);
-			this.MetroLabel2.Name = "MetroLabel2";
-			this.MetroLabel2.Size = new System.Drawing.Size(50, 19);
-			this.MetroLabel2.TabIndex = 139;
-			this.MetroLabel2.Text = "Orders";
-			this.MetroLabel2.Theme = MetroFramework.MetroThemeStyle.Dark;
+			this.lblOrders.AutoSize = true;
+			this.lblOrders.Location = new System.Drawing.Point(-1, 0);
+			this.lblOrders.Name = "lblOrders";
+			this.lblOrders.Size = new System.Drawing.Size(50, 19);
+			this.lblOrders.TabIndex = 139;
+			this.lblOrders.Text = "Orders";
+			this.lblOrders.Theme = MetroFramework.MetroThemeStyle.Dark;
 			// 
 			// SplitContainerRight
 			// 
@@ -1059,7 +1059,7 @@ namespace RT
 			// 
 			// SplitContainerRight.Panel1
 			// 
-			this.SplitContainerRight.Panel1.Controls.Add(this.Label8);
+			this.SplitContainerRight.Panel1.Controls.Add(this.lblStockSorter);
 			this.SplitContainerRight.Panel1.Controls.Add(this.btSaveSym);
 			this.SplitContainerRight.Panel1.Controls.Add(this.btLoadSym);
 			this.SplitContainerRight.Panel1.Controls.Add(this.lbxSavedSymbols);
@@ -1073,16 +1073,16 @@ namespace RT
 			this.SplitContainerRight.SplitterWidth = 2;
 			this.SplitContainerRight.TabIndex = 0;
 			// 
-			// Label8
+			// lblStockSorter
 			// 
-			this.Label8.AutoSize = true;
-			this.Label8.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-			this.Label8.ForeColor = System.Drawing.SystemColors.AppWorkspace;
-			this.Label8.Location = new System.Drawing.Point(54, 5);
-			this.Label8.Name = "Label8";
-			this.Label8.Size = new System.Drawing.Size(103, 13);
-			this.Label8.TabIndex = 123;
-			this.Label8.Text = "STOCK SORTER";
+			this.lblStockSorter.AutoSize = true;
+			this.lblStockSorter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+			this.lblStockSorter.ForeColor = System.Drawing.SystemColors.AppWorkspace;
+			this.lblStockSorter.Location = new System.Drawing.Point(54, 5);
+			this.lblStockSorter.Name = "lblStockSorter";
+			this.lblStockSorter.Size = new System.Drawing.Size(103, 13);
+			this.lblStockSorter.TabIndex = 123;
+			this.lblStockSorter.Text = "STOCK SORTER";
 			// 
 			// btSaveSym
 			// 
@@ -1386,7 +1386,7 @@ namespace RT
 			this.Controls.Add(this.btTestStockSorter);
 			this.Controls.Add(this.SplitContMain);
 			this.Controls.Add(this.lblMbps);
-			this.Controls.Add(this.ToolStripStatusLabel1);
+			this.Controls.Add(this.lblStatus);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MinimumSize = new System.Drawing.Size(100, 50);
 			this.Name = "frmClient";

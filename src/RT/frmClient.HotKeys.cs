@@ -394,7 +394,7 @@ namespace RT
                         string orderResultType;
                         orderResultType = (!SendOrder(sSymbol, sSide, sQuantity, sExchange, sOrderType, sPrice, sMarketMaker) ? "is not" : "is");
                         PublicVar.oLoggerWorker.Print(string.Format(@"Sending Order {0} executed: {1}", orderResultType, sHotKeyOrderSend));
-                        ToolStripStatusLabel1.Text = string.Format(@"Order {0} sent: {1}", orderResultType, sHotKeyOrderData);
+                        lblStatus.Text = string.Format(@"Order {0} sent: {1}", orderResultType, sHotKeyOrderData);
                     }
                     // The last-sent time is recorded even when the order was held back or failed.
                     // Every attempt therefore restarts whatever interval FreqOrderSending checks

@@ -67,11 +67,11 @@ namespace RT
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("dgvQuotes")]
         private System.Windows.Forms.DataGridView _dgvQuotes;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("Label7")]
-        private Label _Label7;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalOBPTitle")]
+        private Label _lbTotalOBPTitle;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("Label8")]
-        private Label _Label8;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblStockSorter")]
+        private Label _lblStockSorter;
 
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblClock")]
         private MetroFramework.Controls.MetroLabel _lblClock;
@@ -94,8 +94,8 @@ namespace RT
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("lbTotalOBP")]
         private Label _lbTotalOBP;
 
-        [global::System.Runtime.CompilerServices.AccessedThroughProperty("MetroLabel2")]
-        private MetroFramework.Controls.MetroLabel _MetroLabel2;
+        [global::System.Runtime.CompilerServices.AccessedThroughProperty("lblOrders")]
+        private MetroFramework.Controls.MetroLabel _lblOrders;
 
         [global::System.Runtime.CompilerServices.AccessedThroughProperty("MetroPanel4CboBorder")]
         private MetroFramework.Controls.MetroPanel _MetroPanel4CboBorder;

@@ -68,7 +68,7 @@ namespace RT
                 }
             }
             else
-                ToolStripStatusLabel1.Text = string.Format("ClOrderId {0} not found", dgv.SelectedRows[0].Cells["_ClOrderId"].Value);
+                lblStatus.Text = string.Format("ClOrderId {0} not found", dgv.SelectedRows[0].Cells["_ClOrderId"].Value);
             dgv = null;
         }
 

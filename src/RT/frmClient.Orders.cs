@@ -220,7 +220,7 @@ namespace RT
             }
             else
             {
-                ToolStripStatusLabel1.Text = "Error: Client is disconnected from Server";
+                lblStatus.Text = "Error: Client is disconnected from Server";
                 return false;
             }
         }
@@ -507,7 +507,7 @@ namespace RT
                     }
 
                     PublicVar.oLoggerWorker.Print(string.Format("Sending Order {0} executed: {1}", result, msgLog));
-                    ToolStripStatusLabel1.Text = string.Format("Order {0} sent: {1}", result, msgOrder);
+                    lblStatus.Text = string.Format("Order {0} sent: {1}", result, msgOrder);
                     PublicVar._timeLastOrderSent = newDateTime;
                 }
             }
@@ -521,7 +521,7 @@ namespace RT
             {
                 PublicVar.oLoggerWorker.Print(string.Format("Sending Order is SKIPPED (Do not send orders more than 1 order per second) Now[{0}]/Last[{1}]: {2}", ndt.ToString(), PublicVar._timeLastOrderSent, msgLong));
                 string msg = string.Format("Warning!!! Order skipped: {0}. Do not send orders more than 1 order per second.", msgShort);
-                ToolStripStatusLabel1.Text = msg;
+                lblStatus.Text = msg;
                 var trb = rtb_inMsg;
                 trb.AppendText(string.Concat("> ", msg, "\r\n"));
                 trb.SelectionStart = trb.Text.Length;

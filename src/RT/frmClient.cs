@@ -179,17 +179,17 @@ namespace RT
             }
         }
 
-        internal virtual Label Label7
+        internal virtual Label lbTotalOBPTitle
         {
             get
             {
-                return _Label7;
+                return _lbTotalOBPTitle;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                _Label7 = value;
+                _lbTotalOBPTitle = value;
             }
         }
 
@@ -392,17 +392,17 @@ namespace RT
             }
         }
 
-        internal virtual Label Label8
+        internal virtual Label lblStockSorter
         {
             get
             {
-                return _Label8;
+                return _lblStockSorter;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                _Label8 = value;
+                _lblStockSorter = value;
             }
         }
 
@@ -445,17 +445,17 @@ namespace RT
             }
         }
 
-        internal virtual MetroFramework.Controls.MetroLabel MetroLabel2
+        internal virtual MetroFramework.Controls.MetroLabel lblOrders
         {
             get
             {
-                return _MetroLabel2;
+                return _lblOrders;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                _MetroLabel2 = value;
+                _lblOrders = value;
             }
         }
 
