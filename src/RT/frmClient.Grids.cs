@@ -47,7 +47,7 @@ namespace RT
         {
           // With no positions row for the ticker, or a zero position, the default order quantity
           // is used.
-          Decimal num = new Decimal(PublicVar.defaultOrderQty);
+          Decimal qty = new Decimal(PublicVar.defaultOrderQty);
           DataRow row = this.dtPositions.Rows.Find((object) text);
           // A missing row gives null. The Visual Basic comparison treats null as 0, so that case
           // also falls through to the default quantity.
@@ -64,10 +64,10 @@ namespace RT
             object absPos = NewLateBinding.LateGet((object) null, type, name, Arguments, (string[]) null, (Type[]) null, CopyBack);
             if (CopyBack[0])
               row["Pos"] = RuntimeHelpers.GetObjectValue(Arguments[0]);
-            num = Conversions.ToDecimal(absPos);
+            qty = Conversions.ToDecimal(absPos);
           }
           // Taking Abs again keeps the default quantity non-negative as well.
-          this.nud_Quantity.Value = Math.Abs(num);
+          this.nud_Quantity.Value = Math.Abs(qty);
           this.dgvPositions.ClearSelection();
         }
         // selectedSymbol keeps the unconverted quote-grid ticker, because the chart and
@@ -207,10 +207,10 @@ namespace RT
           return;
         this.tbSymbol.Text = Conversions.ToString(this.dgvPositions.SelectedRows[0].Cells["Sym"].Value);
         this.frmLocater.SwitchLocateTicker(this.tbSymbol.Text);
-        Decimal num = Conversions.ToDecimal(this.dgvPositions.SelectedRows[0].Cells["Pos"].Value);
+        Decimal pos = Conversions.ToDecimal(this.dgvPositions.SelectedRows[0].Cells["Pos"].Value);
         // A flat position leaves the current quantity as it is.
-        if (Decimal.Compare(num, new Decimal()) != 0)
-          this.nud_Quantity.Value = Math.Abs(num);
+        if (Decimal.Compare(pos, new Decimal()) != 0)
+          this.nud_Quantity.Value = Math.Abs(pos);
         // The quotes table is keyed by the feed format, so the ticket ticker is converted back
         // before the lookup.
         DataRow row = this.dtQuotes.Rows.Find((object) this.Sti2IqFeedTikerFormat(this.tbSymbol.Text));
@@ -240,17 +240,17 @@ namespace RT
     private void dgvPositions_SelectionChanged(object sender, EventArgs e)
     {
       this.bPositionFireChangePositionSelection = true;
-      bool flag = this.dgvPositions.SelectedRows.Count != 0;
+      bool bHasSelection = this.dgvPositions.SelectedRows.Count != 0;
       // This runs during sorting (bdgvPosInit), and when the positions selection empties while a
       // quote is still selected. In either case the chart target is cleared.
-      if (PublicVar.bdgvPosInit || !flag && this.dgvQuotes.SelectedRows.Count != 0)
+      if (PublicVar.bdgvPosInit || !bHasSelection && this.dgvQuotes.SelectedRows.Count != 0)
       {
         this.selectedSymbol = "";
         this.btChart.Enabled = false;
       }
       else
       {
-        if (flag)
+        if (bHasSelection)
         {
           string text = Conversions.ToString(this.dgvPositions.SelectedRows[0].Cells["Sym"].Value);
           this.tbSymbol.Text = text;
@@ -258,11 +258,11 @@ namespace RT
           this.selectedSymbol = this.Sti2IqFeedTikerFormat(text);
           this.btChart.Enabled = true;
           this.ToolTip1.SetToolTip((Control) this.btChart, string.Format("{0} of {1}", (object) "Trading View Chart", (object) this.selectedSymbol));
-          Decimal num = Conversions.ToDecimal(this.dgvPositions.SelectedRows[0].Cells["Pos"].Value);
+          Decimal pos = Conversions.ToDecimal(this.dgvPositions.SelectedRows[0].Cells["Pos"].Value);
           // A flat position falls back to the default order quantity, unlike the mouse-click path,
           // which keeps the old value.
-          if (Decimal.Compare(num, new Decimal()) != 0)
-            this.nud_Quantity.Value = Math.Abs(num);
+          if (Decimal.Compare(pos, new Decimal()) != 0)
+            this.nud_Quantity.Value = Math.Abs(pos);
           else
             this.nud_Quantity.Value = new Decimal(PublicVar.defaultOrderQty);
           DataRow row = this.dtQuotes.Rows.Find((object) this.selectedSymbol);
@@ -376,13 +376,13 @@ namespace RT
       {
         case "Pos":
           // Pos is read as an integer, so the colour rule depends only on its sign.
-          int num2 = Conversions.ToInteger(row.Cells[e.ColumnIndex].Value);
-          if (num2 < 0)
+          int pos = Conversions.ToInteger(row.Cells[e.ColumnIndex].Value);
+          if (pos < 0)
           {
             row.Cells["Sym"].Style.ForeColor = Color.OrangeRed;
             row.Cells["Pos"].Style.ForeColor = Color.OrangeRed;
           }
-          else if (num2 != 0)
+          else if (pos != 0)
           {
             // On a MocColor background the symbol is drawn white to stay readable.
             if (row.Cells["Sym"].Style.BackColor != this.MocColor)
@@ -433,10 +433,10 @@ namespace RT
         _color = Color.White;
       // Each channel is scaled to 85%, e.g. 200 becomes 170. The highest result is 217, so the 255
       // cap never applies.
-      int num1 = Math.Round(_color.R * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.R * 0.85));
-      int num2 = Math.Round(_color.G * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.G * 0.85));
-      int num3 = Math.Round(_color.B * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.B * 0.85));
-      return Color.FromArgb((int) byte.MaxValue, num1, num2, num3);
+      int red = Math.Round(_color.R * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.R * 0.85));
+      int green = Math.Round(_color.G * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.G * 0.85));
+      int blue = Math.Round(_color.B * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.B * 0.85));
+      return Color.FromArgb((int) byte.MaxValue, red, green, blue);
     }
 
     private ToolStripMenuItem mnu_dgvOrders_CancelAllOrderBySymbol

@@ -161,10 +161,10 @@ namespace RT
                             decimal qtPriceLimit;
                             {
                                 var withBlock = cboPriceType;
-                                GeneralClasses.QuoteSide errrrrrr = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt ? GeneralClasses.QuoteSide.Bid : GeneralClasses.QuoteSide.Ask);
+                                GeneralClasses.QuoteSide quoteSide = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt ? GeneralClasses.QuoteSide.Bid : GeneralClasses.QuoteSide.Ask);
                                 // A limit load takes the bid for a buy and the ask for a sell. The
                                 // hotkey parameter is added as cents.
-                                qtPriceLimit = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, errrrrrr);
+                                qtPriceLimit = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, quoteSide);
                                 withBlock.SelectedItem = GeneralClasses.enmOrderPriceTypes.LIMIT;
                             }
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt ? "B" : "S");
@@ -185,8 +185,8 @@ namespace RT
                                 var withBlock1 = cboPriceType;
                                 // A stop load takes the ask for a buy stop and the bid for a sell
                                 // stop. This is the reverse of the limit loads.
-                                GeneralClasses.QuoteSide errrrrrr = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp ? GeneralClasses.QuoteSide.Ask : GeneralClasses.QuoteSide.Bid);
-                                qtPriceStop = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, errrrrrr);
+                                GeneralClasses.QuoteSide quoteSide = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp ? GeneralClasses.QuoteSide.Ask : GeneralClasses.QuoteSide.Bid);
+                                qtPriceStop = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, quoteSide);
                                 withBlock1.SelectedItem = GeneralClasses.enmOrderPriceTypes.STOP;
                             }
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp ? "B" : "S");
@@ -485,7 +485,7 @@ namespace RT
                 // True when the new price differs from SetPrice or the new quantity differs from
                 // Qty. The values are compared loosely as objects, so a decimal and a stored
                 // number can still count as equal.
-                bool boolAnd = (Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudPriceReplace.Value, selRow["SetPrice"], false))
+                bool bChanged = (Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudPriceReplace.Value, selRow["SetPrice"], false))
                             || Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudQtyReplace.Value, selRow["Qty"], false)));
                 object priceTyper = selRow["PriceType"];
 
@@ -498,14 +498,14 @@ namespace RT
                     {
                         retKVP = new KeyValuePair<bool, string>(false, string.Format("Incorrect LmtPrice2 {0}", nudLmtPrice2Replace.Value));
                     }
-                    else if (boolAnd || Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudLmtPrice2Replace.Value, selRow["LmtPrice2"], false)))
+                    else if (bChanged || Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudLmtPrice2Replace.Value, selRow["LmtPrice2"], false)))
                     {
                         retKVP = new KeyValuePair<bool, string>(true, "");
                     }
                     else
                         retKVP = new KeyValuePair<bool, string>(false, "Same data. Nothing to replace.");
                 }
-                else if (Conversions.ToBoolean(Operators.NotObject(boolAnd)))
+                else if (Conversions.ToBoolean(Operators.NotObject(bChanged)))
                 {
                     retKVP = new KeyValuePair<bool, string>(false, "Same data. Nothing to replace.");
                 }

@@ -79,7 +79,7 @@ namespace RT
         /// Applies widths stored as "Name:Width;Name:Width". Input without either separator is
         /// logged and ignored. A single pair needs a trailing ';' to pass the check.
         /// </summary>
-        private void SetClmnsWidthOfGrid(ref DataGridView dgvPositions, string strdata)
+        private void SetClmnsWidthOfGrid(ref DataGridView dgv, string strdata)
         {
 
             if (strdata.IndexOf(':') < 0 || strdata.IndexOf(';') < 0)
@@ -99,7 +99,7 @@ namespace RT
                     try
                     {
                         string clmnName = clmnNameWidthArr[0];
-                        if (dgvPositions.Columns.Contains(clmnName))
+                        if (dgv.Columns.Contains(clmnName))
                         {
                             // A width that is not a number throws here, and the catch below logs
                             // it and goes on with the next item.
@@ -108,7 +108,7 @@ namespace RT
                             // hide the column.
                             if (clmnWidth > 0)
                             {
-                                dgvPositions.Columns[clmnName].Width = clmnWidth;
+                                dgv.Columns[clmnName].Width = clmnWidth;
                             }
                             else
                             {
@@ -298,7 +298,7 @@ namespace RT
         /// </summary>
         private bool GetConnectionData()
         {
-            bool Cancel;
+            bool proceed;
             var frmEntrance = new frmEntrance();
             frmEntrance.tbServerIP.Text = PublicVar._serverIP;
             frmEntrance.tbTrader.Text = PublicVar._machineID;
@@ -322,12 +322,12 @@ namespace RT
             bResetLocation = frmEntrance.chkResetLocation.Checked;
             // The result is true when the dialog was not closed by the user. frmClient_Load
             // ignores this value.
-            Cancel = !frmEntrance.UserClose;
+            proceed = !frmEntrance.UserClose;
             frmEntrance.Close();
             frmEntrance.Dispose();
             frmEntrance = null;
             Activate();
-            return Cancel;
+            return proceed;
         }
 
         private void BindingListBoxSymblList()
@@ -509,9 +509,9 @@ namespace RT
             _bShowTtlPnL = GetBoolRegestryParametrRT("SHOWTTLPNL", true);
             PublicVar.defaultOrderQty = GetIntRegestryParametrRT("DefaultOrderQty", 100);
             nud_Quantity.Value = PublicVar.defaultOrderQty;
-            string EnRTSTD;
-            EnRTSTD = string.Format("\r\n" + new string('-', 10) + "START CONFIGURATION" + new string('-', 10) + "" + "\r\n") + string.Format("EnableTradeHotKeys={0}{1}EnableSendOrderByEnter={2}{1}", EnableTradeHotKeys, "\r\n", EnableSendOrderByEnter) + string.Format("EnableNumPadQtyHotKeys={0}{1}EnableRiskManager={2}{1}", EnableNumPadQtyHotKeys, "\r\n", EnableRiskManager) + string.Format("ShowTtlPnL={0}{1}defaultOrderQty={2}{1}", _bShowTtlPnL, "\r\n", PublicVar.defaultOrderQty) + string.Format("{0}", new string('-', 39));
-            PublicVar.oLoggerWorker.Print(EnRTSTD);
+            string startConfig;
+            startConfig = string.Format("\r\n" + new string('-', 10) + "START CONFIGURATION" + new string('-', 10) + "" + "\r\n") + string.Format("EnableTradeHotKeys={0}{1}EnableSendOrderByEnter={2}{1}", EnableTradeHotKeys, "\r\n", EnableSendOrderByEnter) + string.Format("EnableNumPadQtyHotKeys={0}{1}EnableRiskManager={2}{1}", EnableNumPadQtyHotKeys, "\r\n", EnableRiskManager) + string.Format("ShowTtlPnL={0}{1}defaultOrderQty={2}{1}", _bShowTtlPnL, "\r\n", PublicVar.defaultOrderQty) + string.Format("{0}", new string('-', 39));
+            PublicVar.oLoggerWorker.Print(startConfig);
             Pub._gMainForm = this;
             frmLocater = new frmLocater(client);
             // The Show/Hide pair makes frmLocater's Shown event fire without leaving the window on
@@ -776,12 +776,12 @@ namespace RT
                     // blank and gives it no clicks. The property wires its click handler.
                     mnu_dgvQuotes_Delete = new ToolStripMenuItem();
                     int idx = cms.Items.Add(mnu_dgvQuotes_Delete);
-                    var fooObject = cms.Items[idx];
-                    fooObject.Text = string.Format("Delete quotes for Symbol '{0}'", RuntimeHelpers.GetObjectValue(dr["Sym"]));
-                    fooObject.ForeColor = Color.Red;
-                    fooObject.Font = new Font(this.Font, FontStyle.Bold);
-                    fooObject.Image = (Image)My.Resources.Resources.Trade1;
-                    fooObject.Tag = RuntimeHelpers.GetObjectValue(dr["Sym"]);
+                    var menuItem = cms.Items[idx];
+                    menuItem.Text = string.Format("Delete quotes for Symbol '{0}'", RuntimeHelpers.GetObjectValue(dr["Sym"]));
+                    menuItem.ForeColor = Color.Red;
+                    menuItem.Font = new Font(this.Font, FontStyle.Bold);
+                    menuItem.Image = (Image)My.Resources.Resources.Trade1;
+                    menuItem.Tag = RuntimeHelpers.GetObjectValue(dr["Sym"]);
                     // The menu opens 22 pixels to the left of the pointer.
                     cms.Show(dgvQuotes, new Point(e.Location.X - 22, e.Location.Y));
                 }

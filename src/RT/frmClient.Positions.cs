@@ -90,19 +90,19 @@ namespace RT
 
 		private void Uptade_AllRows_In_dtPositionBy_dicOrderSummary()
 		{
-			foreach (var o4 in PublicVar.dicOrderSummary)
+			foreach (var summary in PublicVar.dicOrderSummary)
 			{
-				var PosRow = o4.Value.PosRow;
-				PosRow["Pos"] = o4.Value.nPosOpn;
-				var SOD = o4.Value;
-				PosRow["PosAvgPrc"] = CalcPosAvgPrice(o4.Key, ref SOD);
-				PosRow["_BalanceCostExecuted"] = o4.Value.dBalanceCostExe;
+				var PosRow = summary.Value.PosRow;
+				PosRow["Pos"] = summary.Value.nPosOpn;
+				var SOD = summary.Value;
+				PosRow["PosAvgPrc"] = CalcPosAvgPrice(summary.Key, ref SOD);
+				PosRow["_BalanceCostExecuted"] = summary.Value.dBalanceCostExe;
 				PosRow["$GPL"] = Recalc_PL_inRow_dtPositions(ref PosRow, true);
-				var tikerFormat = Sti2IqFeedTikerFormat(o4.Key);
+				var tikerFormat = Sti2IqFeedTikerFormat(summary.Key);
 
 				// A null entry marks a symbol with an open position that has no quote row yet.
 				// ResubscribeQuotes subscribes every key, including these.
-				if (!(dicQuotesRows.ContainsKey(tikerFormat)) && o4.Value.nPosOpn != 0)
+				if (!(dicQuotesRows.ContainsKey(tikerFormat)) && summary.Value.nPosOpn != 0)
 					dicQuotesRows[tikerFormat] = null;
 			}
 
@@ -399,9 +399,9 @@ namespace RT
 						// colour differs, which avoids a style write on every cell each pass.
 						if (dgvOrdersRow.Cells[0].Style.ForeColor != tmpCOLOR)
 						{
-							int loopTo33 = dgvOrdersRow.Cells.Count - 1;
+							int loopTo = dgvOrdersRow.Cells.Count - 1;
 
-							for (int i = 0; i <= loopTo33; i++)
+							for (int i = 0; i <= loopTo; i++)
 								dgvOrdersRow.Cells[i].Style.ForeColor = tmpCOLOR;
 						}
 					}

@@ -225,11 +225,11 @@ namespace RT
 			{
 				if (addRow && !string.IsNullOrWhiteSpace(dataRow[5].ToString()))
 				{
-					int num = this.ConvertAction(Conversions.ToInteger(dataRow[1]));
-					if (num > -1)
+					int newAction = this.ConvertAction(Conversions.ToInteger(dataRow[1]));
+					if (newAction > -1)
 					{
-						dataRow[0] = Enum.GetName(typeof(ClsDataTableHelper.eActHK), num);
-						dataRow[1] = num;
+						dataRow[0] = Enum.GetName(typeof(ClsDataTableHelper.eActHK), newAction);
+						dataRow[1] = newAction;
 						dtDst.Rows.Add(dataRow.ItemArray);
 					}
 				}
@@ -335,21 +335,21 @@ namespace RT
 			}
 			if (!string.IsNullOrEmpty(ip))
 			{
-				bool flag = false;
+				bool changed = false;
 				if (dicConnections.TryGetValue(ip, out int value))
 				{
 					if (value != port)
 					{
 						dicConnections[ip] = port;
-						flag = true;
+						changed = true;
 					}
 				}
 				else
 				{
 					dicConnections.Add(ip, port);
-					flag = true;
+					changed = true;
 				}
-				if (flag)
+				if (changed)
 				{
 					object dic = dicConnections;
 					SaveDictionary2BinaryFile(PublicVar.ffnConnections, ref dic);
@@ -378,9 +378,9 @@ namespace RT
 							((IDisposable)memoryStream).Dispose();
 						}
 					}
-					List<string> list = new List<string>();
-					list.AddRange(dicDtPosSettings.Keys);
-					bool flag = false;
+					List<string> removedColumns = new List<string>();
+					removedColumns.AddRange(dicDtPosSettings.Keys);
+					bool changed = false;
 					IEnumerator enumerator = default(IEnumerator);
 					try
 					{
@@ -392,12 +392,12 @@ namespace RT
 							{
 								if (dicDtPosSettings.ContainsKey(columnName))
 								{
-									list.Remove(columnName);
+									removedColumns.Remove(columnName);
 								}
 								else
 								{
 									dicDtPosSettings.Add(columnName, true);
-									flag = true;
+									changed = true;
 								}
 							}
 						}
@@ -409,12 +409,12 @@ namespace RT
 							(enumerator as IDisposable).Dispose();
 						}
 					}
-					foreach (string item in list)
+					foreach (string item in removedColumns)
 					{
-						flag = true;
+						changed = true;
 						dicDtPosSettings.Remove(item);
 					}
-					if (flag)
+					if (changed)
 					{
 						object dic = dicDtPosSettings;
 						SaveDictionary2BinaryFile(PublicVar.ffnSettings, ref dic);
@@ -518,26 +518,26 @@ namespace RT
 				registryKey.Close();
 				return;
 			}
-			string text = Conversions.ToString(registryKey.GetValue("IP"));
-			if (string.IsNullOrWhiteSpace(text))
+			string sIP = Conversions.ToString(registryKey.GetValue("IP"));
+			if (string.IsNullOrWhiteSpace(sIP))
 			{
 				registryKey.SetValue("IP", PublicVar._serverIP);
 			}
 			else
 			{
-				PublicVar._serverIP = text;
+				PublicVar._serverIP = sIP;
 			}
-			string text2 = Conversions.ToString(registryKey.GetValue("USER"));
-			if (string.IsNullOrWhiteSpace(text2))
+			string sUser = Conversions.ToString(registryKey.GetValue("USER"));
+			if (string.IsNullOrWhiteSpace(sUser))
 			{
 				registryKey.SetValue("USER", PublicVar._machineID);
 			}
 			else
 			{
-				PublicVar._machineID = text2;
+				PublicVar._machineID = sUser;
 			}
-			string text3 = Conversions.ToString(registryKey.GetValue("PASS"));
-			if (string.IsNullOrWhiteSpace(text3))
+			string sPass = Conversions.ToString(registryKey.GetValue("PASS"));
+			if (string.IsNullOrWhiteSpace(sPass))
 			{
 				registryKey.SetValue("PASS", PublicVar._machinePass);
 			}
@@ -546,23 +546,23 @@ namespace RT
 				// frmEntrance saves it protected for this user; a value saved in plain text before reads as none.
 				try
 				{
-					PublicVar._machinePass = System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(text3), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+					PublicVar._machinePass = System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(sPass), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
 				}
 				catch (Exception ex) when (ex is FormatException || ex is System.Security.Cryptography.CryptographicException)
 				{
 				}
 			}
-			string text4 = Conversions.ToString(registryKey.GetValue("PORT"));
-			if (string.IsNullOrWhiteSpace(text4) || !int.TryParse(text4, out int num))
+			string sPort = Conversions.ToString(registryKey.GetValue("PORT"));
+			if (string.IsNullOrWhiteSpace(sPort) || !int.TryParse(sPort, out int port))
 			{
 				registryKey.SetValue("PORT", PublicVar._serverPort);
 			}
 			else
 			{
-				PublicVar._serverPort = num.ToString();
+				PublicVar._serverPort = port.ToString();
 			}
-			string text5 = Conversions.ToString(registryKey.GetValue("FRMW"));
-			if (string.IsNullOrWhiteSpace(text5) || !int.TryParse(text5, out int frmw))
+			string sFrmw = Conversions.ToString(registryKey.GetValue("FRMW"));
+			if (string.IsNullOrWhiteSpace(sFrmw) || !int.TryParse(sFrmw, out int frmw))
 			{
 				registryKey.SetValue("FRMW", PublicVar._frmw);
 			}
@@ -570,8 +570,8 @@ namespace RT
 			{
 				PublicVar._frmw = frmw;
 			}
-			string text6 = Conversions.ToString(registryKey.GetValue("FRMH"));
-			if (string.IsNullOrWhiteSpace(text6) || !int.TryParse(text6, out int frmh))
+			string sFrmh = Conversions.ToString(registryKey.GetValue("FRMH"));
+			if (string.IsNullOrWhiteSpace(sFrmh) || !int.TryParse(sFrmh, out int frmh))
 			{
 				registryKey.SetValue("FRMH", PublicVar._frmh);
 			}
@@ -579,8 +579,8 @@ namespace RT
 			{
 				PublicVar._frmh = frmh;
 			}
-			string text7 = Conversions.ToString(registryKey.GetValue("FRMX"));
-			if (string.IsNullOrWhiteSpace(text7) || !int.TryParse(text7, out int frmx))
+			string sFrmx = Conversions.ToString(registryKey.GetValue("FRMX"));
+			if (string.IsNullOrWhiteSpace(sFrmx) || !int.TryParse(sFrmx, out int frmx))
 			{
 				registryKey.SetValue("FRMX", PublicVar._frmx);
 			}
@@ -588,8 +588,8 @@ namespace RT
 			{
 				PublicVar._frmx = frmx;
 			}
-			string text8 = Conversions.ToString(registryKey.GetValue("FRMY"));
-			if (string.IsNullOrWhiteSpace(text8) || !int.TryParse(text8, out int frmy))
+			string sFrmy = Conversions.ToString(registryKey.GetValue("FRMY"));
+			if (string.IsNullOrWhiteSpace(sFrmy) || !int.TryParse(sFrmy, out int frmy))
 			{
 				registryKey.SetValue("FRMY", PublicVar._frmy);
 			}
@@ -597,8 +597,8 @@ namespace RT
 			{
 				PublicVar._frmy = frmy;
 			}
-			string text9 = Conversions.ToString(registryKey.GetValue("FRMSCM"));
-			if (string.IsNullOrWhiteSpace(text9) || !int.TryParse(text9, out int frmscm))
+			string sFrmscm = Conversions.ToString(registryKey.GetValue("FRMSCM"));
+			if (string.IsNullOrWhiteSpace(sFrmscm) || !int.TryParse(sFrmscm, out int frmscm))
 			{
 				registryKey.SetValue("FRMSCM", SplitContMain.SplitterDistance);
 			}
@@ -606,8 +606,8 @@ namespace RT
 			{
 				PublicVar._frmscm = frmscm;
 			}
-			string text10 = Conversions.ToString(registryKey.GetValue("FRMSCL"));
-			if (string.IsNullOrWhiteSpace(text10) || !int.TryParse(text10, out int frmscl))
+			string sFrmscl = Conversions.ToString(registryKey.GetValue("FRMSCL"));
+			if (string.IsNullOrWhiteSpace(sFrmscl) || !int.TryParse(sFrmscl, out int frmscl))
 			{
 				registryKey.SetValue("FRMSCL", SplitContainerLeft.SplitterDistance);
 			}
@@ -615,8 +615,8 @@ namespace RT
 			{
 				PublicVar._frmscl = frmscl;
 			}
-			string text11 = Conversions.ToString(registryKey.GetValue("FRMSCR"));
-			if (string.IsNullOrWhiteSpace(text11) || !int.TryParse(text11, out int frmscr))
+			string sFrmscr = Conversions.ToString(registryKey.GetValue("FRMSCR"));
+			if (string.IsNullOrWhiteSpace(sFrmscr) || !int.TryParse(sFrmscr, out int frmscr))
 			{
 				registryKey.SetValue("FRMSCR", SplitContainerRight.SplitterDistance);
 			}
@@ -693,9 +693,9 @@ namespace RT
 				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\ValdaTec\\DC\\", true);
 				if (registryKey != null)
 				{
-					if (int.TryParse(Conversions.ToString(registryKey.GetValue(paramName, defVal)), out int num4) && num4 > 0)
+					if (int.TryParse(Conversions.ToString(registryKey.GetValue(paramName, defVal)), out int regValue) && regValue > 0)
 					{
-						result = num4;
+						result = regValue;
 					}
 					registryKey.Close();
 				}
