@@ -709,7 +709,7 @@ namespace RT
             // и позиционируем у строки
             try
             {
-                if (!(dgvOrders.RowCount == 0) && dgvOrders.Size.Height > _coverNotOftenSec)
+                if (!(dgvOrders.RowCount == 0) && dgvOrders.Size.Height > 5)
                 {
                     dgvOrders.FirstDisplayedScrollingRowIndex = dgvOrders.RowCount - 1;
                 }

@@ -144,7 +144,7 @@ namespace RT
                         {
                             // Side codes are "B" for buy, "S" for sell and "T" for short.
                             sSide = ClsDataTableHelper.eActHK.Go_Buy_Mkt == iActValue ? "B" : ClsDataTableHelper.eActHK.Go_Sell_Mkt == iActValue ? "S" : "T";
-                            sOrderType = Conversions.ToString(1);
+                            sOrderType = Conversions.ToString((int)GeneralClasses.enmOrderPriceTypes.MARKET);
                             string sPriceNA = "NA";
                             // Market orders pass "NA" in a throwaway variable, so sPrice stays
                             // empty and no price is added to the order text built below.
@@ -213,7 +213,7 @@ namespace RT
                             // Type 5 is used for these limit orders and type 1 for market orders.
                             // The price and cent offset are filled in through sPrice by
                             // HasHotKeysOrderData.
-                            sOrderType = Conversions.ToString(5);
+                            sOrderType = Conversions.ToString((int)GeneralClasses.enmOrderPriceTypes.LIMIT);
                             bResult_HasData = HasHotKeysOrderData(ref sSymbol, ref sQuantity, sExchange, iActValue, ref sPrice, iParameter);
                             if (bResult_HasData == false)
                             {
@@ -226,7 +226,7 @@ namespace RT
                     case ClsDataTableHelper.eActHK.Go_Short_Mkt_QTY:
                         {
                             sSide = ClsDataTableHelper.eActHK.Go_Buy_Mkt_QTY == iActValue ? "B" : ClsDataTableHelper.eActHK.Go_Sell_Mkt_QTY == iActValue ? "S" : "T";
-                            sOrderType = Conversions.ToString(1);
+                            sOrderType = Conversions.ToString((int)GeneralClasses.enmOrderPriceTypes.MARKET);
                             // The hotkey parameter is used as the quantity as-is. A parameter of 0
                             // is passed as "0".
                             sQuantity = iParameter.ToString();

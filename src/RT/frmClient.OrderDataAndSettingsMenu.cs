@@ -52,7 +52,7 @@ namespace RT
                     var errDesc = string.Empty;
                     // A false result only covers an empty message or a closed pipe; write errors
                     // are logged inside SendText.
-                    var Send2Rt = client.SendText(strSend, 8, ref errDesc);
+                    var Send2Rt = client.SendText(strSend, (byte)Id_Channel.ReplaceOrder, ref errDesc);
                     if (!Send2Rt)
                     {
                         PublicVar.oLoggerWorker.Print("btReplaceOrder_Click.SendText: " + errDesc);
@@ -341,7 +341,7 @@ namespace RT
                 return false;
 
             // The order type is fixed at 5, which is LIMIT in enmOrderPriceTypes.
-            nstrOrderType = Convert.ToString(5);
+            nstrOrderType = Convert.ToString((int)enmOrderPriceTypes.LIMIT);
 
             return true;
         }

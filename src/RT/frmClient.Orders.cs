@@ -3,6 +3,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using static PublicClassLibrary.GeneralClasses;
 
 namespace RT
 {
@@ -140,7 +141,7 @@ namespace RT
                 // RT sends requests to Server in IQFeed format, so should convert STi format to IQFeed format first
                 symbol = Sti2IqFeedTikerFormat(symbol);
                 string msgText = string.Empty;
-                if (!client.SendText(symbol, 3, ref msgText))
+                if (!client.SendText(symbol, (byte)Id_Channel.Qsubscribe, ref msgText))
                 {
                     PublicVar.oLoggerWorker.Print(string.Format("SubscribeQuote: {0}", msgText));
                     return false;
@@ -188,7 +189,7 @@ namespace RT
                 // Check if symbol is subscribed, if not, subscribe it
                 if (dicQuotesRows.ContainsKey(szSndText) == false)
                 {
-                    if (client.SendText(szSndText, 3, ref msgText) == false)
+                    if (client.SendText(szSndText, (byte)Id_Channel.Qsubscribe, ref msgText) == false)
                     {
                         MetroFramework.MetroMessageBox.Show(this, msgText, "SendOrder", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         FocusMe();
@@ -209,7 +210,7 @@ namespace RT
                 dstrLmtPrice2 });
                 PublicVar.oLoggerWorker.Print("Called SendOrder: " + szEncodedMsg);
                 msgText = string.Empty;
-                if (client.SendText(szEncodedMsg, 6, ref msgText) == false)
+                if (client.SendText(szEncodedMsg, (byte)Id_Channel.OrderExecution, ref msgText) == false)
                 {
                     MetroFramework.MetroMessageBox.Show(this, msgText, "SendOrder", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     FocusMe();
@@ -385,7 +386,7 @@ namespace RT
                         bValidOrder = HasMKTOrderData(ref szSymbol, ref szExchange, ref szQtty);
                         if (bValidOrder)
                         {
-                            szOrderType = Conversions.ToString(1);
+                            szOrderType = Conversions.ToString((int)enmOrderPriceTypes.MARKET);
                             if (btName == "btBuyMKT")
                             {
                                 szSide = "B";
@@ -456,7 +457,7 @@ namespace RT
                     {
                         string msgText = string.Empty;
                         PublicVar.oLoggerWorker.Print(btName + ".Click: sending CancelAllOrder");
-                        if (client.SendText("X", 10, ref msgText) == false)
+                        if (client.SendText("X", (byte)Id_Channel.CancelAllOrder, ref msgText) == false)
                         {
                             PublicVar.oLoggerWorker.Print(btName + ".Click: Error - " + msgText);
                             MetroFramework.MetroMessageBox.Show(this, msgText, "CancelAllOrders", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -552,7 +553,7 @@ namespace RT
                 }
 
                 int nQty = Conversions.ToInteger(qty);
-                string nOrdType = Conversions.ToString(1);
+                string nOrdType = Conversions.ToString((int)enmOrderPriceTypes.MARKET);
                 string price = string.Empty;
                 string price2 = string.Empty;
                 string side;

@@ -62,9 +62,9 @@ namespace RT
 						if (dgvOrders.RowCount > 0)
 						{
 							// The grid only scrolls to the last row when it is taller than
-							// _coverNotOftenSec. Setting the first displayed row can throw, which
+							// 5 pixels. Setting the first displayed row can throw, which
 							// is why this sits in its own try.
-							if (dgvOrders.Size.Height > _coverNotOftenSec)
+							if (dgvOrders.Size.Height > 5)
 								dgvOrders.FirstDisplayedScrollingRowIndex = dgvOrders.RowCount - 1;
 						}
 					}

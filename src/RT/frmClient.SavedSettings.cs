@@ -27,7 +27,7 @@ namespace RT
 			{
 				dtHotKeysGen = ClsDataTableHelper.XmlFileRead2DataTable(PublicVar.ffnHotKeysGen);
 				isOutdated = !Operators.CompareString(dtHotKeysGen.TableName, "HotKeys9", false).Equals(0);
-				isVersion6 = Operators.CompareString(dtHotKeysGen.TableName, "HotKeys6", false).Equals(0);
+				isVersion6 = Operators.CompareString(dtHotKeysGen.TableName, ClsDataTableHelper.hotKeyGenVerOldVerImportPossiable, false).Equals(0);
 				if (isOutdated && isVersion6)
 				{
 					tmpHotKeysGen = ClsDataTableHelper.CreateDtHotKeysGen();
@@ -245,21 +245,21 @@ namespace RT
 
 		private int ConvertAction(int oldEnumAction)
 		{
-			if (oldEnumAction == 4)
+			if (oldEnumAction == (int)ClsDataTableHelper.eActHKv6.Go_Buy_Lmt_AskPlusCents)
 			{
-				return 13;
+				return (int)ClsDataTableHelper.eActHK.Go_Buy_Lmt_Ask_plus_CENTS;
 			}
-			if (oldEnumAction == 5)
+			if (oldEnumAction == (int)ClsDataTableHelper.eActHKv6.Go_Buy_Lmt_BidPlusCents)
 			{
-				return 14;
+				return (int)ClsDataTableHelper.eActHK.Go_Buy_Lmt_Bid_plus_CENTS;
 			}
-			if (oldEnumAction == 6)
+			if (oldEnumAction == (int)ClsDataTableHelper.eActHKv6.Go_Sell_Lmt_AskPlusCents)
 			{
-				return 15;
+				return (int)ClsDataTableHelper.eActHK.Go_Sell_Lmt_Ask_plus_CENTS;
 			}
-			if (oldEnumAction == 7)
+			if (oldEnumAction == (int)ClsDataTableHelper.eActHKv6.Go_Sell_Lmt_BidPlusCents)
 			{
-				return 16;
+				return (int)ClsDataTableHelper.eActHK.Go_Sell_Lmt_Bid_plus_CENTS;
 			}
 			return -1;
 		}

@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 
+using PublicClassLibrary;
 using RT.My.Resources;
 
 namespace RT
@@ -765,20 +766,19 @@ namespace RT
             {
                 // The range is inclusive, so nine channels, 43 through 51, count as locate
                 // traffic.
-                if (dataChannel >= 43 && dataChannel <= 51)
+                if (dataChannel >= (byte)GeneralClasses.Id_Channel.Locate2RtReceived && dataChannel <= (byte)GeneralClasses.Id_Channel.LocateReserved3)
                 {
                     // The first locate packet adds the Locater entry to the settings menu once.
                     // The flag is set at once, so later packets skip this block; the row is added
-                    // on the UI thread, since the combo box is bound to its table. Enum.Parse of
-                    // the string "8" yields the member whose value is 8, so the row's second
-                    // column holds 8.
+                    // on the UI thread, since the combo box is bound to its table; the row's
+                    // second column holds Locater's value, 8.
                     if (!PublicVar.bHasLocate)
                     {
                         PublicVar.bHasLocate = true;
                         BeginInvoke(new Action(() => ((DataTable)cboSettings.DataSource).Rows.Add(new object[]
                         {
                             Enum.GetName(typeof(ClsDataTableHelper.eDtSettingsmnuRows), ClsDataTableHelper.eDtSettingsmnuRows.Locater),
-                            (int)Enum.Parse(typeof(ClsDataTableHelper.eDtSettingsmnuRows), "8")
+                            (int)ClsDataTableHelper.eDtSettingsmnuRows.Locater
                         })));
                     }
                     // Runs on the client's thread, because this call is not marshalled to the UI
