@@ -586,7 +586,7 @@ namespace RT
                 {
                     nud_LimitPrice4StopLimit.Visible = true;
                     lblStopLimit.Visible = true;
-                    cboExchange.Location = new Point(321, (int)cboExchange.Location.Y);
+                    cboExchange.Location = new Point(321, cboExchange.Location.Y);
                     cboExchange.Width = 85;
                 }
             }
@@ -594,7 +594,7 @@ namespace RT
             {
                 nud_LimitPrice4StopLimit.Visible = false;
                 lblStopLimit.Visible = false;
-                cboExchange.Location = new Point(253, (int)cboExchange.Location.Y);
+                cboExchange.Location = new Point(253, cboExchange.Location.Y);
                 cboExchange.Width = 153;
             }
         }

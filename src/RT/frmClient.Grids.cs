@@ -28,8 +28,8 @@ namespace RT
       {
         this.selectedSymbol = "";
         this.btChart.Enabled = false;
-        this.ToolTip1.SetToolTip((Control) this.btChart, string.Format("{0}", (object) "Trading View Chart"));
-        this.ToolTip1.SetToolTip((Control) this.btOurWebChart, string.Format("{0}", (object) "RT Chart"));
+        this.ToolTip1.SetToolTip(this.btChart, btnChartDefaultText);
+        this.ToolTip1.SetToolTip(this.btOurWebChart, btnChartRtDefaultText);
       }
       else
       {
@@ -48,11 +48,11 @@ namespace RT
           // With no positions row for the ticker, or a zero position, the default order quantity
           // is used.
           Decimal qty = new Decimal(PublicVar.defaultOrderQty);
-          DataRow row = this.dtPositions.Rows.Find((object) text);
+          DataRow row = this.dtPositions.Rows.Find(text);
           // A missing row gives null. The Visual Basic comparison treats null as 0, so that case
           // also falls through to the default quantity.
           object pos = row == null ? null : row["Pos"];
-          if (Operators.ConditionalCompareObjectNotEqual(pos, (object) 0, false))
+          if (Operators.ConditionalCompareObjectNotEqual(pos, 0, false))
           {
             Type type = typeof (Math);
             string name = "Abs";
@@ -61,7 +61,7 @@ namespace RT
             // This is a late-bound Math.Abs call, so the overload is picked from the runtime type
             // of Pos, e.g. -300 becomes 300. Math.Abs takes its argument by value, so writing it
             // back leaves Pos unchanged.
-            object absPos = NewLateBinding.LateGet((object) null, type, name, Arguments, (string[]) null, (Type[]) null, CopyBack);
+            object absPos = NewLateBinding.LateGet(null, type, name, Arguments, null, null, CopyBack);
             if (CopyBack[0])
               row["Pos"] = RuntimeHelpers.GetObjectValue(Arguments[0]);
             qty = Conversions.ToDecimal(absPos);
@@ -74,14 +74,14 @@ namespace RT
         // time-and-sales views are keyed by it.
         this.selectedSymbol = Conversions.ToString(objectValue);
         this.btChart.Enabled = true;
-        this.ToolTip1.SetToolTip((Control) this.btChart, string.Format("{0} of {1}", (object) "Trading View Chart", (object) this.selectedSymbol));
+        this.ToolTip1.SetToolTip(this.btChart, string.Format("{0} of {1}", btnChartDefaultText, this.selectedSymbol));
         if (this.chkLinkTos.Checked)
           this.oInserter.SubmitTask(new InsTask(this.selectedSymbol));
         this.frmTimeAndSale?.SubscribeForQuote(this.selectedSymbol);
         if (PublicVar.bChartLink2Rt)
         {
           if (PublicVar.frmOurWebChart == null)
-            this.ToolTip1.SetToolTip((Control) this.btOurWebChart, string.Format("{0} of {1}", (object) "RT Chart", (object) this.selectedSymbol));
+            this.ToolTip1.SetToolTip(this.btOurWebChart, string.Format("{0} of {1}", btnChartRtDefaultText, this.selectedSymbol));
           else
             PublicVar.frmOurWebChart.ChangeSymbol(this.selectedSymbol);
         }
@@ -118,39 +118,37 @@ namespace RT
       DataRow row = (DataRow) ((ToolStripMenuItem) sender).Tag;
       if (e.Button != MouseButtons.Left)
         return;
-      DataRow dataRow = row;
-      string text = Conversions.ToString(dataRow["Sym"]);
+      string text = Conversions.ToString(row["Sym"]);
       // The second argument is passed as true; what IsCoverAllowed does with it is not shown here.
       if (!this.IsCoverAllowed(text, true))
         return;
       // The default button is No, so pressing Enter does not send a cover order.
-      if (MetroMessageBox.Show((IWin32Window) this, string.Format("{0}Are you sure to cover position '{1}' ?", (object) "\r\n", (object) text), "Cover posotion By Mkt", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+      if (MetroMessageBox.Show(this, string.Format("{0}Are you sure to cover position '{1}' ?", "\r\n", text), "Cover posotion By Mkt", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
       {
         string exchange = this.cboExchange.Text;
         Type type = typeof (Math);
         string name = "Abs";
-        object[] Arguments = new object[1]{ dataRow["Pos"] };
+        object[] Arguments = new object[1]{ row["Pos"] };
         bool[] CopyBack = new bool[1]{ true };
-        object absPos = NewLateBinding.LateGet((object) null, type, name, Arguments, (string[]) null, (Type[]) null, CopyBack);
+        object absPos = NewLateBinding.LateGet(null, type, name, Arguments, null, null, CopyBack);
         if (CopyBack[0])
-          dataRow["Pos"] = RuntimeHelpers.GetObjectValue(Arguments[0]);
+          row["Pos"] = RuntimeHelpers.GetObjectValue(Arguments[0]);
         string qty = absPos.ToString();
-        string orderType = Conversions.ToString(1);
+        string orderType = Conversions.ToString((int)enmOrderPriceTypes.MARKET);
         string price = string.Empty;
-        string str;
+        string side;
         // A zero or long position gives sell and a short one gives buy, e.g. Pos -200 gives side B
         // with qty 200. Side, qty, order type 1 and the empty price are only logged here;
         // CoverOpenPosition receives just the symbol.
-        if (!Operators.ConditionalCompareObjectLess(dataRow["Pos"], (object) 0, false))
-          str = "S";
+        if (!Operators.ConditionalCompareObjectLess(row["Pos"], 0, false))
+          side = "S";
         else
-          str = "B";
-        string side = str;
-        PublicVar.oLoggerWorker.Print(string.Format("mnu_dgvPositions_CoverPos_Click: Covering position {0} Side {1} Qty {2} ", (object) text, (object) side, (object) qty) + string.Format("Exchange {0} nOrderType {1} Price {2}", (object) exchange, (object) orderType, (object) price));
+          side = "B";
+        PublicVar.oLoggerWorker.Print(string.Format("mnu_dgvPositions_CoverPos_Click: Covering position {0} Side {1} Qty {2} ", text, side, qty) + string.Format("Exchange {0} nOrderType {1} Price {2}", exchange, orderType, price));
         this.CoverOpenPosition(text);
       }
       else
-        PublicVar.oLoggerWorker.Print(string.Format("mnu_dgvPositions_CoverPos_Click: User NOT CONFIRM Covering position of '{0}'", (object) text));
+        PublicVar.oLoggerWorker.Print(string.Format("mnu_dgvPositions_CoverPos_Click: User NOT CONFIRM Covering position of '{0}'", text));
     }
 
     private void dgvPositions_MouseClick(object sender, MouseEventArgs e)
@@ -168,34 +166,33 @@ namespace RT
       {
         DataRow row = ((DataRowView) this.dgvPositions.Rows[rowIndex].DataBoundItem).Row;
         // The cover menu is offered only for a non-zero position when an exchange is chosen.
-        if (!Operators.ConditionalCompareObjectNotEqual(row["Pos"], (object) 0, false) || this.cboExchange.SelectedIndex == -1)
+        if (!Operators.ConditionalCompareObjectNotEqual(row["Pos"], 0, false) || this.cboExchange.SelectedIndex == -1)
           return;
         PublicVar.DisposeLastMenu(this.mnu_dgvPositions_CoverPos);
         // A new strip with a new item is built on each right click (Mono draws an item that an
         // earlier strip showed blank and gives it no clicks); the property wires its handler.
         ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
         this.mnu_dgvPositions_CoverPos = new ToolStripMenuItem();
-        int itemIndex = contextMenuStrip.Items.Add((ToolStripItem) this.mnu_dgvPositions_CoverPos);
+        int itemIndex = contextMenuStrip.Items.Add(this.mnu_dgvPositions_CoverPos);
         ToolStripItem toolStripItem = contextMenuStrip.Items[itemIndex];
         toolStripItem.ForeColor = Color.BlueViolet;
-        ToolStripItem toolStripItem1 = toolStripItem;
         string format = "Cover {0} '{1}' by MKT Order";
         Type type = typeof (Math);
         string name = "Abs";
         object[] Arguments = new object[1]{ row["Pos"] };
         bool[] CopyBack = new bool[1]{ true };
-        object absPos = NewLateBinding.LateGet((object) null, type, name, Arguments, (string[]) null, (Type[]) null, CopyBack);
+        object absPos = NewLateBinding.LateGet(null, type, name, Arguments, null, null, CopyBack);
         if (CopyBack[0])
           row["Pos"] = RuntimeHelpers.GetObjectValue(Arguments[0]);
         object absPosValue = RuntimeHelpers.GetObjectValue(absPos);
         object objectValue = RuntimeHelpers.GetObjectValue(row["Sym"]);
         // For example, Pos -150 on XYZ gives the text "Cover 150 'XYZ' by MKT Order".
-        toolStripItem1.Text = string.Format(format, absPosValue, objectValue);
+        toolStripItem.Text = string.Format(format, absPosValue, objectValue);
         toolStripItem.Font = new Font(this.Font, FontStyle.Bold);
-        toolStripItem.Image = (Image) Resources.Trade1;
-        toolStripItem.Tag = (object) row;
+        toolStripItem.Image = Resources.Trade1;
+        toolStripItem.Tag = row;
         // The menu opens 22 px left of the cursor.
-        contextMenuStrip.Show((Control) this.dgvPositions, new Point(checked (e.Location.X - 22), e.Location.Y));
+        contextMenuStrip.Show(this.dgvPositions, new Point(checked (e.Location.X - 22), e.Location.Y));
       }
       else
       {
@@ -213,7 +210,7 @@ namespace RT
           this.nud_Quantity.Value = Math.Abs(pos);
         // The quotes table is keyed by the feed format, so the ticket ticker is converted back
         // before the lookup.
-        DataRow row = this.dtQuotes.Rows.Find((object) this.Sti2IqFeedTikerFormat(this.tbSymbol.Text));
+        DataRow row = this.dtQuotes.Rows.Find(this.Sti2IqFeedTikerFormat(this.tbSymbol.Text));
         if (row == null)
         {
           this.dgvQuotes.ClearSelection();
@@ -257,7 +254,7 @@ namespace RT
           this.frmLocater.SwitchLocateTicker(text);
           this.selectedSymbol = this.Sti2IqFeedTikerFormat(text);
           this.btChart.Enabled = true;
-          this.ToolTip1.SetToolTip((Control) this.btChart, string.Format("{0} of {1}", (object) "Trading View Chart", (object) this.selectedSymbol));
+          this.ToolTip1.SetToolTip(this.btChart, string.Format("{0} of {1}", btnChartDefaultText, this.selectedSymbol));
           Decimal pos = Conversions.ToDecimal(this.dgvPositions.SelectedRows[0].Cells["Pos"].Value);
           // A flat position falls back to the default order quantity, unlike the mouse-click path,
           // which keeps the old value.
@@ -265,7 +262,7 @@ namespace RT
             this.nud_Quantity.Value = Math.Abs(pos);
           else
             this.nud_Quantity.Value = new Decimal(PublicVar.defaultOrderQty);
-          DataRow row = this.dtQuotes.Rows.Find((object) this.selectedSymbol);
+          DataRow row = this.dtQuotes.Rows.Find(this.selectedSymbol);
           if (row != null)
           {
             this.bPositionChangeQuotesSelection = true;
@@ -313,7 +310,7 @@ namespace RT
         // anything but Ascending sorts ascending, and Ascending sorts descending. The same
         // direction must be passed to both calls.
         this.DgvPosPrepare4Sort(dataGridView.Columns["_SortPos"].HeaderCell.SortGlyphDirection != SortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
-        dataGridView.Sort((DataGridViewColumn) dataGridView.Columns["_SortPos"], dataGridView.Columns["_SortPos"].HeaderCell.SortGlyphDirection != SortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
+        dataGridView.Sort(dataGridView.Columns["_SortPos"], dataGridView.Columns["_SortPos"].HeaderCell.SortGlyphDirection != SortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
         // The glyph is copied so the visible Pos header shows the order of the hidden column.
         dataGridView.Columns["Pos"].HeaderCell.SortGlyphDirection = dataGridView.Columns["_SortPos"].HeaderCell.SortGlyphDirection;
         dataGridView.ClearSelection();
@@ -328,7 +325,7 @@ namespace RT
           return;
         PublicVar.bdgvPosInit = true;
         // The first click on an unsorted Sym column sorts descending, and later clicks alternate.
-        dataGridView.Sort((DataGridViewColumn) dataGridView.Columns["Sym"], dataGridView.Columns["Sym"].HeaderCell.SortGlyphDirection == SortOrder.Descending ? ListSortDirection.Ascending : ListSortDirection.Descending);
+        dataGridView.Sort(dataGridView.Columns["Sym"], dataGridView.Columns["Sym"].HeaderCell.SortGlyphDirection == SortOrder.Descending ? ListSortDirection.Ascending : ListSortDirection.Descending);
         dataGridView.ClearSelection();
         this.tbSymbol.Text = "";
         this.selectedSymbol = "";
@@ -354,8 +351,8 @@ namespace RT
         while (enumerator.MoveNext())
         {
           DataRow dataRow = (DataRow) enumerator.Current;
-          if (Operators.ConditionalCompareObjectEqual(dataRow["Pos"], (object) 0, false))
-            dataRow["_SortPos"] = (object) this.zeroPosSort;
+          if (Operators.ConditionalCompareObjectEqual(dataRow["Pos"], 0, false))
+            dataRow["_SortPos"] = this.zeroPosSort;
         }
       }
       finally
@@ -429,14 +426,14 @@ namespace RT
     {
       // Black is treated as white, so the shadow of black is light grey (217,217,217) rather than
       // black again.
-      if ((int) _color.R == 0 && (int) _color.G == 0 && (int) _color.B == 0)
+      if (_color.R == 0 && _color.G == 0 && _color.B == 0)
         _color = Color.White;
       // Each channel is scaled to 85%, e.g. 200 becomes 170. The highest result is 217, so the 255
       // cap never applies.
       int red = Math.Round(_color.R * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.R * 0.85));
       int green = Math.Round(_color.G * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.G * 0.85));
       int blue = Math.Round(_color.B * 0.85) > 255.0 ? 255 : Convert.ToInt32(Math.Round(_color.B * 0.85));
-      return Color.FromArgb((int) byte.MaxValue, red, green, blue);
+      return Color.FromArgb(byte.MaxValue, red, green, blue);
     }
 
     private ToolStripMenuItem mnu_dgvOrders_CancelAllOrderBySymbol
@@ -465,19 +462,19 @@ namespace RT
       if (this.client.isClientRunning())
       {
         string errMsg = string.Empty;
-        // The Tag holds the symbol text and 33 is the command code passed to SendText. On success
+        // The Tag holds the symbol text, sent on the CancelAllOrdersBySymbol channel. On success
         // the method returns without a message.
-        if (this.client.SendText(((ToolStripMenuItem) sender).Tag.ToString(), 33, ref errMsg))
+        if (this.client.SendText(((ToolStripMenuItem) sender).Tag.ToString(), (byte)Id_Channel.CancelAllOrdersBySymbol, ref errMsg))
           return;
         PublicVar.oLoggerWorker.Print("CancelAllOrderBySymbol: " + errMsg);
-        MetroMessageBox.Show((IWin32Window) this, errMsg, "CancelAllOrdersBySymbol", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MetroMessageBox.Show(this, errMsg, "CancelAllOrdersBySymbol", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         // Focus is returned to this window after the message box closes.
         this.FocusMe();
       }
       else
       {
         PublicVar.oLoggerWorker.Print("CancelAllOrderBySymbol: Client is disconnected");
-        MetroMessageBox.Show((IWin32Window) this, "Client is disconnected", "CancelAllOrdersBySymbol", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MetroMessageBox.Show(this, "Client is disconnected", "CancelAllOrdersBySymbol", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         this.FocusMe();
       }
     }
@@ -508,7 +505,7 @@ namespace RT
       // it.
       DataGridViewRow tag = (DataGridViewRow) ((ToolStripMenuItem) sender).Tag;
       string clOrderId = Conversions.ToString(tag.Cells["_ClOrderId"].Value);
-      PublicVar.oLoggerWorker.Print(string.Format("mnu_dgvOrders_CancelOrder_Click: sending CancelOrder for Symbol {0} ClOrdId {1}", RuntimeHelpers.GetObjectValue(tag.Cells["Symbol"].Value), (object) clOrderId));
+      PublicVar.oLoggerWorker.Print(string.Format("mnu_dgvOrders_CancelOrder_Click: sending CancelOrder for Symbol {0} ClOrdId {1}", RuntimeHelpers.GetObjectValue(tag.Cells["Symbol"].Value), clOrderId));
       this.CancelOrderBy_ClOrderId(clOrderId);
     }
 
@@ -517,17 +514,17 @@ namespace RT
       if (this.client.isClientRunning())
       {
         string errMsg = string.Empty;
-        // The client order id is sent with command code 9. A failed send is logged and shown.
-        if (this.client.SendText(clOrderId, 9, ref errMsg))
+        // The client order id is sent on the CancelOrder channel. A failed send is logged and shown.
+        if (this.client.SendText(clOrderId, (byte)Id_Channel.CancelOrder, ref errMsg))
           return;
         PublicVar.oLoggerWorker.Print("CancelOrderByClOrderId: " + errMsg);
-        MetroMessageBox.Show((IWin32Window) this, errMsg, "CancelOrderByClOrderId", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MetroMessageBox.Show(this, errMsg, "CancelOrderByClOrderId", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         this.FocusMe();
       }
       else
       {
         PublicVar.oLoggerWorker.Print("CancelOrderByClOrderId: Client is disconnected");
-        MetroMessageBox.Show((IWin32Window) this, "Client is disconnected", "CancelOrderByClOrderId", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MetroMessageBox.Show(this, "Client is disconnected", "CancelOrderByClOrderId", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         this.FocusMe();
       }
     }
@@ -537,14 +534,14 @@ namespace RT
       // Rows are sorted oldest first, so the last row is the newest order still in New status.
       // With none, nothing is sent.
       string sort = "Time ASC";
-      string filterExpression = string.Format("Status = '{0}'", (object) Enum.GetName(typeof (STIOrderStatus), (object) STIOrderStatus.New));
+      string filterExpression = string.Format("Status = '{0}'", Enum.GetName(typeof (STIOrderStatus), STIOrderStatus.New));
       DataRow[] dataRowArray = this.dtOrders.Select(filterExpression, sort);
       int length = dataRowArray.Length;
       if (length <= 0)
         return;
       DataRow row = dataRowArray[checked (length - 1)];
       string clOrderId = Conversions.ToString(row["_ClOrderId"]);
-      PublicVar.oLoggerWorker.Print(string.Format("CancelLastOrder: sending CancelOrder for Symbol {0} ClOrdId {1}", RuntimeHelpers.GetObjectValue(row["Symbol"]), (object) clOrderId));
+      PublicVar.oLoggerWorker.Print(string.Format("CancelLastOrder: sending CancelOrder for Symbol {0} ClOrdId {1}", RuntimeHelpers.GetObjectValue(row["Symbol"]), clOrderId));
       this.CancelOrderBy_ClOrderId(clOrderId);
     }
 
@@ -552,7 +549,7 @@ namespace RT
     {
       this.dgvOrders.ClearSelection();
       // Sorting moves rows, so the selection is cleared and the row colours are repainted.
-      this.Repaint_dgvOrdersRow((object) false);
+      this.Repaint_dgvOrdersRow(false);
     }
   }
 }

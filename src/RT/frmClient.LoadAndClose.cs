@@ -780,7 +780,7 @@ namespace RT
                     menuItem.Text = string.Format("Delete quotes for Symbol '{0}'", RuntimeHelpers.GetObjectValue(dr["Sym"]));
                     menuItem.ForeColor = Color.Red;
                     menuItem.Font = new Font(this.Font, FontStyle.Bold);
-                    menuItem.Image = (Image)My.Resources.Resources.Trade1;
+                    menuItem.Image = My.Resources.Resources.Trade1;
                     menuItem.Tag = RuntimeHelpers.GetObjectValue(dr["Sym"]);
                     // The menu opens 22 pixels to the left of the pointer.
                     cms.Show(dgvQuotes, new Point(e.Location.X - 22, e.Location.Y));
