@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 
+using PublicClassLibrary;
 using RT.My.Resources;
 
 namespace RT
@@ -179,17 +180,17 @@ namespace RT
             }
         }
 
-        internal virtual Label Label7
+        internal virtual Label lbTotalOBPTitle
         {
             get
             {
-                return _Label7;
+                return _lbTotalOBPTitle;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                _Label7 = value;
+                _lbTotalOBPTitle = value;
             }
         }
 
@@ -392,17 +393,17 @@ namespace RT
             }
         }
 
-        internal virtual Label Label8
+        internal virtual Label lblStockSorter
         {
             get
             {
-                return _Label8;
+                return _lblStockSorter;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                _Label8 = value;
+                _lblStockSorter = value;
             }
         }
 
@@ -445,17 +446,17 @@ namespace RT
             }
         }
 
-        internal virtual MetroFramework.Controls.MetroLabel MetroLabel2
+        internal virtual MetroFramework.Controls.MetroLabel lblOrders
         {
             get
             {
-                return _MetroLabel2;
+                return _lblOrders;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                _MetroLabel2 = value;
+                _lblOrders = value;
             }
         }
 
@@ -765,20 +766,19 @@ namespace RT
             {
                 // The range is inclusive, so nine channels, 43 through 51, count as locate
                 // traffic.
-                if (dataChannel >= 43 && dataChannel <= 51)
+                if (dataChannel >= (byte)GeneralClasses.Id_Channel.Locate2RtReceived && dataChannel <= (byte)GeneralClasses.Id_Channel.LocateReserved3)
                 {
                     // The first locate packet adds the Locater entry to the settings menu once.
                     // The flag is set at once, so later packets skip this block; the row is added
-                    // on the UI thread, since the combo box is bound to its table. Enum.Parse of
-                    // the string "8" yields the member whose value is 8, so the row's second
-                    // column holds 8.
+                    // on the UI thread, since the combo box is bound to its table; the row's
+                    // second column holds Locater's value, 8.
                     if (!PublicVar.bHasLocate)
                     {
                         PublicVar.bHasLocate = true;
                         BeginInvoke(new Action(() => ((DataTable)cboSettings.DataSource).Rows.Add(new object[]
                         {
                             Enum.GetName(typeof(ClsDataTableHelper.eDtSettingsmnuRows), ClsDataTableHelper.eDtSettingsmnuRows.Locater),
-                            (int)Enum.Parse(typeof(ClsDataTableHelper.eDtSettingsmnuRows), "8")
+                            (int)ClsDataTableHelper.eDtSettingsmnuRows.Locater
                         })));
                     }
                     // Runs on the client's thread, because this call is not marshalled to the UI

@@ -144,7 +144,7 @@ namespace RT
                         {
                             // Side codes are "B" for buy, "S" for sell and "T" for short.
                             sSide = ClsDataTableHelper.eActHK.Go_Buy_Mkt == iActValue ? "B" : ClsDataTableHelper.eActHK.Go_Sell_Mkt == iActValue ? "S" : "T";
-                            sOrderType = Conversions.ToString(1);
+                            sOrderType = Conversions.ToString((int)GeneralClasses.enmOrderPriceTypes.MARKET);
                             string sPriceNA = "NA";
                             // Market orders pass "NA" in a throwaway variable, so sPrice stays
                             // empty and no price is added to the order text built below.
@@ -161,10 +161,10 @@ namespace RT
                             decimal qtPriceLimit;
                             {
                                 var withBlock = cboPriceType;
-                                GeneralClasses.QuoteSide errrrrrr = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt ? GeneralClasses.QuoteSide.Bid : GeneralClasses.QuoteSide.Ask);
+                                GeneralClasses.QuoteSide quoteSide = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt ? GeneralClasses.QuoteSide.Bid : GeneralClasses.QuoteSide.Ask);
                                 // A limit load takes the bid for a buy and the ask for a sell. The
                                 // hotkey parameter is added as cents.
-                                qtPriceLimit = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, errrrrrr);
+                                qtPriceLimit = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, quoteSide);
                                 withBlock.SelectedItem = GeneralClasses.enmOrderPriceTypes.LIMIT;
                             }
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Lmt ? "B" : "S");
@@ -185,8 +185,8 @@ namespace RT
                                 var withBlock1 = cboPriceType;
                                 // A stop load takes the ask for a buy stop and the bid for a sell
                                 // stop. This is the reverse of the limit loads.
-                                GeneralClasses.QuoteSide errrrrrr = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp ? GeneralClasses.QuoteSide.Ask : GeneralClasses.QuoteSide.Bid);
-                                qtPriceStop = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, errrrrrr);
+                                GeneralClasses.QuoteSide quoteSide = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp ? GeneralClasses.QuoteSide.Ask : GeneralClasses.QuoteSide.Bid);
+                                qtPriceStop = GetQuoteOfTiketAndSelectOnQtGrid(tbSymbol.Text.Trim(), iParameter, quoteSide);
                                 withBlock1.SelectedItem = GeneralClasses.enmOrderPriceTypes.STOP;
                             }
                             cboSide.SelectedValue = (iActValue == ClsDataTableHelper.eActHK.Load_Buy_Stp ? "B" : "S");
@@ -213,7 +213,7 @@ namespace RT
                             // Type 5 is used for these limit orders and type 1 for market orders.
                             // The price and cent offset are filled in through sPrice by
                             // HasHotKeysOrderData.
-                            sOrderType = Conversions.ToString(5);
+                            sOrderType = Conversions.ToString((int)GeneralClasses.enmOrderPriceTypes.LIMIT);
                             bResult_HasData = HasHotKeysOrderData(ref sSymbol, ref sQuantity, sExchange, iActValue, ref sPrice, iParameter);
                             if (bResult_HasData == false)
                             {
@@ -226,7 +226,7 @@ namespace RT
                     case ClsDataTableHelper.eActHK.Go_Short_Mkt_QTY:
                         {
                             sSide = ClsDataTableHelper.eActHK.Go_Buy_Mkt_QTY == iActValue ? "B" : ClsDataTableHelper.eActHK.Go_Sell_Mkt_QTY == iActValue ? "S" : "T";
-                            sOrderType = Conversions.ToString(1);
+                            sOrderType = Conversions.ToString((int)GeneralClasses.enmOrderPriceTypes.MARKET);
                             // The hotkey parameter is used as the quantity as-is. A parameter of 0
                             // is passed as "0".
                             sQuantity = iParameter.ToString();
@@ -394,7 +394,7 @@ namespace RT
                         string orderResultType;
                         orderResultType = (!SendOrder(sSymbol, sSide, sQuantity, sExchange, sOrderType, sPrice, sMarketMaker) ? "is not" : "is");
                         PublicVar.oLoggerWorker.Print(string.Format(@"Sending Order {0} executed: {1}", orderResultType, sHotKeyOrderSend));
-                        ToolStripStatusLabel1.Text = string.Format(@"Order {0} sent: {1}", orderResultType, sHotKeyOrderData);
+                        lblStatus.Text = string.Format(@"Order {0} sent: {1}", orderResultType, sHotKeyOrderData);
                     }
                     // The last-sent time is recorded even when the order was held back or failed.
                     // Every attempt therefore restarts whatever interval FreqOrderSending checks
@@ -485,7 +485,7 @@ namespace RT
                 // True when the new price differs from SetPrice or the new quantity differs from
                 // Qty. The values are compared loosely as objects, so a decimal and a stored
                 // number can still count as equal.
-                bool boolAnd = (Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudPriceReplace.Value, selRow["SetPrice"], false))
+                bool bChanged = (Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudPriceReplace.Value, selRow["SetPrice"], false))
                             || Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudQtyReplace.Value, selRow["Qty"], false)));
                 object priceTyper = selRow["PriceType"];
 
@@ -498,14 +498,14 @@ namespace RT
                     {
                         retKVP = new KeyValuePair<bool, string>(false, string.Format("Incorrect LmtPrice2 {0}", nudLmtPrice2Replace.Value));
                     }
-                    else if (boolAnd || Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudLmtPrice2Replace.Value, selRow["LmtPrice2"], false)))
+                    else if (bChanged || Conversions.ToBoolean(Operators.CompareObjectNotEqual(nudLmtPrice2Replace.Value, selRow["LmtPrice2"], false)))
                     {
                         retKVP = new KeyValuePair<bool, string>(true, "");
                     }
                     else
                         retKVP = new KeyValuePair<bool, string>(false, "Same data. Nothing to replace.");
                 }
-                else if (Conversions.ToBoolean(Operators.NotObject(boolAnd)))
+                else if (Conversions.ToBoolean(Operators.NotObject(bChanged)))
                 {
                     retKVP = new KeyValuePair<bool, string>(false, "Same data. Nothing to replace.");
                 }
