@@ -139,7 +139,7 @@ namespace RT
                 var _with3 = _dgvRisk;
                 if (_with3 != null)
                 {
-                    _with3.CellFormatting -= dgvHotKeys_CellFormatting;
+                    _with3.CellFormatting -= dgvRisk_CellFormatting;
                     _with3.CellBeginEdit -= dgvRisk_CellBeginEdit;
                     _with3.DataBindingComplete -= dgvRisk_DataBindingComplete;
                 }
@@ -148,7 +148,7 @@ namespace RT
                 _with3 = _dgvRisk;
                 if (_with3 != null)
                 {
-                    _with3.CellFormatting += dgvHotKeys_CellFormatting;
+                    _with3.CellFormatting += dgvRisk_CellFormatting;
                     _with3.CellBeginEdit += dgvRisk_CellBeginEdit;
                     _with3.DataBindingComplete += dgvRisk_DataBindingComplete;
                 }

@@ -18,7 +18,7 @@ namespace RT
         public frmRisk(ref System.Data.DataTable dt)
         {
             // This call is required by the designer.
-            Load += new System.EventHandler(frmNonUsMkt_Load);
+            Load += new System.EventHandler(frmRisk_Load);
             _bFormLoad = false;
             InitializeComponent();
 
@@ -26,7 +26,7 @@ namespace RT
             _dtRisk = dt;
         }
 
-        private void frmNonUsMkt_Load(object sender, System.EventArgs e)
+        private void frmRisk_Load(object sender, System.EventArgs e)
         {
             _bFormLoad = true;
             dgvRisk.DataSource = _dtRisk;
@@ -34,7 +34,7 @@ namespace RT
         }
 
 
-        private void dgvHotKeys_CellFormatting(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
+        private void dgvRisk_CellFormatting(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
             // 僅在欄位index =0 進行替換，避免資料本身存在的underLine(如未來新的port也許會有)被取代被誤傷
             if (e.ColumnIndex == 0)
