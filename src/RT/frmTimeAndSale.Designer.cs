@@ -24,8 +24,8 @@ namespace RT
         private MetroFramework.Controls.MetroTextBox _tbSymbol2;
         [AccessedThroughProperty("btSubscribe2")]
         private MetroFramework.Controls.MetroButton _btSubscribe2;
-        [AccessedThroughProperty("Button1")]
-        private MetroFramework.Controls.MetroButton _Button1;
+        [AccessedThroughProperty("btTestShadows")]
+        private MetroFramework.Controls.MetroButton _btTestShadows;
         [AccessedThroughProperty("ToolStripStatusLabel1")]
         private MetroFramework.Controls.MetroLabel _ToolStripStatusLabel1;
         [AccessedThroughProperty("chkLinkToRt")]
@@ -67,7 +67,7 @@ namespace RT
             this.btSubscribeQouteTest = new MetroFramework.Controls.MetroButton();
             this.tbSymbol2 = new MetroFramework.Controls.MetroTextBox();
             this.btSubscribe2 = new MetroFramework.Controls.MetroButton();
-            this.Button1 = new MetroFramework.Controls.MetroButton();
+            this.btTestShadows = new MetroFramework.Controls.MetroButton();
             this.ToolStripStatusLabel1 = new MetroFramework.Controls.MetroLabel();
             this.chkLinkToRt = new MetroFramework.Controls.MetroCheckBox();
             this.dgv2Qlast = new MetroFramework.Controls.MetroGrid();
@@ -309,16 +309,16 @@ namespace RT
             this.btSubscribe2.Theme = MetroFramework.MetroThemeStyle.Dark;
             this.btSubscribe2.UseSelectable = true;
             // 
-            // Button1
+            // btTestShadows
             // 
-            this.Button1.Location = new System.Drawing.Point(316, 28);
-            this.Button1.Name = "Button1";
-            this.Button1.Size = new System.Drawing.Size(75, 23);
-            this.Button1.TabIndex = 8;
-            this.Button1.Text = "TestShadows";
-            this.Button1.Theme = MetroFramework.MetroThemeStyle.Dark;
-            this.Button1.UseSelectable = true;
-            this.Button1.Visible = false;
+            this.btTestShadows.Location = new System.Drawing.Point(316, 28);
+            this.btTestShadows.Name = "btTestShadows";
+            this.btTestShadows.Size = new System.Drawing.Size(75, 23);
+            this.btTestShadows.TabIndex = 8;
+            this.btTestShadows.Text = "TestShadows";
+            this.btTestShadows.Theme = MetroFramework.MetroThemeStyle.Dark;
+            this.btTestShadows.UseSelectable = true;
+            this.btTestShadows.Visible = false;
             // 
             // ToolStripStatusLabel1
             // 
@@ -562,7 +562,7 @@ namespace RT
             this.Controls.Add(this.dgv2Qbid);
             this.Controls.Add(this.chkLinkToRt);
             this.Controls.Add(this.ToolStripStatusLabel1);
-            this.Controls.Add(this.Button1);
+            this.Controls.Add(this.btTestShadows);
             this.Controls.Add(this.tbSymbol2);
             this.Controls.Add(this.btSubscribe2);
             this.Controls.Add(this.btSubscribeQouteTest);
@@ -670,7 +670,7 @@ namespace RT
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
-                EventHandler clickHandler = this.Button2_Click;
+                EventHandler clickHandler = this.btSubscribeQouteTest_Click;
                 MetroButton btSubscribeQouteTest = this._btSubscribeQouteTest;
                 if (btSubscribeQouteTest != null) {
                     btSubscribeQouteTest.Click -= clickHandler;
@@ -733,19 +733,19 @@ namespace RT
             }
         }
         
-        internal virtual MetroFramework.Controls.MetroButton Button1 {
+        internal virtual MetroFramework.Controls.MetroButton btTestShadows {
             get {
-                return this._Button1;
+                return this._btTestShadows;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set {
-                EventHandler clickHandler = this.Button1_Click;
-                MetroButton button = this._Button1;
+                EventHandler clickHandler = this.btTestShadows_Click;
+                MetroButton button = this._btTestShadows;
                 if (button != null) {
                     button.Click -= clickHandler;
                 }
-                this._Button1 = value;
-                button = this._Button1;
+                this._btTestShadows = value;
+                button = this._btTestShadows;
                 if (button != null) {
                     button.Click += clickHandler;
                 }

@@ -47,8 +47,8 @@ namespace RT
         public frmTimeAndSale() {
             // Load and FormClosing are wired through lambdas that discard the sender and event
             // arguments.
-            this.Load += new System.EventHandler((sender, e) => this.frmClient_Load());
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler((sender, e) => this.frmClient_FormClosing());
+            this.Load += new System.EventHandler((sender, e) => this.frmTimeAndSale_Load());
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler((sender, e) => this.frmTimeAndSale_FormClosing());
             this.MouseEnter += new System.EventHandler(this.frmTimeAndSale_MouseEnter);
             this.InitializeComponent();
         }
@@ -584,7 +584,7 @@ namespace RT
             this.defaultRowBidAskColor = this.dgvQbid.DefaultCellStyle.BackColor;
         }
 
-        private void frmClient_Load()
+        private void frmTimeAndSale_Load()
         {
             // While this is true, cboFilterPrintByQty_SelectedValueChanged does nothing. Assigning
             // the combo's DataSource below raises that event before the form is ready.
@@ -644,7 +644,7 @@ namespace RT
         }
 
 
-        private void frmClient_FormClosing()
+        private void frmTimeAndSale_FormClosing()
         {
             // Set first, so that the testShadows loop, which pumps messages through DoEvents,
             // stops on its next check.
@@ -867,7 +867,7 @@ namespace RT
             }
         }
 
-        private void Button1_Click(object sender, EventArgs e)
+        private void btTestShadows_Click(object sender, EventArgs e)
         {
             this.testShadows();
         }
@@ -1222,7 +1222,7 @@ namespace RT
             return Regex.IsMatch(stringToCheck, "\\p{IsBasicLatin}");
         }
 
-        private void Button2_Click(object sender, EventArgs e)
+        private void btSubscribeQouteTest_Click(object sender, EventArgs e)
         {
             // This is the designer's hidden QQQ test button. It is enabled only after the feed
             // connects.
