@@ -75,10 +75,8 @@ namespace RT
             // matches, and updates for any other symbol are dropped.
             if (Operators.CompareString(receivedSymbol, this.CurrentSymbol, false) == 0)
             {
-                frmTimeAndSale form = this;
-                string symbol = e.Symbol;
                 quoteTimeAndSailData = e.QuoteTimeAndSailData;
-                form.IqFeedHandleQuote(symbol, ref quoteTimeAndSailData);
+                this.IqFeedHandleQuote(e.Symbol, ref quoteTimeAndSailData);
             }
             else
             {
@@ -87,10 +85,8 @@ namespace RT
                     return;
                 }
 
-                frmTimeAndSale form = this;
-                string symbol = e.Symbol;
                 quoteTimeAndSailData = e.QuoteTimeAndSailData;
-                form.IqFeedHandleQuote2(symbol, ref quoteTimeAndSailData);
+                this.IqFeedHandleQuote2(e.Symbol, ref quoteTimeAndSailData);
             }
         }
         
@@ -105,12 +101,11 @@ namespace RT
 
             ClsQuoteTimeAndSailData qtsData = oQtsData;
             // Debug.Print is compiled only into debug builds.
-            Debug.Print(string.Format("1) {0}-{1} /    / {2}-{3}     {4} / {5}", (object) qtsData.Bid,
-                (object) qtsData.Ask, (object) qtsData.BidSize, (object) qtsData.AskSize,
-                (object) qtsData.BidMarketCenter, (object) qtsData.AskMarketCenter));
+            Debug.Print(string.Format("1) {0}-{1} /    / {2}-{3}     {4} / {5}", qtsData.Bid,
+                qtsData.Ask, qtsData.BidSize, qtsData.AskSize,
+                qtsData.BidMarketCenter, qtsData.AskMarketCenter));
             if (qtsData.IsBidUpdate)
             {
-                System.Data.DataTable dtQbid = this.dtQbid;
                 // Keeps at most 10 quotes. When the table already holds 10, the bottom row (the
                 // oldest, since new rows go in at index 0) is deleted before the insert. These
                 // rows were never accepted, so Delete takes them out of the collection rather than
@@ -123,10 +118,10 @@ namespace RT
                 }
 
                 System.Data.DataRow row = this.dtQbid.NewRow();
-                row["Exch"] = (object) qtsData.BidMarketCenter;
-                row["Bid"] = (object) qtsData.Bid;
-                row["Size"] = (object) qtsData.BidSize;
-                row["Time"] = (object) qtsData.BidTime;
+                row["Exch"] = qtsData.BidMarketCenter;
+                row["Bid"] = qtsData.Bid;
+                row["Size"] = qtsData.BidSize;
+                row["Time"] = qtsData.BidTime;
                 this.dtQbid.Rows.InsertAt(row, 0);
                 // Mono raises no RowsAdded for a bound row, so the top row is marked here.
                 this.dgvQbid_RowsAdded(this.dgvQbid, null);
@@ -135,7 +130,6 @@ namespace RT
 
             if (qtsData.IsAskUpdate)
             {
-                System.Data.DataTable dtQask = this.dtQask;
                 if (dtQask.Rows.Count + 1 > 10)
                 {
                     dtQask.BeginLoadData();
@@ -144,10 +138,10 @@ namespace RT
                 }
 
                 System.Data.DataRow row = this.dtQask.NewRow();
-                row["Exch"] = (object) qtsData.AskMarketCenter;
-                row["Ask"] = (object) qtsData.Ask;
-                row["Size"] = (object) qtsData.AskSize;
-                row["Time"] = (object) qtsData.AskTime;
+                row["Exch"] = qtsData.AskMarketCenter;
+                row["Ask"] = qtsData.Ask;
+                row["Size"] = qtsData.AskSize;
+                row["Time"] = qtsData.AskTime;
                 this.dtQask.Rows.InsertAt(row, 0);
                 // Mono raises no RowsAdded for a bound row, so the top row is marked here.
                 this.dgvQask_RowsAdded(this.dgvQask, null);
@@ -160,7 +154,6 @@ namespace RT
             }
 
             System.Data.DataRow lastRow = this.dtQlast.NewRow();
-            System.Data.DataTable dtQlast = this.dtQlast;
             // The check runs before the insert, so the table settles at 601 rows. At 600 nothing
             // is deleted and the insert makes 601. At 601 the oldest row is deleted and the insert
             // brings it back to 601.
@@ -171,10 +164,10 @@ namespace RT
                 dtQlast.EndLoadData();
             }
 
-            lastRow["Exch"] = (object) qtsData.TradeMarketCenter;
-            lastRow["Price"] = (object) qtsData.Last;
-            lastRow["Size"] = (object) qtsData.LastSize;
-            lastRow["Time"] = (object) qtsData.TradeTime;
+            lastRow["Exch"] = qtsData.TradeMarketCenter;
+            lastRow["Price"] = qtsData.Last;
+            lastRow["Size"] = qtsData.LastSize;
+            lastRow["Time"] = qtsData.TradeTime;
             decimal last = qtsData.Last;
             // Colour rules for a print, in order of priority. A price equal to the best bid is red
             // and one equal to the best ask is light salmon; the bid test wins when both match.
@@ -217,12 +210,11 @@ namespace RT
             }
 
             ClsQuoteTimeAndSailData qtsData = oQtsData;
-            Debug.Print(string.Format("2) {0}-{1} /    / {2}-{3}     {4} / {5}", (object) qtsData.Bid,
-                (object) qtsData.Ask, (object) qtsData.BidSize, (object) qtsData.AskSize,
-                (object) qtsData.BidMarketCenter, (object) qtsData.AskMarketCenter));
+            Debug.Print(string.Format("2) {0}-{1} /    / {2}-{3}     {4} / {5}", qtsData.Bid,
+                qtsData.Ask, qtsData.BidSize, qtsData.AskSize,
+                qtsData.BidMarketCenter, qtsData.AskMarketCenter));
             if (qtsData.IsBidUpdate)
             {
-                System.Data.DataTable dt2Qbid = this.dt2Qbid;
                 if (dt2Qbid.Rows.Count + 1 > 10)
                 {
                     dt2Qbid.BeginLoadData();
@@ -231,10 +223,10 @@ namespace RT
                 }
 
                 System.Data.DataRow row = this.dt2Qbid.NewRow();
-                row["Exch"] = (object) qtsData.BidMarketCenter;
-                row["Bid"] = (object) qtsData.Bid;
-                row["Size"] = (object) qtsData.BidSize;
-                row["Time"] = (object) qtsData.BidTime;
+                row["Exch"] = qtsData.BidMarketCenter;
+                row["Bid"] = qtsData.Bid;
+                row["Size"] = qtsData.BidSize;
+                row["Time"] = qtsData.BidTime;
                 this.dt2Qbid.Rows.InsertAt(row, 0);
                 // Mono raises no RowsAdded for a bound row, so the top row is marked here.
                 this.dgvQbid_RowsAdded(this.dgv2Qbid, null);
@@ -243,7 +235,6 @@ namespace RT
 
             if (qtsData.IsAskUpdate)
             {
-                System.Data.DataTable dt2Qask = this.dt2Qask;
                 if (dt2Qask.Rows.Count + 1 > 10)
                 {
                     dt2Qask.BeginLoadData();
@@ -252,10 +243,10 @@ namespace RT
                 }
 
                 System.Data.DataRow row = this.dt2Qask.NewRow();
-                row["Exch"] = (object) qtsData.AskMarketCenter;
-                row["Ask"] = (object) qtsData.Ask;
-                row["Size"] = (object) qtsData.AskSize;
-                row["Time"] = (object) qtsData.AskTime;
+                row["Exch"] = qtsData.AskMarketCenter;
+                row["Ask"] = qtsData.Ask;
+                row["Size"] = qtsData.AskSize;
+                row["Time"] = qtsData.AskTime;
                 this.dt2Qask.Rows.InsertAt(row, 0);
                 // Mono raises no RowsAdded for a bound row, so the top row is marked here.
                 this.dgvQask_RowsAdded(this.dgv2Qask, null);
@@ -267,7 +258,6 @@ namespace RT
                 return;
             }
 
-            System.Data.DataTable dt2Qlast = this.dt2Qlast;
             if (dt2Qlast.Rows.Count > 600)
             {
                 dt2Qlast.BeginLoadData();
@@ -276,10 +266,10 @@ namespace RT
             }
 
             System.Data.DataRow lastRow = this.dt2Qlast.NewRow();
-            lastRow["Exch"] = (object) qtsData.TradeMarketCenter;
-            lastRow["Price"] = (object) qtsData.Last;
-            lastRow["Size"] = (object) qtsData.LastSize;
-            lastRow["Time"] = (object) qtsData.TradeTime;
+            lastRow["Exch"] = qtsData.TradeMarketCenter;
+            lastRow["Price"] = qtsData.Last;
+            lastRow["Size"] = qtsData.LastSize;
+            lastRow["Time"] = qtsData.TradeTime;
             decimal last = qtsData.Last;
             if (decimal.Compare(last, this.decBestBid2) == 0)
             {
@@ -347,7 +337,7 @@ namespace RT
 
                 foreach (DataGridViewCell cell in row.Cells)
                 {
-                    cell.Style.BackColor = (Color) mTimeAndSalePublic.shadesOfGray[shadeIndex];
+                    cell.Style.BackColor = mTimeAndSalePublic.shadesOfGray[shadeIndex];
                     cell.Style.ForeColor = Color.Black;
                 }
 
@@ -402,19 +392,19 @@ namespace RT
             System.Data.DataColumn bidExchColumn = new System.Data.DataColumn();
             bidExchColumn.ColumnName = "Exch";
             bidExchColumn.DataType = typeof(string);
-            bidExchColumn.DefaultValue = (object) string.Empty;
+            bidExchColumn.DefaultValue = string.Empty;
             bidColumns.Add(bidExchColumn);
             bidExchColumn.Dispose();
             System.Data.DataColumn bidPriceColumn = new System.Data.DataColumn();
             bidPriceColumn.ColumnName = "Bid";
             bidPriceColumn.DataType = typeof(double);
-            bidPriceColumn.DefaultValue = (object) 0;
+            bidPriceColumn.DefaultValue = 0;
             bidColumns.Add(bidPriceColumn);
             bidPriceColumn.Dispose();
             System.Data.DataColumn bidSizeColumn = new System.Data.DataColumn();
             bidSizeColumn.ColumnName = "Size";
             bidSizeColumn.DataType = typeof(int);
-            bidSizeColumn.DefaultValue = (object) 0;
+            bidSizeColumn.DefaultValue = 0;
             bidColumns.Add(bidSizeColumn);
             bidSizeColumn.Dispose();
             System.Data.DataColumn bidTimeColumn = new System.Data.DataColumn();
@@ -460,26 +450,25 @@ namespace RT
             #endregion
 
             #region Ask Table & Grid
-            
-            grid = (DataGridView) null;
+
             dtAq.TableName = askTableName;
             DataColumnCollection askColumns = dtAq.Columns;
             System.Data.DataColumn askExchColumn = new System.Data.DataColumn();
             askExchColumn.ColumnName = "Exch";
             askExchColumn.DataType = typeof(string);
-            askExchColumn.DefaultValue = (object) string.Empty;
+            askExchColumn.DefaultValue = string.Empty;
             askColumns.Add(askExchColumn);
             askExchColumn.Dispose();
             System.Data.DataColumn askPriceColumn = new System.Data.DataColumn();
             askPriceColumn.ColumnName = "Ask";
             askPriceColumn.DataType = typeof(decimal);
-            askPriceColumn.DefaultValue = (object) 0;
+            askPriceColumn.DefaultValue = 0;
             askColumns.Add(askPriceColumn);
             askPriceColumn.Dispose();
             System.Data.DataColumn askSizeColumn = new System.Data.DataColumn();
             askSizeColumn.ColumnName = "Size";
             askSizeColumn.DataType = typeof(int);
-            askSizeColumn.DefaultValue = (object) 0;
+            askSizeColumn.DefaultValue = 0;
             askColumns.Add(askSizeColumn);
             askSizeColumn.Dispose();
             System.Data.DataColumn askTimeColumn = new System.Data.DataColumn();
@@ -520,7 +509,6 @@ namespace RT
 
             #region Last Table & Grid
 
-            grid = (DataGridView) null;
             dtLt.TableName = lastTableName;
             DataColumnCollection lastColumns = dtLt.Columns;
             System.Data.DataColumn lastTimeColumn = new System.Data.DataColumn();
@@ -531,19 +519,19 @@ namespace RT
             System.Data.DataColumn lastPriceColumn = new System.Data.DataColumn();
             lastPriceColumn.ColumnName = "Price";
             lastPriceColumn.DataType = typeof(decimal);
-            lastPriceColumn.DefaultValue = (object) 0;
+            lastPriceColumn.DefaultValue = 0;
             lastColumns.Add(lastPriceColumn);
             lastPriceColumn.Dispose();
             System.Data.DataColumn lastSizeColumn = new System.Data.DataColumn();
             lastSizeColumn.ColumnName = "Size";
             lastSizeColumn.DataType = typeof(int);
-            lastSizeColumn.DefaultValue = (object) 0;
+            lastSizeColumn.DefaultValue = 0;
             lastColumns.Add(lastSizeColumn);
             lastSizeColumn.Dispose();
             System.Data.DataColumn lastExchColumn = new System.Data.DataColumn();
             lastExchColumn.ColumnName = "Exch";
             lastExchColumn.DataType = typeof(string);
-            lastExchColumn.DefaultValue = (object) string.Empty;
+            lastExchColumn.DefaultValue = string.Empty;
             lastColumns.Add(lastExchColumn);
             lastExchColumn.Dispose();
             grid = dgvLast;
@@ -578,7 +566,6 @@ namespace RT
 
             #endregion
 
-            grid = (DataGridView) null;
             // Both panels reset the former top row to this colour. It is read from the first bid
             // grid's style, which the designer gives a background of 17,17,17.
             this.defaultRowBidAskColor = this.dgvQbid.DefaultCellStyle.BackColor;
@@ -588,7 +575,7 @@ namespace RT
         {
             // While this is true, cboFilterPrintByQty_SelectedValueChanged does nothing. Assigning
             // the combo's DataSource below raises that event before the form is ready.
-            this.bOnLoad = RuntimeHelpers.GetObjectValue(true);
+            this.bOnLoad = true;
             this.SetTimeAndSaleFormSizeLocation();
             // Columns must exist before the quote worker starts. Otherwise an update could write
             // "Exch", "Bid" and the other fields into a table with no columns.
@@ -603,14 +590,13 @@ namespace RT
             mTimeAndSalePublic.oTcpListener.eventIQFeedConnected += this.OnIQFeedConnected;
             mTimeAndSalePublic.oTcpListener.eventIQFeedDisconnected += this.OnIQFeedDisconnected;
             mTimeAndSalePublic.oTcpListener.Start();
-            MetroComboBox cboFilterPrintByQty = this.cboFilterPrintByQty;
             // The dictionary is shown by Key. Each Value is used directly as a DataView RowFilter
             // expression, so it must be a valid filter over the print table's columns (Time,
             // Price, Size, Exch).
-            cboFilterPrintByQty.DataSource = new BindingSource(mTimeAndSalePublic.dicFilterPrintBuQty, (string) null);
+            cboFilterPrintByQty.DataSource = new BindingSource(mTimeAndSalePublic.dicFilterPrintBuQty, null);
             cboFilterPrintByQty.DisplayMember = "Key";
             cboFilterPrintByQty.ValueMember = "Value";
-            this.bOnLoad = RuntimeHelpers.GetObjectValue(false);
+            this.bOnLoad = false;
         }
 
         private void OnIQFeedConnected()
@@ -670,29 +656,28 @@ namespace RT
                 oQuoteWorker2.Stop();
             }
 
-            mTimeAndSalePublic.oQuoteWorker = (ClsQuoteWorker) null;
+            mTimeAndSalePublic.oQuoteWorker = null;
             try
             {
                 // Size and position are written under HKEY_LOCAL_MACHINE. If the key cannot be
                 // created or written, the error is logged and closing continues.
                 RegistryKey subKey = Registry.LocalMachine.CreateSubKey("SOFTWARE\\ValdaTec\\DC\\");
-                subKey.SetValue("FRMLVL2W", (object) this.Size.Width);
-                subKey.SetValue("FRMLVL2H", (object) this.Size.Height);
-                subKey.SetValue("FRMLVL2X", (object) this.Location.X);
-                subKey.SetValue("FRMLVL2Y", (object) this.Location.Y);
+                subKey.SetValue("FRMLVL2W", this.Size.Width);
+                subKey.SetValue("FRMLVL2H", this.Size.Height);
+                subKey.SetValue("FRMLVL2X", this.Location.X);
+                subKey.SetValue("FRMLVL2Y", this.Location.Y);
                 subKey.Close();
                 PublicVar.oLoggerWorker.Print(string.Format(
                     "frmTimeAndSale_FormClosing: Width={0} Heght={1} X={2} Y={3} saved to registry.",
-                    (object) this.Size.Width, (object) this.Size.Height, (object) this.Location.X,
-                    (object) this.Location.Y));
+                    this.Size.Width, this.Size.Height, this.Location.X,
+                    this.Location.Y));
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 PublicVar.oLoggerWorker.Print(string.Format(
                     "frmTimeAndSale_FormClosing: Access to Windows registry denied. ({0})",
-                    (object) exception.Message));
+                    ex.Message));
                 ProjectData.ClearProjectError();
             }
 
@@ -714,7 +699,7 @@ namespace RT
                 // default. A valid value becomes the new default.
                 if (string.IsNullOrWhiteSpace(widthText) || !int.TryParse(widthText, out width))
                 {
-                    registryKey.SetValue("FRMLVL2W", (object) mTimeAndSalePublic._frmvl2w);
+                    registryKey.SetValue("FRMLVL2W", mTimeAndSalePublic._frmvl2w);
                 }
                 else
                 {
@@ -725,7 +710,7 @@ namespace RT
                 int height;
                 if (string.IsNullOrWhiteSpace(heightText) || !int.TryParse(heightText, out height))
                 {
-                    registryKey.SetValue("FRMLVL2H", (object) mTimeAndSalePublic._frmvl2h);
+                    registryKey.SetValue("FRMLVL2H", mTimeAndSalePublic._frmvl2h);
                 }
                 else
                 {
@@ -736,7 +721,7 @@ namespace RT
                 int left;
                 if (string.IsNullOrWhiteSpace(leftText) || !int.TryParse(leftText, out left))
                 {
-                    registryKey.SetValue("FRMLVL2X", (object) mTimeAndSalePublic._frmlvl2x);
+                    registryKey.SetValue("FRMLVL2X", mTimeAndSalePublic._frmlvl2x);
                 }
                 else
                 {
@@ -747,7 +732,7 @@ namespace RT
                 int top;
                 if (string.IsNullOrWhiteSpace(topText) || !int.TryParse(topText, out top))
                 {
-                    registryKey.SetValue("FRMLVL2Y", (object) mTimeAndSalePublic._frmvl2y);
+                    registryKey.SetValue("FRMLVL2Y", mTimeAndSalePublic._frmvl2y);
                 }
                 else
                 {
@@ -765,10 +750,9 @@ namespace RT
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exception = ex;
                 PublicVar.oLoggerWorker.Print(
                     string.Format("SetTimeAndSaleFormSizeLocation: Access to Windows registry denied. ({0})",
-                        (object) exception.Message));
+                        ex.Message));
                 ProjectData.ClearProjectError();
             }
         }
@@ -784,8 +768,6 @@ namespace RT
             {
                 dataGridView.Rows[1].DefaultCellStyle.BackColor = this.defaultRowBidAskColor;
             }
-
-            dataGridView = (System.Windows.Forms.DataGridView) null;
         }
 
         private void dgvQask_RowsAdded(object sender,
@@ -797,8 +779,6 @@ namespace RT
             {
                 dataGridView.Rows[1].DefaultCellStyle.BackColor = this.defaultRowBidAskColor;
             }
-
-            dataGridView = (System.Windows.Forms.DataGridView) null;
         }
 
         private void dgvQbid_SelectionChanged(object sender, EventArgs e)
@@ -815,8 +795,6 @@ namespace RT
                     dataGridView.FirstDisplayedScrollingRowIndex = 0;
                 }
             }
-
-            dataGridView = (System.Windows.Forms.DataGridView) null;
         }
 
         private void dgvQask_SelectionChanged(object sender, EventArgs e)
@@ -830,8 +808,6 @@ namespace RT
                     dataGridView.FirstDisplayedScrollingRowIndex = 0;
                 }
             }
-
-            dataGridView = (System.Windows.Forms.DataGridView) null;
         }
 
         private void dgvQlast_SelectionChanged(object sender, EventArgs e)
@@ -845,8 +821,6 @@ namespace RT
                     dataGridView.FirstDisplayedScrollingRowIndex = 0;
                 }
             }
-
-            dataGridView = (System.Windows.Forms.DataGridView) null;
         }
 
         private void dgvQlast_RowsAdded(object sender,
@@ -947,24 +921,24 @@ namespace RT
                         }
 
                         bidRow["Exch"] = mTimeAndSalePublic.dicExchDefTest[rowIndex.ToString()];
-                        bidRow["Bid"] = (object)(10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
-                        bidRow["Size"] = (object)((checked (rowIndex*10)));
-                        bidRow["Time"] = (object)DateTime.Now.ToShortTimeString();
+                        bidRow["Bid"] = 10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2);
+                        bidRow["Size"] = checked (rowIndex*10);
+                        bidRow["Time"] = DateTime.Now.ToShortTimeString();
                         this.decBestBid = Conversions.ToDecimal(bidRow["Bid"]);
                         bidRow2["Exch"] = mTimeAndSalePublic.dicExchDefTest[rowIndex.ToString()];
-                        bidRow2["Bid"] = (object)(10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
-                        bidRow2["Size"] = (object)checked (rowIndex*10);
-                        bidRow2["Time"] = (object) DateTime.Now.ToShortTimeString();
+                        bidRow2["Bid"] = 10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2);
+                        bidRow2["Size"] = checked (rowIndex*10);
+                        bidRow2["Time"] = DateTime.Now.ToShortTimeString();
                         this.decBestBid2 = Conversions.ToDecimal(bidRow2["Bid"]);
                         askRow["Exch"] = mTimeAndSalePublic.dicExchDefTest[rowIndex.ToString()];
-                        askRow["Ask"] = (object) (10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
-                        askRow["Size"] = (object) (checked (rowIndex * 10));
-                        askRow["Time"] = (object) DateTime.Now.ToShortTimeString();
+                        askRow["Ask"] = 10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2);
+                        askRow["Size"] = checked (rowIndex * 10);
+                        askRow["Time"] = DateTime.Now.ToShortTimeString();
                         this.decBestAsk = Conversions.ToDecimal(askRow["Ask"]);
                         askRow2["Exch"] = mTimeAndSalePublic.dicExchDefTest[rowIndex.ToString()];
-                        askRow2["Ask"] = (object) (10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
-                        askRow2["Size"] = (object) (checked (rowIndex * 10));
-                        askRow2["Time"] = (object) DateTime.Now.ToShortTimeString();
+                        askRow2["Ask"] = 10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2);
+                        askRow2["Size"] = checked (rowIndex * 10);
+                        askRow2["Time"] = DateTime.Now.ToShortTimeString();
                         this.decBestAsk2 = Conversions.ToDecimal(askRow2["Ask"]);
                         this.dgvQbid.Sort(this.dgvQbid.Columns["Bid"], ListSortDirection.Descending);
                         this.dgvQask.Sort(this.dgvQask.Columns["Ask"], ListSortDirection.Ascending);
@@ -986,7 +960,6 @@ namespace RT
                     System.Data.DataRow lastRow2;
                     lastRow = this.dtQlast.NewRow();
                     lastRow2 = this.dt2Qlast.NewRow();
-                    System.Data.DataTable dtQlast = this.dtQlast;
                     if (dtQlast.Rows.Count > 600)
                     {
                         dtQlast.BeginLoadData();
@@ -994,7 +967,6 @@ namespace RT
                         dtQlast.EndLoadData();
                     }
 
-                    System.Data.DataTable dt2Qlast = this.dt2Qlast;
                     if (dt2Qlast.Rows.Count > 600)
                     {
                         dt2Qlast.BeginLoadData();
@@ -1005,17 +977,15 @@ namespace RT
                     decimal price;
                     decimal price2 = new decimal();
                     lastRow["Exch"] = mTimeAndSalePublic.dicExchDefTest["2"];
-                    System.Data.DataRow priceRow = lastRow;
                     price = new decimal(10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
-                    priceRow["Price"] = RuntimeHelpers.GetObjectValue(price);
-                    priceRow["Size"] = (object) 200;
-                    priceRow["Time"] = (object) DateTime.Now.ToShortTimeString();
+                    lastRow["Price"] = price;
+                    lastRow["Size"] = 200;
+                    lastRow["Time"] = DateTime.Now.ToShortTimeString();
                     lastRow2["Exch"] = mTimeAndSalePublic.dicExchDefTest["2"];
-                    DataRow priceRow2 = lastRow2;
                     price2 = new decimal(10.0 + Math.Round(mTimeAndSalePublic.rnd.NextDouble(), 2));
-                    priceRow2["Price"] = (object) price2;
-                    priceRow2["Size"] = (object) 200;
-                    priceRow2["Time"] = (object) DateTime.Now.ToShortTimeString();
+                    lastRow2["Price"] = price2;
+                    lastRow2["Size"] = 200;
+                    lastRow2["Time"] = DateTime.Now.ToShortTimeString();
                     if (decimal.Compare(price, this.decCurrentLast) < 0 ||
                         decimal.Compare(this.decCurrentLast, new decimal()) == 0)
                     {
@@ -1072,8 +1042,8 @@ namespace RT
         {
             // DoubleBuffered is protected on Control, so it can only be set through reflection.
             typeof(System.Windows.Forms.Control).InvokeMember("DoubleBuffered",
-                BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, (Binder) null,
-                (object) control, new object[1] {(object) true});
+                BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, null,
+                control, new object[1] {true});
         }
 
         public void SubscribeForQuote(string symbol)
@@ -1183,9 +1153,7 @@ namespace RT
             // letters pass. Other letters fall through to the checks below and are rejected.
             if (char.IsLetter(e.KeyChar))
             {
-                frmTimeAndSale frmTimeAndSale = this;
-                char keyChar = e.KeyChar;
-                if (frmTimeAndSale.IsLatin(keyChar.ToString()))
+                if (this.IsLatin(e.KeyChar.ToString()))
                 {
                     if (!char.IsLower(e.KeyChar))
                     {
@@ -1255,8 +1223,8 @@ namespace RT
             }
 
             // The selected item is a key/value pair, and its Value is read by late binding.
-            string str = Conversions.ToString(NewLateBinding.LateGet(this.cboFilterPrintByQty.SelectedItem, (System.Type) null,
-                "Value", new object[0], (string[]) null, (System.Type[]) null, (bool[]) null));
+            string str = Conversions.ToString(NewLateBinding.LateGet(this.cboFilterPrintByQty.SelectedItem, null,
+                "Value", new object[0], null, null, null));
             // The same filter is applied to both print tables. It only hides rows, and the 601-row
             // cap still counts the hidden ones. An invalid expression throws here.
             this.dtQlast.DefaultView.RowFilter = str;
