@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
+using static RT.ClsDataTableHelper;
 
 namespace RT;
 [DesignerGenerated]
@@ -410,15 +411,14 @@ public class frmHotKeys : MetroForm
         _bFormLoad = true;
         // The master switch is read from row 0, so every row's enable column is expected to match
         // it.
-        chkHotKeys.Checked = Conversions.ToBoolean(_dtHotKeysGen.Rows[0][4]);
-        chkSendByEnterHotKeys.Checked = Conversions.ToBoolean(_dtHotKeysGen.Rows[10][4]);
-        chkNumPadQtyHotKeys.Checked = Conversions.ToBoolean(_dtHotKeysGen.Rows[11][4]);
+        chkHotKeys.Checked = Conversions.ToBoolean(_dtHotKeysGen.Rows[0][(int)eDtHotKeyColumns._HotKeysEnabled]);
+        chkSendByEnterHotKeys.Checked = Conversions.ToBoolean(_dtHotKeysGen.Rows[(int)eActHK.SendByEnter][(int)eDtHotKeyColumns._HotKeysEnabled]);
+        chkNumPadQtyHotKeys.Checked = Conversions.ToBoolean(_dtHotKeysGen.Rows[(int)eActHK.NumPad][(int)eDtHotKeyColumns._HotKeysEnabled]);
         dgvHotKeysGen.DataSource = _dtHotKeysGen;
         dgvHotKeysDynamic.DataSource = _dtHotKeysDyn;
-        string[] exchArr = _exchArr;
         // One menu entry is created per exchange name. The handler is attached only once because
         // Load runs once per form instance.
-        foreach (string text in exchArr)
+        foreach (string text in _exchArr)
         {
             _DynCntxMnu.Items.Add(text);
             ToolStripItem toolStripItem = _DynCntxMnu.Items[_DynCntxMnu.Items.Count - 1];
@@ -435,17 +435,16 @@ public class frmHotKeys : MetroForm
     {
         DataGridView dataGridView = (DataGridView)sender;
         DataTable dataTable = (DataTable)dataGridView.DataSource;
-        DataGridView dataGridView2 = dataGridView;
-        dataGridView2.RowHeadersVisible = false;
+        dataGridView.RowHeadersVisible = false;
         IEnumerator enumerator = default(IEnumerator);
         try
         {
-            enumerator = dataGridView2.Columns.GetEnumerator();
+            enumerator = dataGridView.Columns.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 DataGridViewColumn dataGridViewColumn = (DataGridViewColumn)enumerator.Current;
                 dataGridViewColumn.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                if (dataGridViewColumn.Index == 0)
+                if (dataGridViewColumn.Index == (int)eDtHotKeyColumns.Action)
                 {
                     dataGridViewColumn.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 }
@@ -468,9 +467,9 @@ public class frmHotKeys : MetroForm
         // Rows 10 and 11 of the fixed table hold the send-by-Enter and number-pad switches; they
         // are edited through the check boxes, so their grid rows are hidden here. The table must
         // have at least 12 rows or the indexing throws.
-        if (dataGridView2.Name.Equals("dgvHotKeysGen"))
+        if (dataGridView.Name.Equals("dgvHotKeysGen"))
         {
-            DataRow dataRow = dataTable.Rows[10];
+            DataRow dataRow = dataTable.Rows[(int)eActHK.SendByEnter];
             // The grid row for a table row is looked up by identity rather than by index, because
             // a row filter or sort can put the grid rows in a different order from the table rows.
             DataGridViewRow hiddenRow = GetDgvRowBoundDtRow(ref dataGridView, ref dataRow);
@@ -479,7 +478,7 @@ public class frmHotKeys : MetroForm
                 hiddenRow.Visible = false;
             }
 
-            dataRow = dataTable.Rows[11];
+            dataRow = dataTable.Rows[(int)eActHK.NumPad];
             hiddenRow = GetDgvRowBoundDtRow(ref dataGridView, ref dataRow);
             if (hiddenRow != null)
             {
@@ -490,34 +489,34 @@ public class frmHotKeys : MetroForm
         {
             // Only the user-extendable grid can be sorted, by action name (column 0) and by
             // parameter (column 5); every column of the fixed grid was set to NotSortable above.
-            dataGridView2.Columns[5].SortMode = DataGridViewColumnSortMode.Automatic;
-            dataGridView2.Columns[0].SortMode = DataGridViewColumnSortMode.Automatic;
+            dataGridView.Columns[(int)eDtHotKeyColumns.Param].SortMode = DataGridViewColumnSortMode.Automatic;
+            dataGridView.Columns[(int)eDtHotKeyColumns.Action].SortMode = DataGridViewColumnSortMode.Automatic;
         }
 
         IEnumerator enumerator2 = default(IEnumerator);
         try
         {
-            enumerator2 = ((IEnumerable)dataGridView2.Rows).GetEnumerator();
+            enumerator2 = ((IEnumerable)dataGridView.Rows).GetEnumerator();
             while (enumerator2.MoveNext())
             {
                 DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator2.Current;
                 // Buy actions are colored tomato and Sell actions cornflower blue. Row 9 gets its
                 // own color only when its action contains neither word. Cells[0].Value must not be
                 // null here, or ToString throws.
-                if (dataGridViewRow.Cells[0].Value.ToString().Contains("Buy"))
+                if (dataGridViewRow.Cells[(int)eDtHotKeyColumns.Action].Value.ToString().Contains("Buy"))
                 {
-                    dataGridViewRow.Cells[0].Style.ForeColor = Color.Tomato;
+                    dataGridViewRow.Cells[(int)eDtHotKeyColumns.Action].Style.ForeColor = Color.Tomato;
                 }
-                else if (dataGridViewRow.Cells[0].Value.ToString().Contains("Sell"))
+                else if (dataGridViewRow.Cells[(int)eDtHotKeyColumns.Action].Value.ToString().Contains("Sell"))
                 {
-                    dataGridViewRow.Cells[0].Style.ForeColor = Color.CornflowerBlue;
+                    dataGridViewRow.Cells[(int)eDtHotKeyColumns.Action].Style.ForeColor = Color.CornflowerBlue;
                 }
-                else if (dataGridViewRow.Index == 9)
+                else if (dataGridViewRow.Index == (int)eActHK.LeftRightArrows_CENTS)
                 {
-                    dataGridViewRow.Cells[0].Style.ForeColor = Color.GreenYellow;
+                    dataGridViewRow.Cells[(int)eDtHotKeyColumns.Action].Style.ForeColor = Color.GreenYellow;
                 }
 
-                dataGridViewRow.Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
+                dataGridViewRow.Cells[(int)eDtHotKeyColumns.Action].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
             }
         }
         finally
@@ -528,9 +527,8 @@ public class frmHotKeys : MetroForm
             }
         }
 
-        dataGridView2.ClearSelection();
-        dataGridView2.AutoResizeColumn(0);
-        dataGridView2 = null;
+        dataGridView.ClearSelection();
+        dataGridView.AutoResizeColumn((int)eDtHotKeyColumns.Action);
     }
 
     /// <summary>
@@ -581,18 +579,16 @@ public class frmHotKeys : MetroForm
     private void btAddDynamic_Click(object sender, EventArgs e)
     {
         DataRow dataRow = _dtHotKeysDyn.NewRow();
-        DataRow dataRow2 = dataRow;
         // The combo box value is the action's enum value. Column 1 stores that number and column 0
         // its enum name. The row starts on the ARCA exchange, follows the global enable switch,
         // and has no key set yet.
-        dataRow2[1] = RuntimeHelpers.GetObjectValue(cboDynamicAction.SelectedValue);
-        dataRow2[0] = Enum.GetName(typeof(ClsDataTableHelper.eActHK), RuntimeHelpers.GetObjectValue(dataRow2[1]));
-        dataRow2[2] = "ARCA";
-        dataRow2[4] = chkHotKeys.Checked;
-        dataRow2[5] = GetHotKeyParametrBydefault((ClsDataTableHelper.eActHK)Conversions.ToInteger(cboDynamicAction.SelectedValue));
-        dataRow2 = null;
+        dataRow[(int)eDtHotKeyColumns._ActionEnum] = RuntimeHelpers.GetObjectValue(cboDynamicAction.SelectedValue);
+        dataRow[(int)eDtHotKeyColumns.Action] = Enum.GetName(typeof(ClsDataTableHelper.eActHK), RuntimeHelpers.GetObjectValue(dataRow[(int)eDtHotKeyColumns._ActionEnum]));
+        dataRow[(int)eDtHotKeyColumns.Exchange] = "ARCA";
+        dataRow[(int)eDtHotKeyColumns._HotKeysEnabled] = chkHotKeys.Checked;
+        dataRow[(int)eDtHotKeyColumns.Param] = GetHotKeyParametrBydefault((ClsDataTableHelper.eActHK)Conversions.ToInteger(cboDynamicAction.SelectedValue));
         _dtHotKeysDyn.Rows.Add(dataRow);
-        dgvHotKeysDynamic.AutoResizeColumn(0);
+        dgvHotKeysDynamic.AutoResizeColumn((int)eDtHotKeyColumns.Action);
     }
 
     /// <summary>
@@ -601,8 +597,7 @@ public class frmHotKeys : MetroForm
     /// </summary>
     private int GetHotKeyParametrBydefault(ClsDataTableHelper.eActHK hka)
     {
-        ClsDataTableHelper.eActHK eActHK = hka;
-        if (eActHK == ClsDataTableHelper.eActHK.Set_Shares_Qty_By_Transaction_Amount)
+        if (hka == ClsDataTableHelper.eActHK.Set_Shares_Qty_By_Transaction_Amount)
         {
             return 1000;
         }
@@ -612,7 +607,7 @@ public class frmHotKeys : MetroForm
 
     private void dgvHotKeysGen_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
     {
-        if (e.ColumnIndex == 0)
+        if (e.ColumnIndex == (int)eDtHotKeyColumns.Action)
         {
             string text = e.Value as string;
             if (!string.IsNullOrEmpty(text))
@@ -620,7 +615,7 @@ public class frmHotKeys : MetroForm
                 e.Value = text.Replace('_', ' ');
             }
         }
-        else if (e.ColumnIndex == 5)
+        else if (e.ColumnIndex == (int)eDtHotKeyColumns.Param)
         {
             // A DBNull parameter means the action takes no parameter, so "NA" is shown in gray.
             // Otherwise negative values are red, positive values green-yellow and zero white.
@@ -646,7 +641,7 @@ public class frmHotKeys : MetroForm
 
     private void dgvHotKeysDynamic_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
     {
-        if (e.ColumnIndex == 0)
+        if (e.ColumnIndex == (int)eDtHotKeyColumns.Action)
         {
             string text = e.Value as string;
             if (!string.IsNullOrEmpty(text))
@@ -654,7 +649,7 @@ public class frmHotKeys : MetroForm
                 e.Value = text.Replace('_', ' ');
             }
         }
-        else if (e.ColumnIndex == 5)
+        else if (e.ColumnIndex == (int)eDtHotKeyColumns.Param)
         {
             if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(e.Value)))
             {
@@ -686,10 +681,10 @@ public class frmHotKeys : MetroForm
         DataGridView dataGridView = (DataGridView)sender;
         switch (e.ColumnIndex)
         {
-            case 5:
+            case (int)eDtHotKeyColumns.Param:
                 // Row 9 of the fixed grid is special: it has an editable parameter but no
                 // exchange, and its key cell cannot be set or prompted for.
-                if (dataGridView.Name.Equals("dgvHotKeysGen") && e.RowIndex != 9)
+                if (dataGridView.Name.Equals("dgvHotKeysGen") && e.RowIndex != (int)eActHK.LeftRightArrows_CENTS)
                 {
                     e.Cancel = true;
                 }
@@ -699,9 +694,9 @@ public class frmHotKeys : MetroForm
                 }
 
                 break;
-            case 2:
+            case (int)eDtHotKeyColumns.Exchange:
                 // Row 9 of the fixed grid has no exchange; every row of the other grid may pick one.
-                if (!dataGridView.Name.Equals("dgvHotKeysGen") || e.RowIndex != 9)
+                if (!dataGridView.Name.Equals("dgvHotKeysGen") || e.RowIndex != (int)eActHK.LeftRightArrows_CENTS)
                 {
                     int height = dataGridView.Rows[e.RowIndex].Height;
                     Rectangle cellDisplayRectangle = dataGridView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, cutOverflow: false);
@@ -725,7 +720,6 @@ public class frmHotKeys : MetroForm
                 break;
         }
 
-        dataGridView = null;
     }
 
     private void dgvHotKeysDynamic_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -744,7 +738,7 @@ public class frmHotKeys : MetroForm
     {
         // Double-clicking a key cell only shows a hint, because the key is recorded by KeyDown.
         // Focus is returned to the form so the next key press reaches the grid.
-        if (e.ColumnIndex == 3 && e.RowIndex != 9)
+        if (e.ColumnIndex == (int)eDtHotKeyColumns.HotKeys && e.RowIndex != (int)eActHK.LeftRightArrows_CENTS)
         {
             MetroMessageBox.Show(Owner, "\rPress Key that you want to be a HotKey (for example F2)", "Hint", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             Focus();
@@ -757,7 +751,7 @@ public class frmHotKeys : MetroForm
     /// </summary>
     private void ExchSelected(object sender, ToolStripItemClickedEventArgs e)
     {
-        ((DataRowView)NewLateBinding.LateGet(e.ClickedItem.Owner.Tag, null, "DataBoundItem", new object[0], null, null, null)).Row[2] = e.ClickedItem.Text;
+        ((DataRowView)NewLateBinding.LateGet(e.ClickedItem.Owner.Tag, null, "DataBoundItem", new object[0], null, null, null)).Row[(int)eDtHotKeyColumns.Exchange] = e.ClickedItem.Text;
     }
 
     /// <summary>
@@ -767,8 +761,7 @@ public class frmHotKeys : MetroForm
     private void dgvHotKeys_KeyDown(object sender, KeyEventArgs e)
     {
         DataGridView dataGridView = (DataGridView)sender;
-        DataGridView dataGridView2 = dataGridView;
-        if (dataGridView2.CurrentCell == null || dataGridView2.CurrentCell.ColumnIndex != 3 || (dataGridView.Equals(dgvHotKeysGen) && dataGridView2.CurrentCell.RowIndex == 9))
+        if (dataGridView.CurrentCell == null || dataGridView.CurrentCell.ColumnIndex != (int)eDtHotKeyColumns.HotKeys || (dataGridView.Equals(dgvHotKeysGen) && dataGridView.CurrentCell.RowIndex == (int)eActHK.LeftRightArrows_CENTS))
         {
             return;
         }
@@ -777,7 +770,7 @@ public class frmHotKeys : MetroForm
         {
             if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
             {
-                dataGridView2.CurrentCell.Value = string.Empty;
+                dataGridView.CurrentCell.Value = string.Empty;
                 return;
             }
 
@@ -798,11 +791,10 @@ public class frmHotKeys : MetroForm
                 }
                 else
                 {
-                    dataGridView2.CurrentCell.Value = name;
+                    dataGridView.CurrentCell.Value = name;
                 }
             }
 
-            dataGridView2 = null;
         }
     }
 
@@ -824,7 +816,7 @@ public class frmHotKeys : MetroForm
             enumerator = _dtHotKeysGen.Rows.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                if (Operators.ConditionalCompareObjectEqual(((DataRow)enumerator.Current)[3], combination, TextCompare: false))
+                if (Operators.ConditionalCompareObjectEqual(((DataRow)enumerator.Current)[(int)eDtHotKeyColumns.HotKeys], combination, TextCompare: false))
                 {
                     return true;
                 }
@@ -844,7 +836,7 @@ public class frmHotKeys : MetroForm
             enumerator2 = _dtHotKeysDyn.Rows.GetEnumerator();
             while (enumerator2.MoveNext())
             {
-                if (Operators.ConditionalCompareObjectEqual(((DataRow)enumerator2.Current)[3], combination, TextCompare: false))
+                if (Operators.ConditionalCompareObjectEqual(((DataRow)enumerator2.Current)[(int)eDtHotKeyColumns.HotKeys], combination, TextCompare: false))
                 {
                     return true;
                 }
@@ -873,16 +865,16 @@ public class frmHotKeys : MetroForm
             return;
         }
 
-        // num is the last row index; with an empty table it is -1 and the loop does nothing.
-        int num = checked(_dtHotKeysGen.Rows.Count - 1);
-        for (int num2 = 0; num2 <= num; num2 = checked(num2 + 1))
+        // lastRow is the last row index; with an empty table it is -1 and the loop does nothing.
+        int lastRow = checked(_dtHotKeysGen.Rows.Count - 1);
+        for (int row = 0; row <= lastRow; row = checked(row + 1))
         {
-            if (num2 == 10 || num2 == 11)
+            if (row == (int)eActHK.SendByEnter || row == (int)eActHK.NumPad)
             {
                 continue;
             }
 
-            _dtHotKeysGen.Rows[num2][4] = chkHotKeys.Checked;
+            _dtHotKeysGen.Rows[row][(int)eDtHotKeyColumns._HotKeysEnabled] = chkHotKeys.Checked;
         }
 
         IEnumerator enumerator = default(IEnumerator);
@@ -891,7 +883,7 @@ public class frmHotKeys : MetroForm
             enumerator = _dtHotKeysDyn.Rows.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                ((DataRow)enumerator.Current)[4] = chkHotKeys.Checked;
+                ((DataRow)enumerator.Current)[(int)eDtHotKeyColumns._HotKeysEnabled] = chkHotKeys.Checked;
             }
         }
         finally
@@ -907,7 +899,7 @@ public class frmHotKeys : MetroForm
     {
         if (!_bFormLoad)
         {
-            _dtHotKeysGen.Rows[10][4] = chkSendByEnterHotKeys.Checked;
+            _dtHotKeysGen.Rows[(int)eActHK.SendByEnter][(int)eDtHotKeyColumns._HotKeysEnabled] = chkSendByEnterHotKeys.Checked;
         }
     }
 
@@ -915,7 +907,7 @@ public class frmHotKeys : MetroForm
     {
         if (!_bFormLoad)
         {
-            _dtHotKeysGen.Rows[11][4] = chkNumPadQtyHotKeys.Checked;
+            _dtHotKeysGen.Rows[(int)eActHK.NumPad][(int)eDtHotKeyColumns._HotKeysEnabled] = chkNumPadQtyHotKeys.Checked;
         }
     }
 
