@@ -69,9 +69,9 @@ namespace RT
             // 
             lblUser.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblUser.FontWeight = MetroLabelWeight.Bold;
-            lblUser.Location = new Point((int)156d, (int)60d);
+            lblUser.Location = new Point(156, 60);
             lblUser.Name = "lblUser";
-            lblUser.Size = new Size((int)120d, (int)19d);
+            lblUser.Size = new Size(120, 19);
             lblUser.TabIndex = 0;
             lblUser.Text = "NA";
             lblUser.Theme = MetroThemeStyle.Dark;
@@ -80,9 +80,9 @@ namespace RT
             // 
             lblPrevBalance.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblPrevBalance.ForeColor = Color.White;
-            lblPrevBalance.Location = new Point((int)156d, (int)84d);
+            lblPrevBalance.Location = new Point(156, 84);
             lblPrevBalance.Name = "lblPrevBalance";
-            lblPrevBalance.Size = new Size((int)120d, (int)19d);
+            lblPrevBalance.Size = new Size(120, 19);
             lblPrevBalance.TabIndex = 1;
             lblPrevBalance.Text = "0";
             lblPrevBalance.Theme = MetroThemeStyle.Dark;
@@ -93,9 +93,9 @@ namespace RT
             // 
             lblCurrentBalance.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblCurrentBalance.ForeColor = Color.White;
-            lblCurrentBalance.Location = new Point((int)156d, (int)109d);
+            lblCurrentBalance.Location = new Point(156, 109);
             lblCurrentBalance.Name = "lblCurrentBalance";
-            lblCurrentBalance.Size = new Size((int)120d, (int)19d);
+            lblCurrentBalance.Size = new Size(120, 19);
             lblCurrentBalance.TabIndex = 2;
             lblCurrentBalance.Text = "0";
             lblCurrentBalance.Theme = MetroThemeStyle.Dark;
@@ -104,9 +104,9 @@ namespace RT
             // MetroLabel1
             // 
             MetroLabel1.AutoSize = true;
-            MetroLabel1.Location = new Point((int)11d, (int)109d);
+            MetroLabel1.Location = new Point(11, 109);
             MetroLabel1.Name = "MetroLabel1";
-            MetroLabel1.Size = new Size((int)147d, (int)19d);
+            MetroLabel1.Size = new Size(147, 19);
             MetroLabel1.TabIndex = 3;
             MetroLabel1.Text = "Current total balance   :";
             MetroLabel1.Theme = MetroThemeStyle.Dark;
@@ -114,9 +114,9 @@ namespace RT
             // MetroLabel2
             // 
             MetroLabel2.AutoSize = true;
-            MetroLabel2.Location = new Point((int)11d, (int)84d);
+            MetroLabel2.Location = new Point(11, 84);
             MetroLabel2.Name = "MetroLabel2";
-            MetroLabel2.Size = new Size((int)147d, (int)19d);
+            MetroLabel2.Size = new Size(147, 19);
             MetroLabel2.TabIndex = 4;
             MetroLabel2.Text = "Previous Acc balance   :";
             MetroLabel2.Theme = MetroThemeStyle.Dark;
@@ -125,9 +125,9 @@ namespace RT
             // MetroLabel3
             // 
             MetroLabel3.AutoSize = true;
-            MetroLabel3.Location = new Point((int)11d, (int)60d);
+            MetroLabel3.Location = new Point(11, 60);
             MetroLabel3.Name = "MetroLabel3";
-            MetroLabel3.Size = new Size((int)146d, (int)19d);
+            MetroLabel3.Size = new Size(146, 19);
             MetroLabel3.TabIndex = 5;
             MetroLabel3.Text = "User                           :";
             MetroLabel3.Theme = MetroThemeStyle.Dark;
@@ -135,9 +135,9 @@ namespace RT
             // MetroLabel4
             // 
             MetroLabel4.AutoSize = true;
-            MetroLabel4.Location = new Point((int)10d, (int)275d);
+            MetroLabel4.Location = new Point(10, 275);
             MetroLabel4.Name = "MetroLabel4";
-            MetroLabel4.Size = new Size((int)148d, (int)19d);
+            MetroLabel4.Size = new Size(148, 19);
             MetroLabel4.TabIndex = 7;
             MetroLabel4.Text = "Buy Power  maximum  :";
             MetroLabel4.Theme = MetroThemeStyle.Dark;
@@ -147,9 +147,9 @@ namespace RT
             // 
             lblBuyPowerMax.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblBuyPowerMax.ForeColor = Color.White;
-            lblBuyPowerMax.Location = new Point((int)155d, (int)275d);
+            lblBuyPowerMax.Location = new Point(155, 275);
             lblBuyPowerMax.Name = "lblBuyPowerMax";
-            lblBuyPowerMax.Size = new Size((int)121d, (int)19d);
+            lblBuyPowerMax.Size = new Size(121, 19);
             lblBuyPowerMax.TabIndex = 6;
             lblBuyPowerMax.Text = "0";
             lblBuyPowerMax.Theme = MetroThemeStyle.Dark;
@@ -159,9 +159,9 @@ namespace RT
             // MetroLabel6
             // 
             MetroLabel6.AutoSize = true;
-            MetroLabel6.Location = new Point((int)11d, (int)304d);
+            MetroLabel6.Location = new Point(11, 304);
             MetroLabel6.Name = "MetroLabel6";
-            MetroLabel6.Size = new Size((int)146d, (int)19d);
+            MetroLabel6.Size = new Size(146, 19);
             MetroLabel6.TabIndex = 9;
             MetroLabel6.Text = "Buy Power balance      :";
             MetroLabel6.Theme = MetroThemeStyle.Dark;
@@ -171,9 +171,9 @@ namespace RT
             // 
             lblBuyPowerBalance.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblBuyPowerBalance.ForeColor = Color.White;
-            lblBuyPowerBalance.Location = new Point((int)156d, (int)304d);
+            lblBuyPowerBalance.Location = new Point(156, 304);
             lblBuyPowerBalance.Name = "lblBuyPowerBalance";
-            lblBuyPowerBalance.Size = new Size((int)121d, (int)19d);
+            lblBuyPowerBalance.Size = new Size(121, 19);
             lblBuyPowerBalance.TabIndex = 8;
             lblBuyPowerBalance.Text = "0";
             lblBuyPowerBalance.Theme = MetroThemeStyle.Dark;
@@ -183,9 +183,9 @@ namespace RT
             // MetroLabel5
             // 
             MetroLabel5.AutoSize = true;
-            MetroLabel5.Location = new Point((int)11d, (int)194d);
+            MetroLabel5.Location = new Point(11, 194);
             MetroLabel5.Name = "MetroLabel5";
-            MetroLabel5.Size = new Size((int)146d, (int)19d);
+            MetroLabel5.Size = new Size(146, 19);
             MetroLabel5.TabIndex = 13;
             MetroLabel5.Text = "Max account shares     :";
             MetroLabel5.Theme = MetroThemeStyle.Dark;
@@ -194,9 +194,9 @@ namespace RT
             // 
             lblMaxAccShrs.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblMaxAccShrs.ForeColor = Color.White;
-            lblMaxAccShrs.Location = new Point((int)156d, (int)194d);
+            lblMaxAccShrs.Location = new Point(156, 194);
             lblMaxAccShrs.Name = "lblMaxAccShrs";
-            lblMaxAccShrs.Size = new Size((int)121d, (int)19d);
+            lblMaxAccShrs.Size = new Size(121, 19);
             lblMaxAccShrs.TabIndex = 12;
             lblMaxAccShrs.Text = "0";
             lblMaxAccShrs.Theme = MetroThemeStyle.Dark;
@@ -205,9 +205,9 @@ namespace RT
             // MetroLabel8
             // 
             MetroLabel8.AutoSize = true;
-            MetroLabel8.Location = new Point((int)11d, (int)166d);
+            MetroLabel8.Location = new Point(11, 166);
             MetroLabel8.Name = "MetroLabel8";
-            MetroLabel8.Size = new Size((int)147d, (int)19d);
+            MetroLabel8.Size = new Size(147, 19);
             MetroLabel8.TabIndex = 11;
             MetroLabel8.Text = "Max position shares     :";
             MetroLabel8.Theme = MetroThemeStyle.Dark;
@@ -216,9 +216,9 @@ namespace RT
             // 
             lblMaxPosShrs.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblMaxPosShrs.ForeColor = Color.White;
-            lblMaxPosShrs.Location = new Point((int)156d, (int)166d);
+            lblMaxPosShrs.Location = new Point(156, 166);
             lblMaxPosShrs.Name = "lblMaxPosShrs";
-            lblMaxPosShrs.Size = new Size((int)121d, (int)19d);
+            lblMaxPosShrs.Size = new Size(121, 19);
             lblMaxPosShrs.TabIndex = 10;
             lblMaxPosShrs.Text = "0";
             lblMaxPosShrs.Theme = MetroThemeStyle.Dark;
@@ -227,9 +227,9 @@ namespace RT
             // MetroLabel10
             // 
             MetroLabel10.AutoSize = true;
-            MetroLabel10.Location = new Point((int)11d, (int)138d);
+            MetroLabel10.Location = new Point(11, 138);
             MetroLabel10.Name = "MetroLabel10";
-            MetroLabel10.Size = new Size((int)146d, (int)19d);
+            MetroLabel10.Size = new Size(146, 19);
             MetroLabel10.TabIndex = 15;
             MetroLabel10.Text = "Max order shares        :";
             MetroLabel10.Theme = MetroThemeStyle.Dark;
@@ -238,9 +238,9 @@ namespace RT
             // 
             lblMaxOrdShrs.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblMaxOrdShrs.ForeColor = Color.White;
-            lblMaxOrdShrs.Location = new Point((int)156d, (int)138d);
+            lblMaxOrdShrs.Location = new Point(156, 138);
             lblMaxOrdShrs.Name = "lblMaxOrdShrs";
-            lblMaxOrdShrs.Size = new Size((int)121d, (int)19d);
+            lblMaxOrdShrs.Size = new Size(121, 19);
             lblMaxOrdShrs.TabIndex = 14;
             lblMaxOrdShrs.Text = "0";
             lblMaxOrdShrs.Theme = MetroThemeStyle.Dark;
@@ -249,9 +249,9 @@ namespace RT
             // MetroLabel7
             // 
             MetroLabel7.AutoSize = true;
-            MetroLabel7.Location = new Point((int)11d, (int)221d);
+            MetroLabel7.Location = new Point(11, 221);
             MetroLabel7.Name = "MetroLabel7";
-            MetroLabel7.Size = new Size((int)145d, (int)19d);
+            MetroLabel7.Size = new Size(145, 19);
             MetroLabel7.TabIndex = 17;
             MetroLabel7.Text = "Max Loss                    :";
             MetroLabel7.Theme = MetroThemeStyle.Dark;
@@ -260,9 +260,9 @@ namespace RT
             // 
             lblMaxLoss.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblMaxLoss.ForeColor = Color.White;
-            lblMaxLoss.Location = new Point((int)156d, (int)221d);
+            lblMaxLoss.Location = new Point(156, 221);
             lblMaxLoss.Name = "lblMaxLoss";
-            lblMaxLoss.Size = new Size((int)121d, (int)19d);
+            lblMaxLoss.Size = new Size(121, 19);
             lblMaxLoss.TabIndex = 16;
             lblMaxLoss.Text = "0";
             lblMaxLoss.Theme = MetroThemeStyle.Dark;
@@ -271,9 +271,9 @@ namespace RT
             // MetroLabel11
             // 
             MetroLabel11.AutoSize = true;
-            MetroLabel11.Location = new Point((int)11d, (int)248d);
+            MetroLabel11.Location = new Point(11, 248);
             MetroLabel11.Name = "MetroLabel11";
-            MetroLabel11.Size = new Size((int)146d, (int)19d);
+            MetroLabel11.Size = new Size(146, 19);
             MetroLabel11.TabIndex = 19;
             MetroLabel11.Text = "Max Loss Action          :";
             MetroLabel11.Theme = MetroThemeStyle.Dark;
@@ -282,9 +282,9 @@ namespace RT
             // 
             lblMaxLossAction.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             lblMaxLossAction.ForeColor = Color.White;
-            lblMaxLossAction.Location = new Point((int)156d, (int)248d);
+            lblMaxLossAction.Location = new Point(156, 248);
             lblMaxLossAction.Name = "lblMaxLossAction";
-            lblMaxLossAction.Size = new Size((int)121d, (int)19d);
+            lblMaxLossAction.Size = new Size(121, 19);
             lblMaxLossAction.TabIndex = 18;
             lblMaxLossAction.Text = "NA";
             lblMaxLossAction.Theme = MetroThemeStyle.Dark;
@@ -295,7 +295,7 @@ namespace RT
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
             BorderStyle = MetroFramework.Forms.MetroFormBorderStyle.FixedSingle;
-            ClientSize = new Size((int)299d, (int)349d);
+            ClientSize = new Size(299, 349);
             Controls.Add(MetroLabel11);
             Controls.Add(lblMaxLossAction);
             Controls.Add(MetroLabel7);
