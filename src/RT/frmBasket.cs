@@ -8,6 +8,8 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using static PublicClassLibrary.GeneralClasses;
+using static RT.ClsDataTableHelper;
 
 namespace RT
 {
@@ -111,8 +113,8 @@ namespace RT
                 PublicVar.BasketOrder basketOrder = new PublicVar.BasketOrder();
                 // Only the first character of the side cell counts, so "Buy", "b" or "BOT" all
                 // read as B. An empty side cell gives '\0', an unrecognized side.
-                string sdirect = Conversions.ToString(dr[2].ToString().ToUpper().FirstOrDefault());
-                string ticker = Conversions.ToString(dr[0]);
+                string sdirect = Conversions.ToString(dr[(int)eDtBasketColumns.Side].ToString().ToUpper().FirstOrDefault());
+                string ticker = Conversions.ToString(dr[(int)eDtBasketColumns.Tiker]);
                 // A manually chosen exchange applies to every row. From the stored list, a symbol
                 // that is missing yields an empty exchange, and the row is skipped silently with
                 // no log entry.
@@ -125,19 +127,19 @@ namespace RT
 
                 if (Operators.CompareString(sdirect, "B", false) == 0 || Operators.CompareString(sdirect, "S", false) == 0)
                 {
-                    msgSideErr = "btBasketTrade_Click: " + string.Format("Side [{0}]", dr[2].ToString().ToUpper());
+                    msgSideErr = "btBasketTrade_Click: " + string.Format("Side [{0}]", dr[(int)eDtBasketColumns.Side].ToString().ToUpper());
                     basketOrder.Ticker = ticker;
                     basketOrder.Side = (Operators.CompareString(sdirect, "B", false) == 0) ? "B" : "S";
-                    basketOrder.Qtty = Conversions.ToInteger(dr[1]);
+                    basketOrder.Qtty = Conversions.ToInteger(dr[(int)eDtBasketColumns.Qtty]);
                         
                     // Hidden orders are signalled by sending the price negated, so 10.5 goes out
                     // as -10.5. Zero stays zero, which still yields a market order on the next
                     // line.
-                    basketOrder.Price = Conversions.ToDouble((!hidden) ?  dr[3] : Operators.MultiplyObject(dr[3], -1));
+                    basketOrder.Price = Conversions.ToDouble((!hidden) ?  dr[(int)eDtBasketColumns.Price] : Operators.MultiplyObject(dr[(int)eDtBasketColumns.Price], -1));
                     // Order type 1 is used when the price is exactly zero and 5 otherwise. Because
                     // the comparison runs on the possibly negated price, hidden market and hidden
                     // limit orders keep the same types as visible ones.
-                    basketOrder.OrderType = ((Decimal.Compare(new Decimal(basketOrder.Price), 0m) == 0) ? 1 : 5);
+                    basketOrder.OrderType = ((Decimal.Compare(new Decimal(basketOrder.Price), 0m) == 0) ? (int)enmOrderPriceTypes.MARKET : (int)enmOrderPriceTypes.LIMIT);
 
                     // When the stored list is used, one of the two routing boxes must be checked.
                     // If neither is, every row is skipped by the continue below and the list
@@ -161,11 +163,11 @@ namespace RT
                                 // Exchange names are rewritten from the order type, so a zero
                                 // price goes to the MOO venue and any other price to the LOO
                                 // venue.
-                                exchng = (basketOrder.OrderType == 1 ? "NSDQMOO" : "NSDQLOO");
+                                exchng = (basketOrder.OrderType == (int)enmOrderPriceTypes.MARKET ? "NSDQMOO" : "NSDQLOO");
                             }
                             else if (Operators.CompareString(exchng, "NYSE", false) == 0)
                             {
-                                exchng = (basketOrder.OrderType == 1 ? "NYSEMOO" : "NYSELOO");
+                                exchng = (basketOrder.OrderType == (int)enmOrderPriceTypes.MARKET ? "NYSEMOO" : "NYSELOO");
                             }                        
                         }
                         else
@@ -176,7 +178,7 @@ namespace RT
                 }
                 else
                 {
-                    msgSideErr = "btBasketTrade_Click: " + string.Format("Side [{0}] is not recognized", dr[2].ToString().ToUpper());
+                    msgSideErr = "btBasketTrade_Click: " + string.Format("Side [{0}] is not recognized", dr[(int)eDtBasketColumns.Side].ToString().ToUpper());
                 }
 
                 // The side is logged for every row that gets this far, both accepted and
@@ -247,7 +249,7 @@ namespace RT
                                 for (int idx = 0; idx <= Results.GetUpperBound(0); idx++)
                                 {
                                     string j = Results.GetValue(idx).ToString();
-                                    if (idx == 3)
+                                    if (idx == (int)eDtBasketColumns.Price)
                                     {
                                         // A blank price becomes 0, which later means a market
                                         // order. Otherwise the decimal mark is converted to
@@ -296,14 +298,14 @@ namespace RT
         {
             string strProc = "HasOrderDataInBasketRow: ";
 
-            if (String.IsNullOrEmpty(Conversions.ToString(basketrow[0])))
+            if (String.IsNullOrEmpty(Conversions.ToString(basketrow[(int)eDtBasketColumns.Tiker])))
             {
                 PublicVar.oLoggerWorker.Print(strProc + "Symbol is empty");
                 return false;
             }
 
             int qtty = 0;
-            string svalue = basketrow[1].ToString();
+            string svalue = basketrow[(int)eDtBasketColumns.Qtty].ToString();
             if (!int.TryParse(svalue, out qtty) || qtty == 0)
             {
                 PublicVar.oLoggerWorker.Print(strProc + "Quantity is empty or zero");
