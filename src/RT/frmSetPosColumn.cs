@@ -45,10 +45,9 @@ namespace RT
 
         private void btApply_Click(object sender, EventArgs e)
         {
-            var _with7 = CheckedListBoxSet;
             // Any state other than Unchecked, including Indeterminate, counts as shown.
-            for (int i = 0, loopTo = _with7.Items.Count - 1; i <= loopTo; i++)
-                _dicPosSet[_with7.Items[i].ToString()] = _with7.GetItemCheckState(i) != CheckState.Unchecked;
+            for (int i = 0, loopTo = CheckedListBoxSet.Items.Count - 1; i <= loopTo; i++)
+                _dicPosSet[CheckedListBoxSet.Items[i].ToString()] = CheckedListBoxSet.GetItemCheckState(i) != CheckState.Unchecked;
 
             DialogResult = System.Windows.Forms.DialogResult.OK;
             Close();
