@@ -103,7 +103,7 @@ namespace RT
                 // The range goes as two yyyyMMdd dates split by a tab, with code 36. The answer
                 // comes back by another path. Here only the send is checked, and on failure result
                 // holds the error text.
-                if (!CientObj.SendText(System.String.Format("{0}{1}{2}", argmFrom, '\t', argmTo), 36, ref result))
+                if (!CientObj.SendText(System.String.Format("{0}{1}{2}", argmFrom, '\t', argmTo), (byte)PublicClassLibrary.GeneralClasses.Id_Channel.OnDateNetPl, ref result))
                 {
                     PublicVar.oLoggerWorker.Print(System.String.Format("btGetPlOnDate_Click: Error - {0}", result));
                 }
