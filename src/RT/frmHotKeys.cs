@@ -102,7 +102,7 @@ public class frmHotKeys : MetroForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            DataGridViewBindingCompleteEventHandler value2 = dgvHotKeysGen_DataBindingComplete;
+            DataGridViewBindingCompleteEventHandler value2 = dgvHotKeys_DataBindingComplete;
             DataGridViewCellFormattingEventHandler value3 = dgvHotKeysGen_CellFormatting;
             DataGridViewCellCancelEventHandler value4 = dgvHotKeys_CellBeginEdit;
             DataGridViewCellMouseEventHandler value5 = dgvHotKeysGen_CellMouseClick;
@@ -230,7 +230,7 @@ public class frmHotKeys : MetroForm
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            DataGridViewBindingCompleteEventHandler value2 = dgvHotKeysGen_DataBindingComplete;
+            DataGridViewBindingCompleteEventHandler value2 = dgvHotKeys_DataBindingComplete;
             DataGridViewCellFormattingEventHandler value3 = dgvHotKeysDynamic_CellFormatting;
             DataGridViewCellCancelEventHandler value4 = dgvHotKeys_CellBeginEdit;
             DataGridViewCellMouseEventHandler value5 = dgvHotKeysDynamic_CellMouseClick;
@@ -431,7 +431,7 @@ public class frmHotKeys : MetroForm
         _bFormLoad = false;
     }
 
-    private void dgvHotKeysGen_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+    private void dgvHotKeys_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
     {
         DataGridView dataGridView = (DataGridView)sender;
         DataTable dataTable = (DataTable)dataGridView.DataSource;
