@@ -351,7 +351,7 @@ namespace RT
         /// </summary>
         private void SetDataTablesAndBind2Grids(mTimeAndSalePublic.SetOfStock stock)
         {
-            System.Data.DataTable dtTm;
+            System.Data.DataTable dtBq;
             System.Data.DataTable dtAq;
             System.Data.DataTable dtLt;
             DataGridView dgvBid;
@@ -362,7 +362,7 @@ namespace RT
             string lastTableName;
             if (stock == mTimeAndSalePublic.SetOfStock.Main)
             {
-                dtTm = this.dtQbid;
+                dtBq = this.dtQbid;
                 dtAq = this.dtQask;
                 dtLt = this.dtQlast;
                 dgvBid = this.dgvQbid;
@@ -374,7 +374,7 @@ namespace RT
             }
             else
             {
-                dtTm = this.dt2Qbid;
+                dtBq = this.dt2Qbid;
                 dtAq = this.dt2Qask;
                 dtLt = this.dt2Qlast;
                 dgvBid = this.dgv2Qbid;
@@ -387,8 +387,8 @@ namespace RT
 
             #region Bid Table & Grid
 
-            dtTm.TableName = bidTableName;
-            DataColumnCollection bidColumns = dtTm.Columns;
+            dtBq.TableName = bidTableName;
+            DataColumnCollection bidColumns = dtBq.Columns;
             System.Data.DataColumn bidExchColumn = new System.Data.DataColumn();
             bidExchColumn.ColumnName = "Exch";
             bidExchColumn.DataType = typeof(string);
@@ -423,7 +423,7 @@ namespace RT
             grid.MultiSelect = false;
             // Columns are added before binding so that the grid generates its columns from them,
             // ready for the loop below.
-            grid.DataSource = dtTm;
+            grid.DataSource = dtBq;
             DataGridViewCell bidCellTemplate = new DataGridViewTextBoxCell();
             bidCellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             foreach (DataGridViewColumn gridColumn in grid.Columns)
