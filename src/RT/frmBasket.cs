@@ -248,21 +248,21 @@ namespace RT
                                 var rw = _dtBasket.NewRow();
                                 for (int idx = 0; idx <= Results.GetUpperBound(0); idx++)
                                 {
-                                    string j = Results.GetValue(idx).ToString();
+                                    string cell = Results.GetValue(idx).ToString();
                                     if (idx == (int)eDtBasketColumns.Price)
                                     {
                                         // A blank price becomes 0, which later means a market
                                         // order. Otherwise the decimal mark is converted to
                                         // PublicClassLibrary.GeneralClasses.localDecSep: "." becomes decSep when decSep is not
                                         // ".", and "," becomes "." when it is.
-                                        if (String.IsNullOrWhiteSpace(j))
+                                        if (String.IsNullOrWhiteSpace(cell))
                                             rw[idx] = 0;
                                         else                                            
-                                            rw[idx] = (Operators.CompareString(PublicClassLibrary.GeneralClasses.localDecSep, ".", false) != 0) ? j.Replace(".", PublicClassLibrary.GeneralClasses.localDecSep) : j.Replace(",", PublicClassLibrary.GeneralClasses.localDecSep);
+                                            rw[idx] = (Operators.CompareString(PublicClassLibrary.GeneralClasses.localDecSep, ".", false) != 0) ? cell.Replace(".", PublicClassLibrary.GeneralClasses.localDecSep) : cell.Replace(",", PublicClassLibrary.GeneralClasses.localDecSep);
                                     }
                                     else
                                     {
-                                        rw[idx] = j;
+                                        rw[idx] = cell;
                                     }
 
                                 }
