@@ -194,22 +194,21 @@ namespace RT
 		private void AppendToRtb(string msg, bool bRed = false)
 		{
 			PublicVar.oLoggerWorker.Print(msg);
-			var txtbox = rtb_inMsg;
 			// Moving the caret to the end first makes the colour apply only to the appended text,
 			// not to earlier lines.
-			txtbox.Select(txtbox.TextLength, 0);
+			rtb_inMsg.Select(rtb_inMsg.TextLength, 0);
 			if (bRed)
 			{
-				txtbox.SelectionColor = System.Drawing.Color.OrangeRed;
+				rtb_inMsg.SelectionColor = System.Drawing.Color.OrangeRed;
 			}
 			else
 			{
-				txtbox.SelectionColor = txtbox.ForeColor;
+				rtb_inMsg.SelectionColor = rtb_inMsg.ForeColor;
 			}
 
-			txtbox.AppendText("> " + msg + Environment.NewLine);
-			txtbox.SelectionStart = txtbox.Text.Length;
-			txtbox.ScrollToCaret();
+			rtb_inMsg.AppendText("> " + msg + Environment.NewLine);
+			rtb_inMsg.SelectionStart = rtb_inMsg.Text.Length;
+			rtb_inMsg.ScrollToCaret();
 		}
 
 		private void btOrderLocate_Click(object sender, EventArgs e)
