@@ -386,6 +386,11 @@ namespace RT.Tests
             _app.Connect();
             File.WriteAllText(users, saved);
             Ui.Until(() => PublicVar.UsrRestrict.MaxLoss == -700);
+            // The main window's buying power (Demo is not long-only) shows on the orders panel's bottom row.
+            var m = _app.Main;
+            Ui.Until(() => Ui.Do(() => m.lbRestBP.Visible));
+            Assert.All(Ui.Do(() => new[] { m.lbTotalOBPTitle, m.lbTotalOBP, m.lbRestBP }.Select(l => l.Parent.ClientRectangle.Contains(l.Bounds) && !l.Bounds.IntersectsWith(m.dgvOrders.Bounds)).ToArray()), Assert.True);
+            Assert.True(Ui.Do(() => m.lbTotalOBPTitle.Parent.Controls.GetChildIndex(m.lbTotalOBPTitle) < m.lbTotalOBPTitle.Parent.Controls.GetChildIndex(m.chkHideFilled)));
             var frm = Open<frmBalance>(Menu.Balance);
             Assert.Equal(new[] { "Demo", "25000.00", "50000", "90000", "100000", "-700", "CoverAll" },
                 Ui.Do(() => new[] { frm.lblUser, frm.lblPrevBalance, frm.lblMaxOrdShrs, frm.lblMaxPosShrs, frm.lblMaxAccShrs, frm.lblMaxLoss, frm.lblMaxLossAction }.Select(l => l.Text).ToArray()));

@@ -440,6 +440,11 @@ namespace RT
                                 lbTotalOBPTitle.Visible = (PublicVar.gbLongUser is false);
                                 lbTotalOBP.Visible = (PublicVar.gbLongUser is false);
                                 lbRestBP.Visible = (PublicVar.gbLongUser is false);
+                                // Mono moves no hidden anchored control when its panel is resized: the labels kept
+                                // their designer place, so they go onto lblOO's row (where the designer put them).
+                                // Mono's wider font makes chkHideFilled reach over "BP:", so the title goes in front.
+                                lbTotalOBPTitle.Top = lbTotalOBP.Top = lbRestBP.Top = lblOO.Top;
+                                lbTotalOBPTitle.BringToFront();
                                 PublicVar.oLoggerWorker.Print(s2Print);
                             }
                             else
